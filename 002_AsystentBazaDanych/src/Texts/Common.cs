@@ -1,0 +1,23 @@
+namespace AsystentBazaDanych.Texts
+{
+    public abstract class Common
+    {
+        public static string FixGivenErrors { get { return "Popraw wskazane błędy"; } }
+
+        /// <summary>
+        /// Example: FieldRequired("Opis") gives Pole "Opis" jest wymagane; the name is quoted as
+        /// given.
+        /// </summary>
+        internal static string FieldRequired(string fieldName)
+        {
+            return string.Format("Pole \"{0}\" jest wymagane", fieldName);
+        }
+
+        internal static string ErrorTitle { get { return "Błąd"; } }
+
+        internal static string FieldInvalid(string fieldName)
+        {
+            return string.Format("Pole \"{0}\" ma niepoprawną wartość", fieldName);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using NHibernate.Validator.Cfg;
+using AsystentBazaDanych.Entities.Imieniny;
+using NHibernate.Validator.Cfg.Loquacious;
+using System.Windows;
+using NHibernate;
+using AsystentBazaDanych.Entities.Autorzy;
+using NHibernate.Util;
+using NHibernate.Linq;
+
+namespace AsystentBazaDanych.Validation.Rules
+{
+    /// <summary>
+    /// Reguły walidacyjne dla Imieniny
+    /// </summary>
+    public class ImieninyRules : ValidationDef<Entities.Imieniny.Imieniny>
+    {
+        
+        /// <summary>
+        /// Konstruktor reguł 
+        /// </summary>
+        public ImieninyRules()
+        {
+            // Only the digit count is limited, so a day of 45 still passes; the calendar range is
+            // not checked here.
+            Define(UserEntity => UserEntity.Dzien).Digits(2)
+                .WithMessage(Texts.Common.ImieninyDzienValidateError);
+            // Same two-digit limit for the month, so 13 passes too.
+            Define(UserEntity => UserEntity.Miesiac).Digits(2)
+                .WithMessage(Texts.Common.ImieninyMiesiacValidateError);
+        }
+    }
+}

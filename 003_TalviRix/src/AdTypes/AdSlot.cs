@@ -1,0 +1,32 @@
+namespace AdTypes
+{
+	/// <summary>
+	/// Holds one control with its text label; both start null.
+	/// </summary>
+	class AdSlot
+	{
+		System.Windows.Controls.Control control;
+
+		string label;
+
+		public System.Windows.Controls.Control GetControl()
+		{
+			return control;
+		}
+
+		public void SetControl(System.Windows.Controls.Control d)
+		{
+			control = d;
+		}
+
+		public string GetLabel()
+		{
+			return label;
+		}
+
+		public void SetLabel(string d)
+		{
+			label = d;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+namespace TalviRix.Klasy
+{
+    /// <summary>
+    /// Pairs a sign-in address with the activation module it unlocks; both stay settable after
+    /// construction.
+    /// </summary>
+    public class AdresLogowanie
+    {
+        public string adres { get; set; }
+
+
+        public TalviRix.Enums.ModulyAktywacji modulAktywacji { get; set; }
+
+        public AdresLogowanie(string adres, TalviRix.Enums.ModulyAktywacji modulAktywacji)
+        {
+
+            this.adres = adres;
+            this.modulAktywacji = modulAktywacji;
+        }
+    }
+}

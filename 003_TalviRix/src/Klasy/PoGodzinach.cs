@@ -1,0 +1,236 @@
+using System;
+using System.Windows.Forms;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+
+using NHibernate;
+
+using MyInfoDialog;
+
+using TalviRix.NordazoAsystentSerwisReference;
+
+using AsystentBazaDanych;
+using AsystentBazaDanych.Entities.PoGodzinach;
+
+namespace TalviRix.Klasy
+{
+    public class PoGodzinach
+    {
+        private string AdresSerwisu;
+
+        public PoGodzinach()
+        {
+            this.AdresSerwisu = new NordazoAsystentPortTypeClient().Endpoint.Address.Uri.AbsoluteUri;
+        }
+
+        #region Funkcje internetowe
+        public void PobierzJednaPozycje(int idPozycja, Okna.OknoZawartosc oknoZawartosc)
+        {
+            if (!Narzedziowe.InternetConnection.SprawdzPolaczenie(this.AdresSerwisu))
+            {
+                MyError.Pokaz("Nie można pobrać aktualnych danych. Brak połączenia z Internetem. Aktualne dane pobierane są z bazy danych", false);
+
+                return;
+            }
+
+            KomunikatArtykulRSS articleFromInternet = null; // tutaj będzie przechowywany artyukuł pobrany z internetu
+
+            using (NordazoAsystentPortTypeClient service = new NordazoAsystentPortTypeClient())
+            {
+                articleFromInternet = service.pobierzArtykulRSS(idPozycja);
+                this.JednaPozycjaToBazaDanych(articleFromInternet, oknoZawartosc);
+            }
+        }
+
+        #region Zapisywanie do bazy danych
+        /// <summary>
+        /// Metoda odpowiedzialna za obsługę (pobieranie z serwisu i zapisywanie w bazie) 
+        /// danych odnośnie typu przepisu
+        /// </summary>
+        /// <param name="articleInternet">Artykul z serwisu RSS</param>
+        /// <returns>Typ przepisu artykułu</returns>
+        private RSS_Typy_Przepisow GetTypPrzepisu(KomunikatArtykulRSS articleInternet)
+        {
+            RSS_Typy_Przepisow tp;
+
+            tp = RSS_Typy_Przepisow.PobierzTypPrzepisuZBazy(((Artykul)articleInternet.Dane).TypPrzepisuId);
+
+            if (tp == null)  // jeżeli nie istnieje w bazie to pobierz i zapisz w bazie
+            {
+                KomunikatTypPrzepisuRSS typPrzepisyRSS = null;
+
+                using (NordazoAsystentPortTypeClient service = new NordazoAsystentPortTypeClient())
+                {
+                    ISession session = NHibernateSessionManager.Instance.GetSession();
+
+                    try
+                    {
+                        typPrzepisyRSS = service.pobierzTypPrzepisuRSS(((Artykul)articleInternet.Dane).TypPrzepisuId);
+
+                        tp = new RSS_Typy_Przepisow();
+
+                        tp.RTP_Id = ((TypPrzepisu)typPrzepisyRSS.Dane).Id;
+                        tp.RTP_Nazwa = typPrzepisyRSS.Dane.Nazwa;
+                        tp.RTP_Nazwa_LPoj = ((TypPrzepisu)typPrzepisyRSS.Dane).NazwaLPoj;
+                        tp.RTP_DataModyfikacji = ((Artykul)articleInternet.Dane).DataModyfikacji;
+
+                        session.SaveOrUpdate(tp);
+
+                        session.Refresh(tp);
+                    }
+                    finally
+                    {
+                        if (session != null) session.Dispose();
+                    }
+                }
+            }
+
+            return tp;
+        }
+
+        /// <summary>
+        /// Metoda odpowiedzialna za obsługę (pobieranie z serwisu i zapisywanie w bazie) 
+        /// danych odnośnie kanału na którym pojawia się artykuł.
+        /// </summary>
+        /// <param name="articleInternet">Artykul z serwisu RSS</param>
+        private RSS_Kanaly ChannelFromInternet(KomunikatArtykulRSS articleInternet)
+        {
+            RSS_Kanaly channel = RSS_Kanaly.PobierzKanalPrzepisuZBazy(articleInternet.Dane.KanalId); // pobierz kanał o ID z artykułu
+
+            if (channel == null)
+            {
+                // pobierz kanał z serwisu, zapisz go w bazie i odśwież z bazy (ponownie) 
+                // (gdyż trzeba by było wszystko konwertować z typów z serwisu do typów bazowych lub wykorzystać odrębny bean... etc.)
+
+                KomunikatKanalRSS kanalRSS = null;
+
+                using (NordazoAsystentPortTypeClient service = new NordazoAsystentPortTypeClient())
+                {
+                    ISession session = NHibernateSessionManager.Instance.GetSession();
+
+                    try
+                    {
+                        kanalRSS = service.pobierzKanalRSS(articleInternet.Dane.KanalId);
+
+                        channel = new RSS_Kanaly();
+
+                        channel.RK_Id = ((Kanal)kanalRSS.Dane).Id;
+                        channel.RK_Nazwa = kanalRSS.Dane.Nazwa;
+                        channel.RK_IloscZnakowZajawka = ((Kanal)kanalRSS.Dane).IloscZnakowZajawka;
+                        channel.RK_Url = ((Kanal)kanalRSS.Dane).Url;
+                        channel.RK_DataModyfikacji = ((Kanal)kanalRSS.Dane).DataModyfikacji;
+
+                        session.SaveOrUpdate(channel);
+
+                        session.Refresh(channel);
+                    }
+                    finally
+                    {
+                        if (session != null) session.Dispose();
+                    }
+                }
+            }
+
+            return channel;
+        }
+        #endregion
+
+        /// <summary>
+        /// Sprawdza czy artykuł istenieje, jeżeli tak wyświetla komunikat, jeżeli nie - zapisuje go w bazie danych.
+        /// </summary>
+        /// <param name="articleFromInternet">Artykuł pobrany z internetu</param>
+        /// <param name="oknoZawartosc">Okno zawartości</param>
+        private void JednaPozycjaToBazaDanych(KomunikatArtykulRSS articleFromInternet, Okna.OknoZawartosc oknoZawartosc)
+        {
+            try
+            {
+                ISession session = NHibernateSessionManager.Instance.GetSession();
+
+                try
+                {
+                    if (articleFromInternet != null)
+                    {
+                        // Zapisz tylko artykuły, które nie są zwykłymi NULLAMI :D
+                        RSS_Pozycje pozycja;
+
+                        try
+                        {
+                            pozycja = RSS_Pozycje.PobierzPozycjeZBazy(((Artykul)articleFromInternet.Dane).Id);
+
+                            if (pozycja == null)
+                            {
+                                RSS_Typy_Przepisow tp = this.GetTypPrzepisu(articleFromInternet);
+                                RSS_Kanaly kanal = this.ChannelFromInternet(articleFromInternet);
+
+                                pozycja = new RSS_Pozycje();
+
+                                ITransaction transaction = session.BeginTransaction();  // begin transaction
+
+                                try
+                                {
+                                    pozycja.RP_Pozycja = ((Artykul)articleFromInternet.Dane).Pozycja;
+
+                                    pozycja.RP_Id = articleFromInternet.Dane.Id;  // id artykułu pobrane z bazy danych (tej, na stronie)
+
+                                    pozycja.RP_Autor = ((string)((Artykul)articleFromInternet.Dane).Autor).Trim();
+                                    pozycja.RP_DataModyfikacji = articleFromInternet.Dane.DataDodania;
+                                    pozycja.RP_DataDodania = ((Artykul)articleFromInternet.Dane).DataModyfikacji;
+                                    pozycja.RP_DataPublikacji = ((Artykul)articleFromInternet.Dane).DataPublikacji;
+                                    pozycja.RP_Glowny = Convert.ToBoolean(((Artykul)articleFromInternet.Dane).Glowny);
+                                    pozycja.RP_GlownyData = articleFromInternet.Dane.GlownyData;
+                                    pozycja.RP_Guid = ((String)((Artykul)articleFromInternet.Dane).Guid).Trim();
+
+                                    pozycja.RP_Nowy = Convert.ToBoolean(((Artykul)articleFromInternet.Dane).Nowy);
+
+                                    pozycja.RP_Obrazek = ((string)((Artykul)articleFromInternet.Dane).Obrazek).Trim();
+
+                                    pozycja.RP_ObrazekBase64 = ((String)((Artykul)articleFromInternet.Dane).ObrazekBase64).Trim();
+
+
+                                    pozycja.RP_Opis = ((String)articleFromInternet.Dane.Opis).Trim();
+                                    pozycja.RP_Tresc = ((string)articleFromInternet.Dane.Tresc).Trim();
+                                    pozycja.RP_Tytul = ((string)articleFromInternet.Dane.Tytul).Trim();
+                                    pozycja.RP_Widoczny = articleFromInternet.Dane.Widoczny;
+                                    pozycja.RP_WyswietlanyDo = articleFromInternet.Dane.WyswietlDo;
+                                    pozycja.RP_WyswietlanyOd = articleFromInternet.Dane.WyswietlOd;
+                                    pozycja.RP_Link = ((string)((Artykul)articleFromInternet.Dane).Link).Trim();
+                                    pozycja.RP_DataDodaniaDoKsiazki = DateTime.Now;
+
+                                    tp.RSS_Pozycje.Add(pozycja);
+                                    kanal.RSS_Pozycje.Add(pozycja);
+
+                                    session.SaveOrUpdate(pozycja);
+
+                                    transaction.Commit(); // commit session
+
+                                    MyInfoDialog.MyInformacja.Pokaz((string)StringResources.MS9pFBM8PW(26440), true);
+                                }
+                                finally
+                                {
+                                    if (transaction != null) transaction.Dispose();
+                                }
+                            }
+                            else
+                            {
+                                MyInfoDialog.MyInformacja.Pokaz((string)StringResources.MS9pFBM8PW(26532), true);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            MyInfoDialog.MyError.Pokaz("Wystąpił problem z tabelą RSS_Pozycje", ex.Message, "Wystąpił problem z tabelą RSS_Pozycje", true);
+                        }
+                    }
+                }
+                finally
+                {
+                    if (session != null) session.Dispose(); // close session
+                }
+            }
+            catch
+            {
+                // jeżeli wystąpi jakiś problem, to ignoruj i nie rób nic - czyli nie pobieraj pełnego i szczegółowego artykułu.
+            }
+        }
+        #endregion
+    }
+}

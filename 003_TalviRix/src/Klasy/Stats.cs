@@ -1,0 +1,26 @@
+using Newtonsoft.Json;
+using System.Net.Http;
+using System.Runtime.CompilerServices;
+
+namespace TalviRix.Klasy
+{
+    public class Stats : ApiClient
+    {
+        public string Service { get; set; }
+        public int HowMany { get; set; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Response<Stats> GetAmount()
+        {
+            // Service is appended to the address as is, with no separator or escaping.
+            Response<Stats> response = GetData<Stats>(Adresy.LinkStats.adres + Service);
+            if (response.Status)
+            {
+                // Copies the requested service into the result, replacing whatever the response
+                // carried.
+                response.Content.Service = Service;
+            }
+            return response;
+        }
+    }
+}
