@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace MyInfoDialog
 {
     /// <summary>
-    /// Every Pokaz overload here builds the dialog with one of the Blad kinds. The only difference
+    /// Every Pokaz overload here builds the dialog with one of the ERROR kinds. The only difference
     /// between the two branches of each method is whether the kind centres on the parent or on the
     /// screen. Every other argument is identical in both branches, so a change to one branch must
     /// be copied to the other.
@@ -28,7 +28,7 @@ namespace MyInfoDialog
                 // so that no details section is shown, and the cancel option is off. The using
                 // block disposes the form after ShowDialog returns, and the result is returned
                 // from inside it.
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumRodzica, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERRORCENTERPARENT, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
                 {
                     // ShowDialog blocks until the dialog closes, so the method returns only after
                     // the user has answered.
@@ -37,7 +37,7 @@ namespace MyInfoDialog
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumEkranu, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERROR, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
                 {
                     return d.ShowDialog();
                 }
@@ -60,14 +60,14 @@ namespace MyInfoDialog
             // details.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumRodzica, informacja, string.Empty, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERRORCENTERPARENT, informacja, string.Empty, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumEkranu, informacja, string.Empty, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERROR, informacja, string.Empty, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
@@ -90,14 +90,14 @@ namespace MyInfoDialog
             // empty value means no details are shown, so callers do not need to filter it.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumRodzica, informacja, szczegoly, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERRORCENTERPARENT, informacja, szczegoly, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumEkranu, informacja, szczegoly, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERROR, informacja, szczegoly, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
@@ -120,14 +120,14 @@ namespace MyInfoDialog
             // button. Details are always empty here.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumRodzica, informacja, string.Empty, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERRORCENTERPARENT, informacja, string.Empty, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumEkranu, informacja, string.Empty, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERROR, informacja, string.Empty, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }
@@ -151,14 +151,14 @@ namespace MyInfoDialog
             // fewer parameters.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumRodzica, informacja, szczegoly, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERRORCENTERPARENT, informacja, szczegoly, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.BladWCentrumEkranu, informacja, szczegoly, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.ERROR, informacja, szczegoly, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }
@@ -207,8 +207,8 @@ namespace MyInfoDialog
     }
 
     /// <summary>
-    /// This class mirrors the error helper line for line but passes the Komunikat kinds instead of
-    /// the Blad kinds. An overload added to one class needs its twin here to keep the two sets of
+    /// This class mirrors the error helper line for line but passes the INFORMACJA kinds instead of
+    /// the ERROR kinds. An overload added to one class needs its twin here to keep the two sets of
     /// calls matching.
     /// </summary>
     public class MyInformacja
@@ -227,14 +227,14 @@ namespace MyInfoDialog
             {
                 // As in the error helper, the button text here is looked up with index 0, details
                 // are empty and cancel is off. Only the dialog kind differs.
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumRodzica, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJACENTERPARENT, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumEkranu, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJA, informacja, string.Empty, false, Wyjątki.Statyczne.Tlumaczenie_GetSlownikFrazy(0)))
                 {
                     return d.ShowDialog();
                 }
@@ -256,14 +256,14 @@ namespace MyInfoDialog
             // the button text. Details need the four-argument overload.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumRodzica, informacja, string.Empty, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJACENTERPARENT, informacja, string.Empty, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumEkranu, informacja, string.Empty, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJA, informacja, string.Empty, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
@@ -286,14 +286,14 @@ namespace MyInfoDialog
             // details section.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumRodzica, informacja, szczegoly, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJACENTERPARENT, informacja, szczegoly, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumEkranu, informacja, szczegoly, false, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJA, informacja, szczegoly, false, tekstOk))
                 {
                     return d.ShowDialog();
                 }
@@ -314,14 +314,14 @@ namespace MyInfoDialog
             // they can return DialogResult.Cancel from it. Details are always empty here.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumRodzica, informacja, string.Empty, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJACENTERPARENT, informacja, string.Empty, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumEkranu, informacja, string.Empty, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJA, informacja, string.Empty, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }
@@ -343,14 +343,14 @@ namespace MyInfoDialog
             // text.
             if (centerParent)
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumRodzica, informacja, szczegoly, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJACENTERPARENT, informacja, szczegoly, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }
             }
             else
             {
-                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.KomunikatWCentrumEkranu, informacja, szczegoly, opcjaAnuluj, tekstOk))
+                using (MyInfoDialog.Okna.InfoDialog d = new MyInfoDialog.Okna.InfoDialog(MyInfoDialog.Enums.DialogKind.INFORMACJA, informacja, szczegoly, opcjaAnuluj, tekstOk))
                 {
                     return d.ShowDialog();
                 }

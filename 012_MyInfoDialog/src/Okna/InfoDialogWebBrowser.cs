@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ASYSTENTUstawienia;
-using mshtml;
 
 namespace MyInfoDialog.Okna
 {
@@ -37,6 +36,20 @@ namespace MyInfoDialog.Okna
             }
         }
         private void InfoDialogWebBrowser_Load(object sender, EventArgs e) { }
+        /// <summary>
+        /// Po wczytaniu strony kliknięcie nagłówka (@@marker@@) pokazuje lub chowa szczegóły
+        /// (@@onclick@@), które szablon body trzyma ukryte.
+        /// </summary>
+        private void ido_Strona_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            HtmlElement naglowek = ido_Strona.Document?.GetElementById("naglowek");
+            HtmlElement szczegoly = ido_Strona.Document?.GetElementById("szczegoly");
+            if (naglowek == null || szczegoly == null)
+            {
+                return;
+            }
+            naglowek.Click += (o, a) => szczegoly.Style = szczegoly.Style.IndexOf("none", StringComparison.OrdinalIgnoreCase) >= 0 ? "display: block" : "display: none";
+        }
         private void ido_Szczegoly_Click(object sender, EventArgs e) => Close();
         private void ido_PrzyciskOk_Click(object sender, EventArgs e) => Close();
         /// <summary>
