@@ -617,9 +617,9 @@ namespace TalviRix.Kontrolki
 			if (!WeryfikujPoleWejsciowe(login, password))
 				return false;
 
-			// The account manager is created with the forum application kind even for the paid
-			// login; its login result drives which of the branches below runs.
-			AccountManager accountManager = new AccountManager(TalreTra.Enums.ApplicationKind.ASYSTENT_FORUM);
+			// The account manager is created with this program's application kind; its login
+			// result drives which of the branches below runs.
+			AccountManager accountManager = new AccountManager(TalreTra.Enums.ApplicationKind.ASYSTENT_NORDAZO);
 			LoginStatus loginAccountStatus = accountManager.Login(login, password);
 
 			if (loginAccountStatus.Status.Success)
