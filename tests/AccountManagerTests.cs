@@ -69,15 +69,6 @@ namespace TalviRix.Tests
         }
 
         [Fact]
-        public void Login_NiedostepnaUsluga_NieudanyStatus()
-        {
-            var wynik = new AccountManager(ApplicationKind.ASYSTENT_NORDAZO).Login("jan", "haslo");
-
-            Assert.False(wynik.Status.Success);
-            Assert.False(string.IsNullOrEmpty(wynik.Status.Details));
-        }
-
-        [Fact]
         public void DataCompletion_UdaneUzupelnienieZwracaWpisaneDane()
         {
             using (var serwer = StartSerwera())

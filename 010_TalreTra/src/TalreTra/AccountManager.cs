@@ -97,51 +97,42 @@ namespace TalreTra
         }
 
         /// <summary>
-        /// A call that fails (unreachable service, fault) gives a failed Status with the error in
-        /// Details. Otherwise the reply code picks the outcome: 500 passes the server message
-        /// through, 200 fills the account list, 403 defers to the nested login code, and anything
-        /// else gives a generic message.
+        /// Service faults are not caught here and reach the caller. The reply code picks the
+        /// outcome: 500 passes the server message through, 200 fills the account list, 403 defers
+        /// to the nested login code, and anything else gives a generic message.
         /// </summary>
         public LoginStatus Login(String userName, String password)
         {
             var loginStatus = new LoginStatus();
             var status = new Status(false);
-            try
+            using (var logowanieWebService = LogowanieWebServiceConnectionProxy.Instance.GetClient())
             {
-                using (var logowanieWebService = LogowanieWebServiceConnectionProxy.Instance.GetClient())
-                {
-                    var account = new account() { username = userName, password = password };
-                    var loginResult = logowanieWebService.Login(account);
-                    var responseData = loginResult.response_data;
+                var account = new account() { username = userName, password = password };
+                var loginResult = logowanieWebService.Login(account);
+                var responseData = loginResult.response_data;
 
-                    switch (responseData.code)
-                    {
-                        case 500: // błędny format wiadomości XML
-                            status.Message = responseData.message;
-                            break;
-                        case 200: // Zalogowano poprawnie
-                            // Copies the returned array into a new list, so later changes to Accounts
-                            // do not touch the reply object.
-                            loginStatus.Accounts = new List<account>(loginResult.login_data.accounts);
-                            status.Success = true;
-                            break;
-                        case 403: // Zalogowano poprawnie - komunikat o koniecznosci zmiany danych
-                            var loginData = loginResult.login_data;
-                            // A 403 replaces the default failed Status with the one LoginDataRead
-                            // builds, which may report success.
-                            status = LoginDataRead(loginData, loginStatus);
-                            break;
-                        default: // Błąd logowania - sytuacje brzegowe, kiedy nie wie dlaczego 
-                            status.Message = "Podczas logowania wystąpił błąd.";
-                            break;
-                    }
-                    loginStatus.Status = status;
+                switch (responseData.code)
+                {
+                    case 500: // błędny format wiadomości XML
+                        status.Message = responseData.message;
+                        break;
+                    case 200: // Zalogowano poprawnie
+                        // Copies the returned array into a new list, so later changes to Accounts
+                        // do not touch the reply object.
+                        loginStatus.Accounts = new List<account>(loginResult.login_data.accounts);
+                        status.Success = true;
+                        break;
+                    case 403: // Zalogowano poprawnie - komunikat o koniecznosci zmiany danych
+                        var loginData = loginResult.login_data;
+                        // A 403 replaces the default failed Status with the one LoginDataRead
+                        // builds, which may report success.
+                        status = LoginDataRead(loginData, loginStatus);
+                        break;
+                    default: // Błąd logowania - sytuacje brzegowe, kiedy nie wie dlaczego 
+                        status.Message = "Podczas logowania wystąpił błąd.";
+                        break;
                 }
-            }
-            catch (Exception ex)
-            {
-                // Niedostępna usługa albo błąd komunikacji: nieudany status zamiast wyjątku.
-                loginStatus.Status = new Status(false, "Podczas logowania wystąpił błąd.", ex.Message);
+                loginStatus.Status = status;
             }
             return loginStatus;
         }
