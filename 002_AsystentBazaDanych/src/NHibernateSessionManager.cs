@@ -45,11 +45,21 @@ namespace AsystentBazaDanych
                 }
                 else
                 {
+                    // The first start: the mapped factory creates the file and its schema
+                    // (SchemaExport), so it is built before anything opens the file.
+                    _sessionFactory = CreateSessionFactorySqlLite();
+
                     // This factory has no mappings, so its sessions can run only raw SQL.
-                    _sessionFactory = CreateSessionFactoryWithoutMappings();
-                    
                     // tabele są usuwane tylko jeżeli nie istnieje plik bazy asystenta
-                    GetSession().CreateSQLQuery("DROP DATABASE Nauczyciele;").ExecuteUpdate();
+                    try
+                    {
+                        using (ISession sesja = CreateSessionFactoryWithoutMappings().OpenSession())
+                            sesja.CreateSQLQuery("DROP DATABASE Nauczyciele;").ExecuteUpdate();
+                    }
+                    catch (ADOException)
+                    {
+                        // SQLite has no DROP DATABASE; the new file holds no other tables anyway.
+                    }
                 }
             }
         }

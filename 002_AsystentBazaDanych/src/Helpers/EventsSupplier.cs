@@ -113,7 +113,7 @@ namespace AsystentBazaDanych.Helpers
             // Repeated copies are added below, even for events whose own date is outside the
             // range.
             List<Event> generatedEventsFromObserver = _events.Where(x => x.Date.Date >= theObserver.EventsDateFrom.Date && x.Date.Date <= theObserver.EventsDateTo.Date).ToList();
-            IEnumerable<Event> events = _events.Where(x => x.RepeatKind != EventRepeatKind.NEVER);
+            IEnumerable<Event> events = _events.Where(x => x.RepeatKind != EventRepeatKind.NONE);
             if (events.Any())
             {
                 foreach( Event obsevedevent in events)
@@ -130,7 +130,7 @@ namespace AsystentBazaDanych.Helpers
         {
             // Null means no copies: the event doesn't repeat, the range is reversed, or the event
             // starts after the range ends. The caller checks for null.
-            if (rkind == EventRepeatKind.NEVER || DateTime.Compare(dateFrom.Date,dateTo.Date)>0 || DateTime.Compare(eventDate.Date,dateTo.Date)>0) { return null; }
+            if (rkind == EventRepeatKind.NONE || DateTime.Compare(dateFrom.Date,dateTo.Date)>0 || DateTime.Compare(eventDate.Date,dateTo.Date)>0) { return null; }
             var dates = new List<DateTime>();
             if (rkind == EventRepeatKind.EVERY_DAY)
             {

@@ -19,5 +19,15 @@ namespace AsystentBazaDanych.Texts
         {
             return string.Format("Pole \"{0}\" ma niepoprawną wartość", fieldName);
         }
+
+        internal static string NieMoznaWykonacWalidacjiObiektu { get { return "Nie można wykonać walidacji obiektu"; } }
+
+        internal static string ImieninyDzienValidateError { get { return FieldInvalid("Dzień"); } }
+
+        internal static string ImieninyMiesiacValidateError { get { return FieldInvalid("Miesiąc"); } }
+
+        internal static string SentencjeAutorNotNullOrEmptyValidateError { get { return FieldRequired("Autor"); } }
+
+        internal static string SentencjeTresNotNullOrEmptyValidateError { get { return FieldRequired("Treść"); } }
     }
 }

@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using System.Windows.Controls;
 using ClassExtensionProject;
 
 namespace AsystentBazaDanych.Validation

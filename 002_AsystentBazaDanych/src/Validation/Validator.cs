@@ -6,10 +6,6 @@ using NHibernate.Validator.Cfg;
 using ClassExtensionProject;
 using AsystentBazaDanych.Entities.Terminarz;
 using ASYSTENTUstawienia;
-using Model.KlasyczDziennik;
-using Model.KlasyczDziennik.Oceny;
-using AsystentBazaDanych.Entities.Lekcja;
-using AsystentBazaDanych.Exceptions;
 
 namespace AsystentBazaDanych.Validation
 {

@@ -14,6 +14,16 @@ namespace AsystentBazaDanych.Entities.Imieniny
     {
         #region snippet_NHibernatePocoRequirements
         public Imieniny() {}
+
+        /// <summary>
+        /// Name day on the given month and day, added by the user or not.
+        /// </summary>
+        public Imieniny(int miesiac, int dzien, bool dodanePrzezUzytkownika)
+        {
+            Miesiac = miesiac;
+            Dzien = dzien;
+            DodanePrzezUzytkownika = dodanePrzezUzytkownika;
+        }
         /// <summary>
         /// Returns true when at least one entry matches the month, day and user-added flag
         /// together; a date held only with the opposite flag gives false.

@@ -5,10 +5,7 @@ using System.ComponentModel;
 using NHibernate;
 using NHibernate.Linq;
 using System.Linq.Expressions;
-using GenericExtensions;
 using Enumerations = AsystentBazaDanych.Enums;
-using ExceptionExtensions;
-using ObjectCopier;
 using StatusOperacji;
 
 namespace AsystentBazaDanych.Entities.Terminarz
@@ -154,7 +151,7 @@ namespace AsystentBazaDanych.Entities.Terminarz
         /// </summary>
         public static Event CreateRepeatedEvent(Event baseEvent, DateTime newDate)
         {
-            Event eventToAdd = ObjectCopier.ObjectCopier.Clone(baseEvent);
+            Event eventToAdd = ObjectCloner.ObjectCloner.Klonuj(baseEvent, ObjectCloner.KlonowaneElementy.WLASCIWOSCI);
             // Seconds are kept but milliseconds are dropped.
             eventToAdd.Date = new DateTime(newDate.Year, newDate.Month, newDate.Day, baseEvent.Date.Hour, baseEvent.Date.Minute, baseEvent.Date.Second);
             eventToAdd.IdRepeatBase = baseEvent.Id;
@@ -259,7 +256,7 @@ namespace AsystentBazaDanych.Entities.Terminarz
         {
             switch (repeatKind)
             {
-                case Enumerations.EventRepeatKind.NO_REPEAT: return null;
+                case Enumerations.EventRepeatKind.NONE: return null;
                 default:
                     DateTime? result = null;
                     // A start already after date is its own next occurrence and needs no stepping.
@@ -291,9 +288,9 @@ namespace AsystentBazaDanych.Entities.Terminarz
 
         public static IEnumerable<Event> GetExternalList(ISession session)
         {
-            // Only vacations and non-business days count as outside entries.
-            return session.Query<Event>().Where(e => e.EventKind == Enumerations.EventKind.VACATIONS
-                || e.EventKind == Enumerations.EventKind.NON_BUSSINESS_DAY);
+            // Only the general and budget entries from the outside calendar count.
+            return session.Query<Event>().Where(e => e.EventKind == Enumerations.EventKind.EXTERNAL_GENERAL
+                || e.EventKind == Enumerations.EventKind.EXTERNAL_BUDGET);
         }
 
         public static Status Delete(Event eventInfo, ISession session)

@@ -1,9 +1,6 @@
 namespace AsystentBazaDanych.Mappings.Imieniny
 {
-    using AsystentBazaDanych.Entities.Grupy;
     using AsystentBazaDanych.Entities.Imieniny;
-    using AsystentBazaDanych.Entities.Stroje;
-    using AsystentBazaDanych.Entities.Wiadomosci;
     using FluentNHibernate.Automapping;
     using FluentNHibernate.Mapping;
 

@@ -1,8 +1,5 @@
 namespace AsystentBazaDanych.Mappings.Imieniny
 {
-    using AsystentBazaDanych.Entities.Grupy;
-    using AsystentBazaDanych.Entities.Stroje;
-    using AsystentBazaDanych.Entities.Wiadomosci;
     using FluentNHibernate;
     using FluentNHibernate.Mapping;
 

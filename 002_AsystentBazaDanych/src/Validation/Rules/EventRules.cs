@@ -1,9 +1,9 @@
 using System;
 using System.Linq.Expressions;
-using NHibernate.Criterion;
 using AsystentBazaDanych.Entities.Terminarz;
 using NHibernate.Validator.Cfg.Loquacious;
 using AsystentBazaDanych.Texts;
+using Event = AsystentBazaDanych.Entities.Terminarz.Event;
 
 namespace AsystentBazaDanych.Validation.Rules
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Linq.Expressions;
-using NHibernate.Criterion;
 using AsystentBazaDanych.Entities.Imieniny;
 using NHibernate.Validator.Cfg.Loquacious;
 using AsystentBazaDanych.Texts;
+using Imiona = AsystentBazaDanych.Entities.Imieniny.Imiona;
 
 namespace AsystentBazaDanych.Validation.Rules
 {

@@ -1,9 +1,7 @@
 using NHibernate.Validator.Cfg;
 using AsystentBazaDanych.Entities.Sentencje;
 using NHibernate.Validator.Cfg.Loquacious;
-using System.Windows;
 using NHibernate;
-using AsystentBazaDanych.Entities.Autorzy;
 using NHibernate.Util;
 using NHibernate.Linq;
 
