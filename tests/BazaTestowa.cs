@@ -12,13 +12,12 @@ namespace TalviRix.Tests
     /// ten katalog, tak jak program czyta ścieżkę z <see cref="Ustawienia"/>. Pierwszy start
     /// menedżera sesji tworzy plik bazy.
     /// </summary>
-    public class BazaTestowa
+    public class BazaTestowa : IDisposable
     {
         public BazaTestowa()
         {
-            string katalog = Path.Combine(Path.GetTempPath(), "TalviRixTesty-" + Guid.NewGuid().ToString("N"));
+            katalog = Path.Combine(Path.GetTempPath(), "TalviRixTesty-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", katalog);
-            Environment.SetEnvironmentVariable("APPDATA", katalog);
             // Katalog ustawień zakłada program (konfiguracja użytkownika) przed bazą.
             Directory.CreateDirectory(Ustawienia.KatalogUstawieniaUzytkownika);
 
@@ -36,7 +35,14 @@ namespace TalviRix.Tests
             NHibernateSessionManager.Instance.Initialize();
         }
 
+        private readonly string katalog;
+
         public bool PlikIstnialPrzedStartem { get; private set; }
+
+        public void Dispose()
+        {
+            Directory.Delete(katalog, true);
+        }
     }
 
     [CollectionDefinition("Baza")]
