@@ -1,6 +1,5 @@
 using ConfigurableProxy;
 using Nordazo.InternetConnection.Interfaces;
-using Microsoft.Runtime.CompilerServices;
 using StatusOperacji;
 using System;
 using System.Collections.Generic;

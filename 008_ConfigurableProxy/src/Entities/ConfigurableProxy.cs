@@ -148,7 +148,7 @@ namespace ConfigurableProxy.Entities
             {
                 foreach (string exclude in excludeList)
                 {
-                    if (host.AbsoluteUri.Contains(exclude))
+                    if (exclude.Length > 0 && host.AbsoluteUri.Contains(exclude))
                     {
                         result = true;
                     }

@@ -15,7 +15,16 @@ namespace ConfigurableProxy.Entities
         public ObservableCollection<ProxyCredential> Credentials
         {
             get { return _credentials; }
-            set { _credentials = value; }
+            set
+            {
+                _credentials = value;
+                _credentials.CollectionChanged += OnCredentialsCollectionChanged;
+            }
+        }
+
+        public ProxyCredentials()
+        {
+            Credentials = new ObservableCollection<ProxyCredential>();
         }
 
         #region ICredentials Members

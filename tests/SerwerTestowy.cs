@@ -1,0 +1,65 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace TalviRix.Tests
+{
+    /// <summary>
+    /// Mały serwer HTTP na 127.0.0.1 dla testów: każde żądanie obsługuje podana funkcja.
+    /// </summary>
+    public sealed class SerwerTestowy : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+
+        public SerwerTestowy(Action<HttpListenerContext> obsluga, int port = 0)
+        {
+            Port = port != 0 ? port : WolnyPort();
+            listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        HttpListenerContext kontekst = listener.GetContext();
+                        obsluga(kontekst);
+                        kontekst.Response.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public int Port { get; }
+
+        public string Adres => "http://127.0.0.1:" + Port + "/";
+
+        /// <summary>
+        /// Numer portu, na którym nikt nie słucha.
+        /// </summary>
+        public static int WolnyPort()
+        {
+            var tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+            tcp.Stop();
+            return port;
+        }
+
+        public static void Odpowiedz(HttpListenerContext kontekst, string tekst)
+        {
+            byte[] dane = Encoding.UTF8.GetBytes(tekst);
+            kontekst.Response.OutputStream.Write(dane, 0, dane.Length);
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+}
