@@ -13,8 +13,7 @@ using Xunit;
 
 namespace TalviRix.Tests
 {
-    [Collection("Sieć")]
-    public class ConnectionCheckerTests
+    public class ConnectionCheckerTests : TestySieci
     {
         private class Obserwator : IInternetConnectionStatusObserver
         {

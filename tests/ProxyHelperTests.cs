@@ -11,11 +11,7 @@ using Xunit;
 
 namespace TalviRix.Tests
 {
-    /// <summary>
-    /// Ustawienia proxy działają na cały proces (WebRequest.DefaultWebProxy), więc testy sieciowe idą po kolei.
-    /// </summary>
-    [Collection("Sieć")]
-    public class ProxyHelperTests
+    public class ProxyHelperTests : TestySieci
     {
         internal static ProxyConfig ProxyReczne(int port)
         {

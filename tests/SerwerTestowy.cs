@@ -3,36 +3,65 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Xunit;
+
+// Ustawienia proxy działają na cały proces (WebRequest.DefaultWebProxy), więc testy idą po kolei.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TalviRix.Tests
 {
+    /// <summary>
+    /// Testy zmieniające proxy całego procesu; po każdym teście wraca poprzednie.
+    /// </summary>
+    public abstract class TestySieci : IDisposable
+    {
+        private readonly IWebProxy poprzednieProxy = WebRequest.DefaultWebProxy;
+
+        public void Dispose()
+        {
+            WebRequest.DefaultWebProxy = poprzednieProxy;
+        }
+    }
+
     /// <summary>
     /// Mały serwer HTTP na 127.0.0.1 dla testów: każde żądanie obsługuje podana funkcja.
     /// </summary>
     public sealed class SerwerTestowy : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
+        private readonly Thread watek;
 
         public SerwerTestowy(Action<HttpListenerContext> obsluga, int port = 0)
         {
             Port = port != 0 ? port : WolnyPort();
             listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
             listener.Start();
-            new Thread(() =>
+            watek = new Thread(() =>
             {
-                while (listener.IsListening)
+                while (true)
                 {
+                    HttpListenerContext kontekst;
                     try
                     {
-                        HttpListenerContext kontekst = listener.GetContext();
+                        kontekst = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        // Serwer zamknięty.
+                        return;
+                    }
+                    try
+                    {
                         obsluga(kontekst);
                         kontekst.Response.Close();
                     }
                     catch (Exception)
                     {
+                        // Klient się rozłączył.
                     }
                 }
-            }) { IsBackground = true }.Start();
+            });
+            watek.Start();
         }
 
         public int Port { get; }
@@ -60,6 +89,7 @@ namespace TalviRix.Tests
         public void Dispose()
         {
             listener.Close();
+            watek.Join();
         }
     }
 }
