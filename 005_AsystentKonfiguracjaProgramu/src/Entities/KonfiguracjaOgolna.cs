@@ -32,7 +32,7 @@ namespace AsystentKonfiguracjaProgramu.Entities
         bool m_InformujZawszeOAktualnosciach;
         bool m_InformujZawszeOKomentarzachZForum;
         bool m_OdtwarzajPinskiModulu;
-        List<ModulPineska> m_listaModulPineska;
+        List<ModulPineska> m_listaModulPineska = new List<ModulPineska>();
         bool m_WygladProgramu_Dostosuj;
         ApplicationSubjectKind applicationSubjectKind;
         bool m_applicationSubjectKindSelected;

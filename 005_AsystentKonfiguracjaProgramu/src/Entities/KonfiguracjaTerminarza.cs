@@ -1,12 +1,9 @@
-using AsystentKonfiguracjaProgramu.Wlasnosci;
 using ClassExtensionProject;
-using AsystentKonfiguracjaProgramu.Exceptions;
 using AsystentBazaDanych;
 using System.ComponentModel;
 using System.Windows;
 using AsystentBazaDanych.Enums;
 using AsystentBazaDanych.Entities;
-using AsystentBazaDanych.Model;
 
 namespace AsystentKonfiguracjaProgramu.Entities
 {
@@ -17,6 +14,8 @@ namespace AsystentKonfiguracjaProgramu.Entities
     public class KonfiguracjaTerminarza : INotifyPropertyChanged
     {
         private Visibility userEventsTabVisibility;
+        private Visibility generalEventsTabVisibility;
+        private Visibility budgetEventsTabVisibility;
         private int pozycjaGridSplitter;
         private EventKind defaultScheduleTab;
 
@@ -31,6 +30,38 @@ namespace AsystentKonfiguracjaProgramu.Entities
                 {
                     userEventsTabVisibility = value;
                     OnPropertyChange(MembersOf<KonfiguracjaTerminarza>.GetName((o) => o.UserEventsTabVisibility));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Widoczność zakładki zdarzeń ogólnych.
+        /// </summary>
+        public Visibility GeneralEventsTabVisibility
+        {
+            get { return generalEventsTabVisibility; }
+            set
+            {
+                if (generalEventsTabVisibility != value)
+                {
+                    generalEventsTabVisibility = value;
+                    OnPropertyChange(MembersOf<KonfiguracjaTerminarza>.GetName((o) => o.GeneralEventsTabVisibility));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Widoczność zakładki zdarzeń budżetowych.
+        /// </summary>
+        public Visibility BudgetEventsTabVisibility
+        {
+            get { return budgetEventsTabVisibility; }
+            set
+            {
+                if (budgetEventsTabVisibility != value)
+                {
+                    budgetEventsTabVisibility = value;
+                    OnPropertyChange(MembersOf<KonfiguracjaTerminarza>.GetName((o) => o.BudgetEventsTabVisibility));
                 }
             }
         }
@@ -68,9 +99,11 @@ namespace AsystentKonfiguracjaProgramu.Entities
         public KonfiguracjaTerminarza()
         {
             UserEventsTabVisibility = Visibility.Visible;
+            GeneralEventsTabVisibility = Visibility.Visible;
+            BudgetEventsTabVisibility = Visibility.Visible;
             // Default splitter position is 280; any int is stored as given, with no range check.
             PozycjaGridSplitter = 280;
-            DefaultScheduleTab = EventKind.ComplexEvent;
+            DefaultScheduleTab = EventKind.NONE;
         }
 
         #region INotifyPropertyChanged Members
