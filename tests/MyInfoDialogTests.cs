@@ -18,7 +18,7 @@ namespace TalviRix.Tests
         /// <summary>
         /// Otwiera okno przez <paramref name="pokaz"/>, a gdy się pokaże, wykonuje na nim <paramref name="akcja"/>.
         /// </summary>
-        private static DialogResult Odpowiedz(Func<DialogResult> pokaz, Action<InfoDialog> akcja)
+        internal static DialogResult Odpowiedz(Func<DialogResult> pokaz, Action<InfoDialog> akcja)
         {
             ExceptionDispatchInfo blad = null;
             EventHandler przyBezczynnosci = null;

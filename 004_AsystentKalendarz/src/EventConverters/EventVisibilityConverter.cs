@@ -52,17 +52,17 @@ namespace EventConverters
             // non-zero matters.
             if (ilosc == 0 && visibility8 == Visibility.Visible && visibility11 == Visibility.Visible)
             {
-                ilosc += Wydarzenia.Where(x => x.EventKind == EventKind.Termin).Count();
+                ilosc += Wydarzenia.Where(x => x.EventKind == EventKind.EXTERNAL_BUDGET).Count();
             }
 
             if (ilosc == 0 && visibility9 == Visibility.Visible && visibility12 == Visibility.Visible)
             {
-                ilosc += Wydarzenia.Where(x => x.EventKind == EventKind.Przypomnienie).Count();
+                ilosc += Wydarzenia.Where(x => x.EventKind == EventKind.USER).Count();
             }
 
             if (ilosc == 0 && visibility10 == Visibility.Visible && visibility13 == Visibility.Visible)
             {
-                ilosc += Wydarzenia.Where(x => x.EventKind == EventKind.Zadanie).Count();
+                ilosc += Wydarzenia.Where(x => x.EventKind == EventKind.EXTERNAL_GENERAL).Count();
             }
 
             if (ilosc == 0)

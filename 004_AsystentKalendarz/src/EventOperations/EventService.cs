@@ -61,7 +61,7 @@ namespace EventOperations
                 // picking the 5th at 14:37 gives the 5th 15:00. At 23:xx it rolls over to 00:00 of
                 // the next day.
                 newEvent.Date = newDay;
-                newEvent.EventKind = EventKind.Meeting;
+                newEvent.EventKind = EventKind.USER;
 
                 bool? dialogResult = new UserEventWindow(newEvent) { Owner = owner }.ShowDialog();
                 // Cancelling still reports Success, so callers cannot tell a cancel from a save.

@@ -60,17 +60,17 @@ namespace VisibilityStyleConverters
             // Zliczam liczbę wydarzeń widocznych typów
             if (polandVisibilityA == Visibility.Visible && polandVisibilityB == Visibility.Visible)
             {
-                sum = sum + events.Where(x => x.EventKind == Enums.EventKind.Poland).Count();
+                sum = sum + events.Where(x => x.EventKind == Enums.EventKind.EXTERNAL_BUDGET).Count();
             }
             // Once one kind has events, later kinds are skipped, since any non-zero sum already
             // picks eventStyle.
             if (sum == 0 && worldVisibilityA == Visibility.Visible && worldVisibilityB == Visibility.Visible)
             {
-                sum = sum + events.Where(x => x.EventKind == Enums.EventKind.World).Count();
+                sum = sum + events.Where(x => x.EventKind == Enums.EventKind.EXTERNAL_GENERAL).Count();
             }
             if (sum == 0 && userVisibilityA == Visibility.Visible && userVisibilityB == Visibility.Visible)
             {
-                sum = sum + events.Where(x => x.EventKind == Enums.EventKind.User).Count();
+                sum = sum + events.Where(x => x.EventKind == Enums.EventKind.USER).Count();
             }
             // For example, two hidden Poland events and one visible World event give sum 1 and the
             // event style.

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Collections.Specialized;
 using AsystentBazaDanych.Entities.Terminarz;
 using AsystentBazaDanych.Interfaces;
-using AsystentBazaDanych.Converters;
 using ClassExtensionProject;
 
 namespace AsystentKalendarz.Entities
@@ -21,11 +20,19 @@ namespace AsystentKalendarz.Entities
         /// </summary>
         public DayInfo()
         {
-            // Setting Date here, while the collection is still null, runs EventsLoad with a null
-            // argument. That call creates an empty collection first, and the next line then
-            // replaces it.
+            // Setting Date here, before any supplier is registered, loads no events; the next line
+            // creates the empty collection.
             Date = DateTime.Now;
             this.Events = new ObservableCollection<Event>();
+        }
+
+        /// <summary>
+        /// Konstruktor - dzień o podanej dacie; zdarzenia wczytuje zarejestrowany później dostawca
+        /// </summary>
+        /// <param name="date"></param>
+        public DayInfo(DateTime date) : this()
+        {
+            Date = date;
         }
 
         #region Eventy dla obserwatorów oraz implementacja interfejsu
@@ -244,7 +251,8 @@ namespace AsystentKalendarz.Entities
                     // Listeners learn of the new date before the events are reloaded for it.
                     OnPropertyChanged(this, MembersOf<DayInfo>.GetName(p => p.Date));
                     //ponownie wczytaj eventy dla nowej daty
-                    EventsLoad(_events);
+                    if (_eventsSupplier != null)
+                        _eventsSupplier.GiveMeEvents(this);
                 }
             }
         }

@@ -73,21 +73,27 @@ namespace AsystentKalendarz.Helpers
             }
         }
 
+        private UserEventsTimer() : this(60)
+        {
+        }
+
         /// <summary>
         /// The timer is created stopped; TimerStart must be called before any check runs.
         /// </summary>
-        private UserEventsTimer()
+        /// <param name="interval">Co ile sekund sprawdzać zdarzenia</param>
+        public UserEventsTimer(int interval)
         {
             //pobieram systemowy czas
             EventsDateFrom = DateTime.Now;
             RegisterSupplier(EventsSupplier.Instance);
-            timer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 60) };
+            timer = new DispatcherTimer { Interval = new TimeSpan(0, 0, interval) };
             timer.Tick += TimerTick;
         }
 
         /// <summary>
-        /// Fires every 60 s on the dispatcher thread. A day change is detected when now reaches
-        /// EventsDateFrom + 1 day, so the reload happens 24 h after the last load, not at midnight.
+        /// Fires every interval (60 s for Instance) on the dispatcher thread. A day change is
+        /// detected when now reaches EventsDateFrom + 1 day, so the reload happens 24 h after the
+        /// last load, not at midnight.
         /// </summary>
         private void TimerTick(object sender, EventArgs e)
         {
@@ -116,7 +122,7 @@ namespace AsystentKalendarz.Helpers
             // Seconds and milliseconds are dropped, so an entry at 14:30 matches any tick between
             // 14:30:00 and 14:30:59. With 60 s ticks, timer drift can skip or repeat a minute.
             DateTime now0 = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
-            IEnumerable<Event> userEvents = events.Where(x => x.EventKind == EventKind.User);
+            IEnumerable<Event> userEvents = events.Where(x => x.EventKind == EventKind.USER);
             if (userEvents != null && userEvents.Any(x => x.Date.CompareTo(now0) == 0))
             {
                 if (ThereIsUserEventEventHandler != null)
@@ -147,7 +153,7 @@ namespace AsystentKalendarz.Helpers
             // An empty or null input leaves events null, and VerifyEvents then does nothing. Only
             // User entries are kept.
             this.events = (events != null && events.Any()) ?
-                events.Where(e => e.EventKind == EventKind.User).ToList() :
+                events.Where(e => e.EventKind == EventKind.USER).ToList() :
                 null;
         }
 

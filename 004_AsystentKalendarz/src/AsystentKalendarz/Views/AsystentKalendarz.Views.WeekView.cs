@@ -3,6 +3,7 @@
 namespace AsystentKalendarz.Views
 {
     using AsystentKalendarz.Entities;
+    using AsystentKalendarz.Enums;
     using AsystentKalendarz.Events;
     using AsystentKalendarz.Helpers;
     using AsystentKalendarz.Interfaces;
@@ -202,12 +203,7 @@ namespace AsystentKalendarz.Views
             if (selectedDay == null)
                 return;
 
-            // The event is marked handled before the Selected check, so a selection of an
-            // unselected day still stops routing but raises no ClickDayEvent.
             e.Handled = true;
-
-            if (!selectedDay.Selected)
-                return;
 
             ClickDayEvent(this, new ClickDayEventArgs(selectedDay));
         }

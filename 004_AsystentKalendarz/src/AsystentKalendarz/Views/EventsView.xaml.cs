@@ -100,6 +100,14 @@ namespace AsystentKalendarz.Views
             externalEventsView.DaySetUp(dayInfo);
             userEventsView.DaySetUp(dayInfo);
         }
+
+        /// <summary>
+        /// Wybiera zakładkę zdarzeń zewnętrznych: 0 - ogólne, 1 - budżetowe
+        /// </summary>
+        public void SetTabItem(int index)
+        {
+            externalEventsView.eventsTabControl.SelectedIndex = index;
+        }
                 
         #endregion
 

@@ -45,6 +45,12 @@ namespace AsystentKalendarz.Views
             }
         }
 
+        public ExternalEventsList()
+        {
+            InitializeComponent();
+            EventsListInfo = new EventsListInfo();
+        }
+
         public void DaySetUp(DayInfo dayInfo)
         {
             // In the designer eventsListInfo may be unset, so only visibilities are refreshed

@@ -5,6 +5,7 @@ using System.Windows.Media;
 using AsystentBazaDanych.Enums;
 using AsystentKalendarz.Entities;
 using AsystentKalendarz.Events;
+using AsystentKalendarz.Helpers;
 using AsystentKalendarz.Interfaces;
 using AsystentKonfiguracjaProgramu.Entities;
 using AsystentTabControl.Converters;
@@ -23,8 +24,16 @@ namespace AsystentKalendarz.Views
 
         //IEventsTabIsChangingSupplier -> jest używany w oknie dodającym zadnia, żeby móc reagować na zmianę wyboru tabu w tej kontrolce
         //Związane jest to z ifologia kontrolki i jej tabów - jeden tab odnosi się do zadań budżetu, a drugi do "ogólnych" zdarzeń
-        //W tym miejscu nie jest implementowana interfejs, wymaga to dostarczenia odpowiedniej implementatcji przez rodzica okna
+        //W tym miejscu nie jest implementowana interfejs, implementację (EventsTabSupplier) ustawia konstruktor
         private IEventsTabIsChangingSupplier _eventsTabIsChangingSupplier;
+
+        public ExternalEventsView()
+        {
+            InitializeComponent();
+            generalEventsList.AcceptableEventKinds.Add(EventKind.EXTERNAL_GENERAL);
+            budgetEventsList.AcceptableEventKinds.Add(EventKind.EXTERNAL_BUDGET);
+            _eventsTabIsChangingSupplier = EventsTabSupplier.Instance;
+        }
 
         /// <summary>
         /// Ustawienia
@@ -96,12 +105,12 @@ namespace AsystentKalendarz.Views
 
             // Runs after the layout loop, so a visible configured default replaces the selection
             // made there. A hidden default is ignored and the current selection stays.
-            if (configuration.DefaultScheduleTab == EventKind.Budget)
+            if (configuration.DefaultScheduleTab == EventKind.EXTERNAL_BUDGET)
             {
                 if (budgetEventsTab.Visibility == Visibility.Visible)
                     budgetEventsTab.IsSelected = true;
             }
-            else if (configuration.DefaultScheduleTab == EventKind.General)
+            else if (configuration.DefaultScheduleTab == EventKind.EXTERNAL_GENERAL)
             {
                 if (generalEventsTab.Visibility == Visibility.Visible)
                     generalEventsTab.IsSelected = true;

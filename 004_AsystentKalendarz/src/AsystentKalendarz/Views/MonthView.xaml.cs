@@ -1,3 +1,4 @@
+using AsystentKalendarz.Enums;
 using AsystentKalendarz.Events;
 using AsystentKalendarz.Helpers;
 using AsystentKalendarz.Interfaces;
@@ -170,12 +171,12 @@ namespace AsystentKalendarz.Views
 
         private void monthBack_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetMonth(MonthShift.Back);
+            SetMonth(MonthShift.Previous);
         }
 
         private void monthForward_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            SetMonth(MonthShift.Forwards);
+            SetMonth(MonthShift.Next);
         }
 
         /// <summary>
@@ -194,11 +195,11 @@ namespace AsystentKalendarz.Views
             // rolls over by itself: January 2024 back gives December 2023, and December 2024
             // forward gives January 2025.
             changeDate = new DateTime(MonthInfo.Year, MonthInfo.MonthNumber, 1);
-            if (mdirection == MonthShift.Back)
+            if (mdirection == MonthShift.Previous)
             {
                 changeDate = changeDate.AddMonths(-1);
             }
-            else if (mdirection == MonthShift.Forwards)
+            else if (mdirection == MonthShift.Next)
             {
                 changeDate = changeDate.AddMonths(1);
             }

@@ -128,9 +128,9 @@ namespace AsystentKalendarz.Views
 		{
 			InitializeComponent();
 			// A new EventsListInfo is created after InitializeComponent, so its DataContext
-			// replaces anything set from markup. Agenda is then accepted by default.
+			// replaces anything set from markup. User events are then accepted by default.
 			EventsListInfo = new EventsListInfo();
-			EventsListInfo.AcceptableEventKinds.Add(EventKind.agenda);
+			EventsListInfo.AcceptableEventKinds.Add(EventKind.USER);
 		}
 
 		#endregion
@@ -211,7 +211,7 @@ namespace AsystentKalendarz.Views
 
 			StatusOperacji.Status status;
 			if (operation == EditOperations.EDTIT)
-				status = EventService.GetInstance().EditEvent(_event, Window.GetWindow(this), AsystentBazaDanych.NHibernateSessionManager.Instance.GetSession());
+				status = EventService.GetInstance().Select(_event, Window.GetWindow(this), AsystentBazaDanych.NHibernateSessionManager.Instance.GetSession());
 			else if (operation == EditOperations.REMOVE)
 				status = EventService.GetInstance().DeleteEvent(_event, AsystentBazaDanych.NHibernateSessionManager.Instance.GetSession());
 			else return;
@@ -220,7 +220,7 @@ namespace AsystentKalendarz.Views
 			// Success needs no further action here.
 			if (!status.Success)
 			{
-				MyInfoDialog.MyError.Pokaz(operation == EditOperations.EDTIT ? AsystentBazaDanych.Texts.Event.ErrorEditingEvent : AsystentBazaDanych.Texts.Event.ErrorDeletingEvent, status.Message, true);
+				MyInfoDialog.MyError.Pokaz(operation == EditOperations.EDTIT ? AsystentBazaDanych.Texts.Event.ErrorEditingEvent : AsystentBazaDanych.Texts.Event.ErrorDeletingEvent, status.Message, MyInfoDialog.Teksty.NapisyOk.ZamknijOkno, true);
 				return;
 			}
 		}

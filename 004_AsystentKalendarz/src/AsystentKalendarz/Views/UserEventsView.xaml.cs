@@ -44,12 +44,12 @@ namespace AsystentKalendarz.Views
             if (e.LeftButton != MouseButtonState.Pressed) return;
             // The new event goes on the date currently selected in the list, in this window and
             // the current NHibernate session.
-            var operationStatus = EventService.GetInstance().AddEvent(userEventsList.EventsListInfo.SelectedDayInfo.Date, Window.GetWindow(this),
+            var operationStatus = EventService.GetInstance().CreateNew(userEventsList.EventsListInfo.SelectedDayInfo.Date, Window.GetWindow(this),
                                                                 NHibernateSessionManager.Instance.GetSession());
             // Failures are not thrown; the returned status is checked and its message shown in the
             // error dialog.
             if (!operationStatus.Success)
-                MyError.Pokaz(Texts.Event.ErrorAddingEvent, operationStatus.Message, true);
+                MyError.Pokaz(AsystentBazaDanych.Texts.Event.ErrorAddingEvent, operationStatus.Message, MyInfoDialog.Teksty.NapisyOk.ZamknijOkno, true);
 
         }
 

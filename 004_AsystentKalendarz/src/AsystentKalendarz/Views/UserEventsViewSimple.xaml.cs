@@ -1,5 +1,4 @@
 using AsystentKalendarz.Entities;
-using AsystentKalendarz.Util;
 using MyInfoDialog;
 using System;
 using System.Windows;
@@ -15,6 +14,11 @@ namespace AsystentKalendarz.Views
     {
         //***********************************************************
         public event EventHandler ShowScheduleEvent;
+
+        public UserEventsViewSimple()
+        {
+            InitializeComponent();
+        }
 
         //***********************************************************
         public void DaySetUp(DayInfo dayInfo)

@@ -1,7 +1,6 @@
 using AsystentBazaDanych.Entities.Terminarz;
 using AsystentBazaDanych.Enums;
 using AsystentBazaDanych.Validation;
-using AsystentKalendarz.Annotations;
 using AsystentKalendarz.Windows;
 using AsystentKonfiguracjaProgramu.Entities;
 using AsystentKonfiguracjaProgramu.Helpers;
@@ -18,7 +17,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using WpfSkalowanie;
-using AsystentBazaDanych.Texts;
+using Common = AsystentBazaDanych.Texts.Common;
 using AsystentKalendarz.Enums;
 using Xceed.Wpf.Toolkit;
 
@@ -472,7 +471,7 @@ namespace AsystentKalendarz.Windows
             List<ValidationParameter> validationParameters = new List<ValidationParameter>();
             // Surrounding spaces are trimmed before validation, so text made only of spaces is
             // checked as empty text.
-            validationParameters.AddRange(new ValidationParameter[] { new ValidationParameter(eventDescription.GetBindingExpression(TextBox.TextProperty), eventDescription.Text.Trim()) });
+            validationParameters.AddRange(new ValidationParameter[] { new ValidationParameter(eventDescription.GetBindingExpression(TextBox.TextProperty).ParentBinding.Path.Path, eventDescription.Text.Trim()) });
 
             var validator = Validator.Validate<Event>(validationParameters);
             // A null result and an empty result both count as success. Only a non-empty collection
