@@ -1,5 +1,4 @@
 using System;
-using System.Net;
 using System.Xml;
 using Services;
 using TalreTra;
@@ -13,15 +12,6 @@ namespace TalviRix.Tests
     /// </summary>
     public class AccountManagerTests
     {
-        private static string zaufanyCertyfikat;
-
-        static AccountManagerTests()
-        {
-            // Klient ufa tylko certyfikatowi, który zrobił zastępnik.
-            ServicePointManager.ServerCertificateValidationCallback =
-                (nadawca, certyfikat, lancuch, bledy) => certyfikat != null && certyfikat.GetCertHashString() == zaufanyCertyfikat;
-        }
-
         /// <summary>
         /// Startuje zastępnik pod adresem z zasobu TalreTra.app.config, z którego czyta go klient.
         /// </summary>
@@ -30,10 +20,7 @@ namespace TalviRix.Tests
             var konfiguracja = new XmlDocument();
             konfiguracja.Load(typeof(AccountManager).Assembly.GetManifestResourceStream("TalreTra.app.config"));
             var adres = new Uri(konfiguracja.GetElementsByTagName("endpoint")[0].Attributes["address"].Value);
-            var serwer = new Serwer(new Uri(adres, "/"));
-            serwer.Start();
-            zaufanyCertyfikat = serwer.Certyfikat.GetCertHashString();
-            return serwer;
+            return ZastepnikUslug.Start(adres);
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 // Zastępnik: haki startowe protektora (ApplicationInit.InitHelper,
-// ApplicationBootstrap.BootstrapHelper). Nic nie robią.
+// ApplicationBootstrap.BootstrapHelper, App.Bootstrap.Bootstrap2). Nic nie robią.
 
 namespace ApplicationInit
 {
@@ -28,6 +28,22 @@ namespace ApplicationBootstrap
         /// Nic nie robi.
         /// </summary>
         public static void kLjw4iIsCLsZtxc4lksN0j()
+        {
+        }
+    }
+}
+
+namespace App.Bootstrap
+{
+    /// <summary>
+    /// Hak wywoływany przez klasy synchronizacji przy tworzeniu.
+    /// </summary>
+    public static class Bootstrap2
+    {
+        /// <summary>
+        /// Nic nie robi.
+        /// </summary>
+        public static void Initialize()
         {
         }
     }

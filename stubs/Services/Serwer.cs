@@ -3,7 +3,11 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
+using System.Xml.Linq;
 using TalreTra.LogowanieWebService;
+using TalviRix.AktywacjaWebService;
+using TalviRix.NordazoAsystentSerwisReference;
+using TalviRix.TerminarzWebService;
 
 namespace Services
 {
@@ -17,6 +21,11 @@ namespace Services
         public Serwer(Uri adres)
         {
             Adres = adres;
+            XElement tresci;
+            using (var plik = typeof(Serwer).Assembly.GetManifestResourceStream("Services.Tresci.xml"))
+                tresci = XElement.Load(plik);
+            NordazoAsystent = new NordazoAsystent(tresci);
+            Terminarz = new Terminarz(tresci);
         }
 
         /// <summary>
@@ -34,10 +43,34 @@ namespace Services
         /// </summary>
         public Logowanie Logowanie { get; } = new Logowanie();
 
+        /// <summary>
+        /// Serwer licencji (SOAP), pod ścieżką "AppReg".
+        /// </summary>
+        public AppReg AppReg { get; } = new AppReg();
+
+        /// <summary>
+        /// Usługa treści (SOAP), pod ścieżką "NordazoAsystent".
+        /// </summary>
+        public NordazoAsystent NordazoAsystent { get; }
+
+        /// <summary>
+        /// Usługa terminów (SOAP), pod ścieżką "Terminarz".
+        /// </summary>
+        public Terminarz Terminarz { get; }
+
+        /// <summary>
+        /// Pliki aktualizacji, pod ścieżką "pliki/".
+        /// </summary>
+        public PlikiAktualizacji PlikiAktualizacji { get; } = new PlikiAktualizacji();
+
         public void Start()
         {
             Certyfikat = CertyfikatSerwera.Przygotuj(Adres.Port);
             Hostuj(typeof(logowaniePortType), Logowanie, "logowanie");
+            Hostuj(typeof(AppRegPortType), AppReg, "AppReg");
+            Hostuj(typeof(NordazoAsystentPortType), NordazoAsystent, "NordazoAsystent");
+            Hostuj(typeof(TerminarzPortType), Terminarz, "Terminarz");
+            PlikiAktualizacji.Start(Adres);
         }
 
         private void Hostuj(Type kontrakt, object usluga, string sciezka)
@@ -54,6 +87,7 @@ namespace Services
             foreach (var host in hosty)
                 host.Close();
             hosty.Clear();
+            PlikiAktualizacji.Dispose();
         }
     }
 }

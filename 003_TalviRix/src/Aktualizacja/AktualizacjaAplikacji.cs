@@ -18,7 +18,7 @@ namespace TalviRix.Aktualizacja
         {
             get
             {
-                return "http://narzedzia.example/NewVersion/AsystentInfo.xml";
+                return Properties.Settings.Default.AdresInfoAktualizacji;
             }
         }
 
@@ -26,7 +26,7 @@ namespace TalviRix.Aktualizacja
         {
             get
             {
-                return "http://narzedzia.example/NewVersion/AsystentInfo.xml";
+                return Properties.Settings.Default.AdresInfoAktualizacji;
             }
         }
 

@@ -9,8 +9,10 @@ using TalviRix.ActivationOperations;
 using TalviRix.Narzedziowe;
 using TalviRix.Properties;
 using TalviRix.Secure;
-using static TalviRix.Enums;
-using TalviRix.Teksty;
+using TalviRix.Enums;
+using Bledy = TalviRix.Teksty.Bledy;
+using Informacje = TalviRix.Teksty.Informacje;
+using Pytania = TalviRix.Teksty.Pytania;
 using ExceptionExtensionProject;
 using windowsForms = System.Windows.Forms;
 
@@ -296,14 +298,14 @@ namespace TalviRix.Aktywacja
             bool returnValue = false;
             try
             {
-                SciezkaLokalizacja l = Sciezki.SecurePath();
+                SciezkaLokalizacja l = Sciezki.SecurePath;
                 if (ObslugaRejestru.KeyExists(l))
                 {
                     returnValue = ObslugaRejestru.CanAccessSubKey(l.KluczGlowny, l.Sciezka, RegistryRights.FullControl);
                 }
                 else
                 {
-                    SciezkaLokalizacja l2 = Sciezki.UserPath();
+                    SciezkaLokalizacja l2 = Sciezki.UserPath;
                     returnValue = ObslugaRejestru.CanAccessSubKey(l2.KluczGlowny, l2.Sciezka, RegistryRights.CreateSubKey);
                 }
             }
@@ -492,7 +494,7 @@ namespace TalviRix.Aktywacja
             info.IdEmailWeryfikacja = ObslugaRejestru.ReadUserCounter();
             info.UidEmailWeryfikacja = ObslugaRejestru.ReadUserCompany();
             info.EmailJestZweryfikowany = ObslugaRejestru.ReadUserActive();
-            info.ZgodaPrzetwarzanie = ObslugaRejestru.NptaHtx8dB();
+            info.ZgodaPrzetwarzanie = ObslugaRejestru.ReadUserNotify();
             info.ZgodaOtrzymywanieNordazo = ObslugaRejestru.ReadUserVerified();
             info.ZgodaOtrzymywanieInni = ObslugaRejestru.ReadUserConsent();
             if (!weryfikacja || info.RodzajAktywacjiInt == NieweryfikowanyRodzajAktywacji) return info;

@@ -1,8 +1,6 @@
 using App.Bootstrap;
 using System.Linq;
 using System.Windows;
-using ASYSTENTUstawienia.Dzwieki;
-using ASYSTENTUstawienia.KonfiguracjaProgramu;
 using System.Security;
 using AsystentBazaDanych.Entities.Swieta;
 using NHibernate;

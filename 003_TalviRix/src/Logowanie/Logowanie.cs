@@ -310,12 +310,12 @@ namespace TalviRix.Logowanie
         {
             try
             {
-                var sciezkaGlowna = Sciezki.SecurePath();
+                var sciezkaGlowna = Sciezki.SecurePath;
                 if (ObslugaRejestru.KeyExists(sciezkaGlowna))
                 {
                     return ObslugaRejestru.CanAccessSubKey(sciezkaGlowna.KluczGlowny, sciezkaGlowna.Sciezka, RegistryRights.FullControl);
                 }
-                var sciezkaUzytkownika = Sciezki.UserPath();
+                var sciezkaUzytkownika = Sciezki.UserPath;
                 return ObslugaRejestru.CanAccessSubKey(sciezkaUzytkownika.KluczGlowny, sciezkaUzytkownika.Sciezka, RegistryRights.CreateSubKey);
             }
             catch (UnauthorizedAccessException)

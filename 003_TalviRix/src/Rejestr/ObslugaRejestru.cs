@@ -847,7 +847,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                var rezultat = Odczytaj(Klucze.User.TrialStartLocation());
+                var rezultat = Odczytaj(Klucze.User.TrialStartLocation);
                 if (rezultat != null)
                 {
                     if (IsNullOrEmptyText(rezultat.ToString()))
@@ -886,7 +886,7 @@ namespace TalviRix.Rejestr
                 // The flag is stored as one of two resource strings rather than as "1" or "0".
                 // ReadUserFlag only returns false if the false-side string parses to a number
                 // other than 1.
-                Zapisz(Klucze.User.TrialStartLocation(), value ? GetResourceString(184) : GetResourceString(1670));
+                Zapisz(Klucze.User.TrialStartLocation, value ? GetResourceString(184) : GetResourceString(1670));
             }
             catch
             {
@@ -899,7 +899,7 @@ namespace TalviRix.Rejestr
             string wartosc = string.Empty;
             try
             {
-                var rezultat = Odczytaj(Klucze.User.SecureSessionLocation());
+                var rezultat = Odczytaj(Klucze.User.SecureSessionLocation);
                 if (rezultat != null)
                 {
                     wartosc = rezultat.ToString();
@@ -917,7 +917,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                Zapisz(Klucze.User.SecureSessionLocation(), value);
+                Zapisz(Klucze.User.SecureSessionLocation, value);
             }
             catch
             {
@@ -930,7 +930,7 @@ namespace TalviRix.Rejestr
             string wartosc = string.Empty;
             try
             {
-                var rezultat = ReadValue(Klucze.User.UserNameLocation());
+                var rezultat = ReadValue(Klucze.User.UserNameLocation);
 
                 if (rezultat != null)
                 {
@@ -948,7 +948,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                Zapisz(Klucze.User.UserNameLocation(), value);
+                Zapisz(Klucze.User.UserNameLocation, value);
             }
             catch
             {
@@ -961,7 +961,7 @@ namespace TalviRix.Rejestr
             string wartosc = string.Empty;
             try
             {
-                var wynik = ReadValue(Klucze.User.UserDataLocation());
+                var wynik = ReadValue(Klucze.User.UserDataLocation);
 
                 if (wynik != null)
                 {
@@ -979,7 +979,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                Zapisz(Klucze.User.UserDataLocation(), value);
+                Zapisz(Klucze.User.UserDataLocation, value);
             }
             catch
             {
@@ -992,7 +992,7 @@ namespace TalviRix.Rejestr
             string dane = string.Empty;
             try
             {
-                var wynik = ReadValue(Klucze.User.UserSecureLocation());
+                var wynik = ReadValue(Klucze.User.UserSecureLocation);
                 if (wynik != null)
                 {
                     dane = wynik.ToString();
@@ -1010,7 +1010,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                Zapisz(Klucze.User.UserSecureLocation(), value);
+                Zapisz(Klucze.User.UserSecureLocation, value);
             }
             catch
             {
@@ -1028,7 +1028,7 @@ namespace TalviRix.Rejestr
             DateTime data;
             try
             {
-                var rezultat = ReadValue(Klucze.User.SecureStatusLocation());
+                var rezultat = ReadValue(Klucze.User.SecureStatusLocation);
                 if (rezultat != null)
                 {
                     data = XmlConvert.ToDateTime(rezultat.ToString(), XmlDateTimeSerializationMode.RoundtripKind);
@@ -1051,7 +1051,7 @@ namespace TalviRix.Rejestr
             try
             {
                 // Plain text, not protected, unlike WriteUserStartDate.
-                Zapisz(Klucze.User.SecureStatusLocation(), XmlConvert.ToString(value, XmlDateTimeSerializationMode.RoundtripKind));
+                Zapisz(Klucze.User.SecureStatusLocation, XmlConvert.ToString(value, XmlDateTimeSerializationMode.RoundtripKind));
             }
             catch
             {
@@ -1062,7 +1062,7 @@ namespace TalviRix.Rejestr
             DateTime dane;
             try
             {
-                var wynik = ReadValue(Klucze.User.UserStatusLocation());
+                var wynik = ReadValue(Klucze.User.UserStatusLocation);
 
                 if (wynik != null)
                 {
@@ -1084,7 +1084,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                Zapisz(Klucze.User.UserStatusLocation(), XmlConvert.ToString(value, XmlDateTimeSerializationMode.RoundtripKind));
+                Zapisz(Klucze.User.UserStatusLocation, XmlConvert.ToString(value, XmlDateTimeSerializationMode.RoundtripKind));
             }
             catch
             {
@@ -1100,7 +1100,7 @@ namespace TalviRix.Rejestr
 
             try
             {
-                var rezultat = Odczytaj(Klucze.User.UserRegionLocation());
+                var rezultat = Odczytaj(Klucze.User.UserRegionLocation);
                 if (rezultat != null)
                 {
                     bajty = (byte[])rezultat;
@@ -1118,7 +1118,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                Zapisz(Klucze.User.UserRegionLocation(), value);
+                Zapisz(Klucze.User.UserRegionLocation, value);
             }
             catch
             {
@@ -1174,7 +1174,7 @@ namespace TalviRix.Rejestr
             int wartosc = 0;
             try
             {
-                var dane = ReadValue(Klucze.User.UserEmailLocation());
+                var dane = ReadValue(Klucze.User.UserEmailLocation);
                 if (dane != null && !IsNullOrEmptyText(dane.ToString()))
                 {
                     var secure = new Bezpieczenstwo();
@@ -1198,7 +1198,7 @@ namespace TalviRix.Rejestr
             try
             {
                 byte[] dane = (byte[])new Bezpieczenstwo().ProtectBytes(Encoding.UTF8.GetBytes(value.ToString()), System.Security.Cryptography.DataProtectionScope.CurrentUser);
-                Zapisz(Klucze.User.UserEmailLocation(), dane);
+                Zapisz(Klucze.User.UserEmailLocation, dane);
             }
             catch
             {
@@ -1214,7 +1214,7 @@ namespace TalviRix.Rejestr
             string login = string.Empty;
             try
             {
-                var dane = Odczytaj(Klucze.User.SecureEmailLocation());
+                var dane = Odczytaj(Klucze.User.SecureEmailLocation);
                 if (dane != null && !IsNullOrEmptyText(dane.ToString()))
                 {
                     var bz = new Bezpieczenstwo();
@@ -1292,7 +1292,7 @@ namespace TalviRix.Rejestr
             bool wartosc = false;
             try
             {
-                var dane = Odczytaj(Klucze.User.SecureTokenLocation());
+                var dane = Odczytaj(Klucze.User.SecureTokenLocation);
                 if (dane != null && !IsNullOrEmptyText(dane.ToString()))
                 {
                     var secure = new Bezpieczenstwo();
@@ -1315,7 +1315,7 @@ namespace TalviRix.Rejestr
             try
             {
                 byte[] dane = (byte[])new Bezpieczenstwo().ProtectBytes(Encoding.UTF8.GetBytes(value.ToString()), System.Security.Cryptography.DataProtectionScope.CurrentUser);
-                Zapisz(Klucze.User.SecureTokenLocation(), dane);
+                Zapisz(Klucze.User.SecureTokenLocation, dane);
             }
             catch
             {
@@ -1327,7 +1327,7 @@ namespace TalviRix.Rejestr
             bool wartosc = false;
             try
             {
-                var rezultat = ReadValue(Klucze.User.SecureHashLocation());
+                var rezultat = ReadValue(Klucze.User.SecureHashLocation);
 
                 // Equals(0) also treats a REG_DWORD value of 0 as not verified. Without it, the
                 // byte[] cast below would throw for that value; the catch would still give false,
@@ -1358,7 +1358,7 @@ namespace TalviRix.Rejestr
             {
                 var bz = new Bezpieczenstwo();
                 byte[] dane = bz.ProtectBytes(Encoding.UTF8.GetBytes(value.ToString()), System.Security.Cryptography.DataProtectionScope.CurrentUser);
-                Zapisz(Klucze.User.SecureHashLocation(), dane);
+                Zapisz(Klucze.User.SecureHashLocation, dane);
             }
             catch
             {
@@ -1467,7 +1467,7 @@ namespace TalviRix.Rejestr
             int wartosc = 0;
             try
             {
-                var dane = ReadValue(Klucze.User.ProductLocation());
+                var dane = ReadValue(Klucze.User.ProductLocation);
                 if (dane != null && !IsNullOrEmptyText(dane.ToString()))
                 {
                     var secure = new Bezpieczenstwo();
@@ -1534,7 +1534,7 @@ namespace TalviRix.Rejestr
                 byte[] dane = bz.ProtectBytes(Encoding.UTF8.GetBytes(XmlConvert.ToString(value, XmlDateTimeSerializationMode.RoundtripKind)), System.Security.Cryptography.DataProtectionScope.CurrentUser);
                 // LastUsedLocation is also what GetUserStartDateLocation returns, so the write and
                 // the read meet at the same value.
-                Zapisz(Klucze.User.LastUsedLocation(), dane);
+                Zapisz(Klucze.User.LastUsedLocation, dane);
             }
             catch
             {
@@ -1638,7 +1638,7 @@ namespace TalviRix.Rejestr
         {
             try
             {
-                var lokalizacja = Sciezki.SecurePath();
+                var lokalizacja = Sciezki.SecurePath;
 
                 using (RegistryKey klucz = lokalizacja.KluczGlowny.OpenSubKey(lokalizacja.Sciezka, true))
                 {
@@ -1666,7 +1666,7 @@ namespace TalviRix.Rejestr
             bool wartosc = false;
             try
             {
-                var rezultat = ReadValue(Klucze.User.ProgramNameLocation());
+                var rezultat = ReadValue(Klucze.User.ProgramNameLocation);
 
                 if (rezultat != null && !IsNullOrEmptyText(rezultat.ToString()))
                 {
@@ -1915,7 +1915,7 @@ namespace TalviRix.Rejestr
         /// </summary>
         internal static bool EnsureWritableKey()
         {
-            var lokalizacja = Sciezki.SecurePath();
+            var lokalizacja = Sciezki.SecurePath;
             if (KeyExists(lokalizacja))
             {
                 return CanAccessSubKey(lokalizacja.KluczGlowny, lokalizacja.Sciezka, System.Security.AccessControl.RegistryRights.FullControl);
@@ -1975,7 +1975,7 @@ namespace TalviRix.Rejestr
                 {
                     // SecureUserLocation is also what GetActivationLocation returns, so the getter
                     // and setter use the same value.
-                    Zapisz(Klucze.User.SecureUserLocation(), ((int)value).ToString());
+                    Zapisz(Klucze.User.SecureUserLocation, ((int)value).ToString());
                 }
                 catch
                 {
@@ -2183,7 +2183,7 @@ namespace TalviRix.Rejestr
 
         internal static KluczLokalizacja GetUserFlagLocation()
         {
-            return Klucze.User.TrialStartLocation();
+            return Klucze.User.TrialStartLocation;
         }
 
         internal static object GetResourceString(int indeks)
@@ -2193,32 +2193,32 @@ namespace TalviRix.Rejestr
 
         internal static KluczLokalizacja GetUserLoginLocation()
         {
-            return Klucze.User.SecureSessionLocation();
+            return Klucze.User.SecureSessionLocation;
         }
 
         internal static KluczLokalizacja GetUserEmailLocation()
         {
-            return Klucze.User.UserNameLocation();
+            return Klucze.User.UserNameLocation;
         }
 
         internal static KluczLokalizacja GetUserAddressLocation()
         {
-            return Klucze.User.UserDataLocation();
+            return Klucze.User.UserDataLocation;
         }
 
         internal static KluczLokalizacja GetUserPhoneLocation()
         {
-            return Klucze.User.UserSecureLocation();
+            return Klucze.User.UserSecureLocation;
         }
 
         internal static KluczLokalizacja GetUserBirthDateLocation()
         {
-            return Klucze.User.SecureStatusLocation();
+            return Klucze.User.SecureStatusLocation;
         }
 
         internal static KluczLokalizacja GetUserExpiryLocation()
         {
-            return Klucze.User.UserStatusLocation();
+            return Klucze.User.UserStatusLocation;
         }
 
         internal static object FormatDate(System.DateTime data, System.Xml.XmlDateTimeSerializationMode tryb)
@@ -2229,33 +2229,33 @@ namespace TalviRix.Rejestr
 
         internal static KluczLokalizacja GetMachineCodeLocation()
         {
-            return Klucze.Machine.HppaRK6FBd();
+            return Klucze.Machine.KluczDodatkowy;
         }
 
         internal static KluczLokalizacja GetUserCounterLocation()
         {
-            return Klucze.User.UserEmailLocation();
+            return Klucze.User.UserEmailLocation;
         }
 
         internal static KluczLokalizacja GetUserCompanyLocation()
         {
-            return Klucze.User.SecureEmailLocation();
+            return Klucze.User.SecureEmailLocation;
         }
 
         internal static KluczLokalizacja GetUserActiveLocation()
         {
-            return Klucze.User.SecureExpiryLocation();
+            return Klucze.User.SecureExpiryLocation;
         }
 
         internal static KluczLokalizacja GetUserNotifyLocation()
         {
-            return Klucze.User.SecureTokenLocation();
+            return Klucze.User.SecureTokenLocation;
         }
 
 
         internal static KluczLokalizacja GetUserConsentLocation()
         {
-            return Klucze.User.UserHashLocation();
+            return Klucze.User.UserHashLocation;
         }
 
         internal static object EncodeText(object kodowanie, object tekst)
@@ -2265,27 +2265,27 @@ namespace TalviRix.Rejestr
 
         internal static KluczLokalizacja GetUserLevelLocation()
         {
-            return Klucze.User.UsageCountLocation();
+            return Klucze.User.UsageCountLocation;
         }
 
         internal static KluczLokalizacja GetUserRankLocation()
         {
-            return Klucze.User.ProductLocation();
+            return Klucze.User.ProductLocation;
         }
 
         internal static KluczLokalizacja GetUserStartDateLocation()
         {
-            return Klucze.User.LastUsedLocation();
+            return Klucze.User.LastUsedLocation;
         }
 
         internal static KluczLokalizacja GetUserNoteLocation()
         {
-            return Klucze.User.UserCountryLocation();
+            return Klucze.User.UserCountryLocation;
         }
 
         internal static SciezkaLokalizacja GetRegistryPath()
         {
-            return Sciezki.SecurePath();
+            return Sciezki.SecurePath;
         }
 
         internal static bool IsNotEqualText(object pierwszy, object drugi)
@@ -2306,7 +2306,7 @@ namespace TalviRix.Rejestr
 
         internal static KluczLokalizacja GetUserStartupLocation()
         {
-            return Klucze.User.ProgramNameLocation();
+            return Klucze.User.ProgramNameLocation;
         }
 
         internal static void RemoveStartup()
@@ -2321,7 +2321,7 @@ namespace TalviRix.Rejestr
 
         internal static SciezkaLokalizacja GetAppRegistryPath()
         {
-            return Sciezki.DefaultPath();
+            return Sciezki.DefaultPath;
         }
 
         internal static object OpenSubKeyOf(object klucz, object sciezka, bool zapis)
@@ -2371,7 +2371,7 @@ namespace TalviRix.Rejestr
 
         internal static SciezkaLokalizacja GetFallbackPath()
         {
-            return Sciezki.UserPath();
+            return Sciezki.UserPath;
         }
 
         internal static bool CanCreateSubKey(object klucz, object sciezka, System.Security.AccessControl.RegistryRights prawa)
@@ -2381,7 +2381,7 @@ namespace TalviRix.Rejestr
 
         internal static KluczLokalizacja GetActivationLocation()
         {
-            return Klucze.User.SecureUserLocation();
+            return Klucze.User.SecureUserLocation;
         }
 
         internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle uchwyt)

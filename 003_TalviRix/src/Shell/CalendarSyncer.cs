@@ -100,7 +100,7 @@ namespace Shell {
                                             Link = string.IsNullOrEmpty(termin.Link)
                                                        ? null
                                                        : new Uri(termin.Link),
-                                            EventKind = (Enums.EventKind)termin.EventKindInt
+                                            EventKind = (AsystentBazaDanych.Enums.EventKind)termin.EventKindInt
                                         };
 
                                         session.Save(readOnlyEvent);
