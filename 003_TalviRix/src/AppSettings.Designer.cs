@@ -38,5 +38,18 @@ namespace TalviRix.Properties
                 return ((string)(this["AdresInfoAktualizacji"]));
             }
         }
+
+        /// <summary>
+        /// Adres witryn i usług wydawcy, na którym stoją adresy programu (Nordazo.WlasnyXmlZasobow.Zasoby).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:44381")]
+        public string AdresSerwisow
+        {
+            get
+            {
+                return ((string)(this["AdresSerwisow"]));
+            }
+        }
     }
 }

@@ -6,7 +6,7 @@ using System.Globalization;
 namespace Resources2
 {
     /// <summary>
-    /// Tablica napisów ukrytych przez protektor (rejestr, logowanie, aktywacja, aktualizacja modułów).
+    /// Tablica napisów ukrytych przez protektor (rejestr, logowanie, aktywacja, aktualizacja modułów, kartki z życzeniami).
     /// </summary>
     public static class ResourceStrings
     {
@@ -17,6 +17,15 @@ namespace Resources2
         public static string u62qixKY9I(int id)
         {
             return id.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Ten sam napis pod drugą nazwą wejścia (kartki z życzeniami).
+        /// </summary>
+        /// <param name="id">Numer napisu w tablicy.</param>
+        public static string GetString(int id)
+        {
+            return u62qixKY9I(id);
         }
     }
 }

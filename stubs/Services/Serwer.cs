@@ -1,6 +1,7 @@
 // Zastępnik: usługi sieciowe programu uruchomione na tym komputerze (stubs/Services, README).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using System.Xml.Linq;
@@ -18,20 +19,29 @@ namespace Services
     {
         private readonly List<ServiceHost> hosty = new List<ServiceHost>();
 
-        public Serwer(Uri adres)
+        public Serwer(Uri adres, Uri adresHttp)
         {
             Adres = adres;
+            AdresHttp = adresHttp;
             XElement tresci;
             using (var plik = typeof(Serwer).Assembly.GetManifestResourceStream("Services.Tresci.xml"))
                 tresci = XElement.Load(plik);
             NordazoAsystent = new NordazoAsystent(tresci);
             Terminarz = new Terminarz(tresci);
+            using (var plik = new StreamReader(typeof(Serwer).Assembly.GetManifestResourceStream("Services.Api.json")))
+                JsonApi = new JsonApi(plik.ReadToEnd());
         }
 
         /// <summary>
         /// Adres bazowy, np. https://localhost:44380/.
         /// </summary>
         public Uri Adres { get; }
+
+        /// <summary>
+        /// Adres bazowy HTTP JSON API i plików, np. http://localhost:44381/ (HttpClient Mono nie pyta
+        /// ServicePointManager o certyfikat, a program woła nim część API).
+        /// </summary>
+        public Uri AdresHttp { get; }
 
         /// <summary>
         /// Certyfikat serwera, zrobiony przy pierwszym starcie.
@@ -59,9 +69,14 @@ namespace Services
         public Terminarz Terminarz { get; }
 
         /// <summary>
-        /// Pliki aktualizacji, pod ścieżką "pliki/".
+        /// Pliki aktualizacji i listy stacji radiowych, pod ścieżką "pliki/".
         /// </summary>
         public PlikiAktualizacji PlikiAktualizacji { get; } = new PlikiAktualizacji();
+
+        /// <summary>
+        /// JSON API programu, pod ścieżką "api/" adresu HTTP.
+        /// </summary>
+        public JsonApi JsonApi { get; }
 
         public void Start()
         {
@@ -70,7 +85,8 @@ namespace Services
             Hostuj(typeof(AppRegPortType), AppReg, "AppReg");
             Hostuj(typeof(NordazoAsystentPortType), NordazoAsystent, "NordazoAsystent");
             Hostuj(typeof(TerminarzPortType), Terminarz, "Terminarz");
-            PlikiAktualizacji.Start(Adres);
+            PlikiAktualizacji.Start(Adres, AdresHttp);
+            JsonApi.Start(AdresHttp);
         }
 
         private void Hostuj(Type kontrakt, object usluga, string sciezka)
@@ -88,6 +104,7 @@ namespace Services
                 host.Close();
             hosty.Clear();
             PlikiAktualizacji.Dispose();
+            JsonApi.Dispose();
         }
     }
 }

@@ -1,13 +1,19 @@
 namespace AdTypes
 {
 	/// <summary>
-	/// Holds one control with its text label; both start null.
+	/// Holds one control with its text label, both given when the slot is made.
 	/// </summary>
 	class AdSlot
 	{
 		System.Windows.Controls.Control control;
 
 		string label;
+
+		public AdSlot(System.Windows.Controls.Control control, string label)
+		{
+			this.control = control;
+			this.label = label;
+		}
 
 		public System.Windows.Controls.Control GetControl()
 		{

@@ -11,6 +11,7 @@ namespace TalviRix.Klasy
         public Uri WebSiteAddress { get; set; }
         public Uri StreamAddress { get; set; }
         public Uri ImageUrl { get; set; }
+        public Uri SpareStreamAddress { get; set; }
 
         public AdresRadio(Uri webSiteAddress, Uri stremAddress, Uri imageUrl)
         {
@@ -18,6 +19,14 @@ namespace TalviRix.Klasy
             WebSiteAddress = webSiteAddress;
             StreamAddress = stremAddress;
             ImageUrl = imageUrl;
+        }
+
+        /// <summary>
+        /// As the three-address form, with a second stream address kept in reserve.
+        /// </summary>
+        public AdresRadio(Uri webSiteAddress, Uri stremAddress, Uri imageUrl, Uri spareStreamAddress) : this(webSiteAddress, stremAddress, imageUrl)
+        {
+            SpareStreamAddress = spareStreamAddress;
         }
     }
 }

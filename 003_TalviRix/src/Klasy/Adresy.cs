@@ -1,9 +1,7 @@
 using System;
 using TalviRix.Enums;
 using ClassExtensionProject;
-using Nordazo.WlasnyXmlTalviRix;
 using Nordazo.WlasnyXmlZasobow;
-using InternetConnection;
 
 namespace TalviRix.Klasy
 {
@@ -15,15 +13,14 @@ namespace TalviRix.Klasy
     {
         /// <summary>
         /// Base address of the assistant's own site. AdresAsystent, AdresAsystentReklamy and every
-        /// address built on them read it at the moment of access. If it is null, string
-        /// concatenation treats it as empty, and those addresses become only their path suffix.
+        /// address built on them read it at the moment of access.
         /// </summary>
-        private static string _adresAsystenta;
+        private static string _adresAsystenta = Zasoby.link_Asystent;
 
         #region Reklamy
 
-        public static string AdresReklamaSygnalyDnia;
-        public static string AdresReklamaPrenumerata;
+        public static string AdresReklamaSygnalyDnia = _adresAsystenta + Zasoby.link_BannerSygnalyDnia;
+        public static string AdresReklamaPrenumerata = _adresAsystenta + Zasoby.link_BannerPrenumerata;
         /// <summary>
         /// Must stay above the readonly Link* fields below it. C# runs static field initializers in
         /// textual order, so moving this line lower would make those fields concatenate a
@@ -216,6 +213,10 @@ namespace TalviRix.Klasy
         public static AdresLogowanie LinkForumLatestTopicsApi => new AdresLogowanie(AdresAsystentApi + @"/api/ForumLatestTopics", ModulyAktywacji.BRAK_DANYCH);
         public static AdresLogowanie LinkForumMostPopularApi => new AdresLogowanie(AdresAsystentApi + @"/api/ForumMostPopular", ModulyAktywacji.BRAK_DANYCH);
         public static AdresLogowanie LinkForumLatestCommentsApi => new AdresLogowanie(AdresAsystentApi + @"/api/LatestTopicsComments", ModulyAktywacji.BRAK_DANYCH);
+        /// <summary>
+        /// Bookmark folders of the user zone; the caller appends the paid licence key.
+        /// </summary>
+        public static AdresLogowanie BookmarksFolders => new AdresLogowanie(AdresAsystentApi + @"/api/BookmarksFolders", ModulyAktywacji.BRAK_DANYCH);
 
         #endregion
     }

@@ -147,6 +147,20 @@ namespace TalviRix.Klasy
         }
 
         /// <summary>
+        /// Cleans the text as TopicOfDay does: the ellipsis marker and paragraph tags leave the
+        /// excerpt, then the entities of excerpt and content are decoded.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DeletePatterns()
+        {
+            if (Excerpt != null)
+                foreach (String pattern in new[] { "[&hellip;]", "<p>", "</p>" })
+                    Excerpt = (String)ReplaceText(Excerpt, pattern, String.Empty);
+            Excerpt = (String)DecodeHtml(Excerpt);
+            Content = (String)DecodeHtml(Content);
+        }
+
+        /// <summary>
         /// Turns HTML entities back into plain characters; the argument must be a string or null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -62,8 +62,8 @@ namespace TalviRix.Klasy
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Response<ArticlesAfterHours> GetArticles(Int32 categoryId)
         {
-            // The category id is appended directly to the base address with no separator.
-            String URL = String.Concat((Object)Adresy.LinkArticleApi.adres, (Object)categoryId);
+            // The category id is appended to the base address as one path segment.
+            String URL = String.Concat((Object)Adresy.LinkArticleApi.adres, "/", (Object)categoryId);
             var response = this.GetData<ArticlesAfterHours>(URL);
             if (response.Status)
             {

@@ -1,5 +1,3 @@
-using TalviRix.Extensions.HtmlWymagania;
-
 namespace TalviRix.Klasy
 {
     /// <summary>

@@ -117,6 +117,18 @@ namespace TalviRix.Klasy
 
         #endregion
 
+        public ListForumPost()
+        {
+        }
+
+        /// <summary>
+        /// Lista wątków jednej zakładki: "latest-topics", "most-popular" albo "latest-comments".
+        /// </summary>
+        public ListForumPost(string bookmark)
+        {
+            this.bookmark = bookmark;
+        }
+
         #region Metody
         /// <summary>
         /// Ta metoda pobiera listę forum dla wątków: najnowsze,popularne i ostatnie komentarze

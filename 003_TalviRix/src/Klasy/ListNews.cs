@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using TalviRix.Enums;
 using TalviRix.Funkcje;
 using Newtonsoft.Json;
-using Exceptions;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -40,7 +39,7 @@ namespace TalviRix.Klasy
             if(_appTopic == Topics.Nordazo)
                 reference = Adresy.LinkNews.adres;
             else if(_appTopic == Topics.CBA)
-                reference = Adresy.LinkNews.adres + "&tag=cba";
+                reference = Adresy.LinkNews.adres + "?tag=cba";
             else
                 reference = Adresy.LinkNewsBudget.adres;
 

@@ -1,4 +1,3 @@
-using TalviRix.Extensions.HtmlWymagania;
 using System;
 using System.Collections.Generic;
 

@@ -76,5 +76,11 @@ namespace TalviRix.Klasy
 
         public int Id { get => _id; set => _id = value; }
         public string Source { get => _source; set => _source = value; }
+
+        public VisitedNews(int id, string source)
+        {
+            _id = id;
+            _source = source;
+        }
     }
 }

@@ -1,5 +1,3 @@
-using TalviRix.InnePodstrony;
-
 namespace TalviRix.Klasy
 {
     /// <summary>
@@ -12,5 +10,11 @@ namespace TalviRix.Klasy
 
         public string zakladka { get => _zakladka; set => _zakladka = value; }
         public Enums.ModulyAplikacji modul { get => _modul; set => _modul = value; }
+
+        public OstatnioOtwarteZakladki(Enums.ModulyAplikacji modul, string zakladka)
+        {
+            _modul = modul;
+            _zakladka = zakladka;
+        }
     }
 }

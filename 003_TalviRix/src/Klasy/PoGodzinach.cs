@@ -173,8 +173,8 @@ namespace TalviRix.Klasy
                                     pozycja.RP_Id = articleFromInternet.Dane.Id;  // id artykułu pobrane z bazy danych (tej, na stronie)
 
                                     pozycja.RP_Autor = ((string)((Artykul)articleFromInternet.Dane).Autor).Trim();
-                                    pozycja.RP_DataModyfikacji = articleFromInternet.Dane.DataDodania;
-                                    pozycja.RP_DataDodania = ((Artykul)articleFromInternet.Dane).DataModyfikacji;
+                                    pozycja.RP_DataModyfikacji = ((Artykul)articleFromInternet.Dane).DataModyfikacji;
+                                    pozycja.RP_DataDodania = articleFromInternet.Dane.DataDodania;
                                     pozycja.RP_DataPublikacji = ((Artykul)articleFromInternet.Dane).DataPublikacji;
                                     pozycja.RP_Glowny = Convert.ToBoolean(((Artykul)articleFromInternet.Dane).Glowny);
                                     pozycja.RP_GlownyData = articleFromInternet.Dane.GlownyData;

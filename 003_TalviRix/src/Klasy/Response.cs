@@ -10,12 +10,19 @@ namespace TalviRix.Klasy
     /// <summary>
     /// Immutable result of a web service call; Status tells whether Content can be used.
     /// </summary>
-    public readonly struct Response<T>
+    public class Response<T>
     {
         public Response(bool status, T content)
         {
             Status = status;
             Content = content;
+        }
+
+        /// <summary>
+        /// A result with no content, as a failed call gives.
+        /// </summary>
+        public Response(bool status) : this(status, default(T))
+        {
         }
         public bool Status { get; }
         public T Content { get; }

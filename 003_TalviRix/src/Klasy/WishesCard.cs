@@ -64,7 +64,7 @@ namespace TalviRix.Klasy
                 WebRequest request = WebRequest.Create(Adresy.LinkWishesCards.adres);
                 request.Method = "GET";
                 // A Content-Type header on a GET request without a body describes no payload.
-                request.Headers["Content-Type"] = "application/json";
+                request.ContentType = "application/json";
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                 string bufor = null;

@@ -24,6 +24,16 @@ namespace App.WishCards
         public string Content { get; set; }
         [JsonProperty("copy")]
         public bool Copy { get; set; }
+
+        public WishCard(int cardId, string addressee, string sender, string content, bool copy)
+        {
+            CardId = cardId;
+            Addressee = addressee;
+            Sender = sender;
+            Content = content;
+            Copy = copy;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Send()
         {
@@ -36,8 +46,10 @@ namespace App.WishCards
                 // AggregateException from here rather than as a returned status.
                 HttpResponseMessage response = httpClient.PostAsync(Resources2.ResourceStrings.GetString(32652), content).Result;
                 HttpStatusCode statusCode = response.StatusCode;
-                // Returns the status name, a separator string, then the reason phrase, so callers
-                // get text rather than a code.
+                // A sent card gives just "OK", which callers take as success. Any other status
+                // gives its name, a separator string, then the reason phrase, shown as the error.
+                if (statusCode == HttpStatusCode.OK)
+                    return statusCode.ToString();
                 return string.Concat(statusCode.ToString(), Resources2.ResourceStrings.GetString(32678), response.ReasonPhrase);
             }
         }

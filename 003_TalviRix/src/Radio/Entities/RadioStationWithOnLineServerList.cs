@@ -11,6 +11,17 @@ namespace TalviRix.Radio.Entities
 		private readonly Uri _radiomyStreamsListAddres;
 		private readonly IOnlineServerListParser _parser;
 
+		/// <summary>
+		/// Station whose stream address is read, just before playing, from the server list at the
+		/// given address.
+		/// </summary>
+		public RadioStationWithOnLineServerList(Uri radiomyStreamsListAddres, IOnlineServerListParser parser)
+		{
+			_radiomyStreamsListAddres = radiomyStreamsListAddres;
+			_parser = parser;
+			DynamicallyGetStreamAddress = true;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void GetStreamAddress()
 		{

@@ -24,13 +24,12 @@ namespace TalviRix.Radio.Helpers
                         string sReadLine;
                         while ((sReadLine = reader.ReadLine()) != null)
                         {
-                            // Contains also matches File10, File11 and so on, so each of those
-                            // lines adds its address too.
-                            if (sReadLine.Contains("File1"))
+                            // Only the File1 entry counts, its key in any case; the address is all
+                            // after the first '=', so one with '=' in its query stays whole.
+                            string[] sReadSplit = sReadLine.Split(new[] { '=' }, 2);
+                            if (sReadSplit.Length == 2 && string.Equals(sReadSplit[0].Trim(), "File1", StringComparison.OrdinalIgnoreCase))
                             {
-                                string[] sReadSplit = sReadLine.Split('=');
-
-                                if (sReadSplit != null && sReadSplit[1] != null && Uri.TryCreate(sReadSplit[1], UriKind.Absolute, out uri))
+                                if (Uri.TryCreate(sReadSplit[1].Trim(), UriKind.Absolute, out uri))
                                 {
                                     uriCollection.Add(uri);
                                 }

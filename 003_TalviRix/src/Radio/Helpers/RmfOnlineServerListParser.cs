@@ -34,9 +34,9 @@ namespace TalviRix.Radio.Helpers
                             xmlDoc.XmlResolver = null;
                             xmlDoc.LoadXml(pLSText);
 
-                            // XPath is case-sensitive: only lowercase asx, entry and ref elements
-                            // match, and only from the document root.
-                            var listUrlNodes = xmlDoc.SelectNodes("asx/entry/ref/@href").Cast<XmlNode>();
+                            // ASX names are matched in any case (XPath itself is case-sensitive),
+                            // and only from the document root.
+                            var listUrlNodes = xmlDoc.SelectNodes("*[translate(name(),'ASX','asx')='asx']/*[translate(name(),'ENTRY','entry')='entry']/*[translate(name(),'REF','ref')='ref']/@*[translate(name(),'HREF','href')='href']").Cast<XmlNode>();
                             if (listUrlNodes != null && listUrlNodes.Any())
                             {
                                 foreach (string hrefString in listUrlNodes.Select(x => x.InnerText))
