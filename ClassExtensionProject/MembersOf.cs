@@ -18,5 +18,13 @@ namespace ClassExtensionProject
                 cialo = konwersja.Operand;
             return ((MemberExpression)cialo).Member.Name;
         }
+
+        /// <summary>
+        /// Zwraca nazwę składowej wskazanej wyrażeniem bez parametru, np. <c>GetName(() =&gt; News)</c> daje "News".
+        /// </summary>
+        public static string GetName<TProp>(Expression<Func<TProp>> wyrazenie)
+        {
+            return ((MemberExpression)wyrazenie.Body).Member.Name;
+        }
     }
 }

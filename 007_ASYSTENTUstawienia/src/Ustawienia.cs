@@ -13,6 +13,15 @@ namespace ASYSTENTUstawienia
         public static string zakladkaStrefaLogowanie { get { return "logowanie"; } }
     }
 
+    /// <summary>
+    /// Teksty zakładki "zakładki użytkownika": liczba zakładek stoi między nimi.
+    /// </summary>
+    public static class ZakladkiStrefaUzytkownikaTresci
+    {
+        public static string InfoTextWithCount { get { return "Zapisane zakładki: "; } }
+        public static string ForCurrentProgram { get { return " (dla tego programu)."; } }
+    }
+
     public static class ZakladkiForumNazwy
     {
         public static string zakladkaForumDzialyTematyczne { get { return "dzialy-tematyczne"; } }

@@ -11,6 +11,11 @@ namespace TalviRix.Klasy
 
         public TalviRix.Enums.ModulyAktywacji modulAktywacji { get; set; }
 
+        /// <summary>
+        /// Część adresu opisu zmian przed numerem wersji (Okna.OknoAktualizacjaAplikacji).
+        /// </summary>
+        public string Aktualizacja => "?wersja=";
+
         public AdresLogowanie(string adres, TalviRix.Enums.ModulyAktywacji modulAktywacji)
         {
 

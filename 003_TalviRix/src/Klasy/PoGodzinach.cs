@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
 
 using NHibernate;
 

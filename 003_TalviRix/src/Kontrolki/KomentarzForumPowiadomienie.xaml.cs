@@ -29,7 +29,7 @@ namespace TalviRix.Kontrolki
             // OknoZawartosc must be assigned before a click; the content window closes before the
             // next call on the main window runs.
             oknoZawartosc.OknoGlowne.OknoZawartoscZamknij();
-            oknoZawartosc.OknoGlowne.JUXqL37pYq();
+            oknoZawartosc.OknoGlowne.OtworzOknoMaszKomentarzForum();
         }
     }
 }

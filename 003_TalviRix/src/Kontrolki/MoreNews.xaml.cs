@@ -31,7 +31,7 @@ namespace TalviRix.Kontrolki
             // branches below overwrite it.
             Response<System.Collections.Generic.List<News>> news = OknoGlowne.NewsFirm;
             Action ustawDate;
-            if (applicationSubjectKind == ApplicationSubjectKind.Firm)
+            if (applicationSubjectKind == ApplicationSubjectKind.COMPANY)
             {
                 news = OknoGlowne.NewsFirm;
                 // The lambda reads Content[0] only when invoked; the constructor calls it only
@@ -62,7 +62,7 @@ namespace TalviRix.Kontrolki
         {
             string adresOpisuProblemu;
 
-            if (ApplicationSubjectKind == ApplicationSubjectKind.Firm)
+            if (ApplicationSubjectKind == ApplicationSubjectKind.COMPANY)
             {
                 adresOpisuProblemu = Adresy.AdresAktualnosci.adres;
             }
@@ -98,7 +98,7 @@ namespace TalviRix.Kontrolki
 
             // Re-read from the main window on each load, because this runs again after a click and
             // the feed there may have been replaced since construction.
-            News = ApplicationSubjectKind == ApplicationSubjectKind.Firm ? OknoGlowne.NewsFirm : OknoGlowne.NewsBudget;
+            News = ApplicationSubjectKind == ApplicationSubjectKind.COMPANY ? OknoGlowne.NewsFirm : OknoGlowne.NewsBudget;
 
             // Every item's flag is reset, not only set, so items absent from VisitedNewsList show
             // as unread after a refresh.

@@ -78,11 +78,12 @@ namespace TalviRix.Kontrolki
                 }
 
                 item.Title = string.Empty;
-                int wordCount = words.Length >= MaxTitleWords ? MaxTitleWords : words.Length;
+                int wordCount = words.Length > MaxTitleWords ? MaxTitleWords - 1 : words.Length;
                 StringBuilder title = new StringBuilder();
                 // With more than MaxTitleWords words, only the first six words are kept, each
-                // followed by a space. A 10-word title becomes six words plus "...".
-                for (int i = 0; i < wordCount - 1; i++)
+                // followed by a space. A 10-word title becomes six words plus "..."; a shorter
+                // title keeps all its words.
+                for (int i = 0; i < wordCount; i++)
                 {
                     title.Append(words[i] + TitleWordSeparator);
                 }

@@ -22,6 +22,11 @@ namespace TalviRix.Kontrolki
             set { _oknoZawartosc = value; }
         }
 
+        public NordazoPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Every handler first closes the pinned content window, then opens the publisher page
         /// without login.

@@ -76,14 +76,14 @@ namespace TalviRix.Kontrolki
 		public void SetNewsWindow()
 		{
 			Response<MediaNews> news;
-			MoreNews item1 = new MoreNews("Firma", ApplicationSubjectKind.Firm, this.OknoZawartosc, this.OknoGlowne);
+			MoreNews item1 = new MoreNews("Firma", ApplicationSubjectKind.COMPANY, this.OknoZawartosc, this.OknoGlowne);
 			this.NewsContentFirm.Children.Add(item1);
-			MoreNews item2 = new MoreNews("Budżet", ApplicationSubjectKind.Budget, this.OknoZawartosc, this.OknoGlowne);
+			MoreNews item2 = new MoreNews("Budżet", ApplicationSubjectKind.BUDGET, this.OknoZawartosc, this.OknoGlowne);
 			this.NewsContentBudget.Children.Add(item2);
 
 			// Tab index 0 is the Firma tab and 1 is Budżet, so any subject kind other than Firm
 			// selects Budżet. Reordering the TabItems in the XAML would break this mapping.
-			this.Zakladki.SelectedIndex = (ConfigurationManager.Instance as ConfigurationManager).Configuration.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.Firm ? 0 : 1;
+			this.Zakladki.SelectedIndex = (ConfigurationManager.Instance as ConfigurationManager).Configuration.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.COMPANY ? 0 : 1;
 
 			this.DataContext = this;
 

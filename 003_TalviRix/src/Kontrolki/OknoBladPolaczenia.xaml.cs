@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ASYSTENTUstawienia.Klasy;
 using Nordazo.Szyfrowanie;
-using InternetConnection;
 using System.Net.NetworkInformation;
 using TalviRix.Teksty.Bledy;
 namespace TalviRix.Kontrolki

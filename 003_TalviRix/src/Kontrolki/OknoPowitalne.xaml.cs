@@ -364,8 +364,8 @@ namespace TalviRix.Kontrolki
 
         public void SetTabItem (AsystentKonfiguracjaProgramu.Enums.ApplicationSubjectKind applicationSubjectKind)
         {
-            // Namedays select tab 0 and every other subject kind selects tab 1.
-            int nazywa = applicationSubjectKind == AsystentKonfiguracjaProgramu.Enums.ApplicationSubjectKind.Namedays ? 0 : 1;
+            // A firm (COMPANY) selects the general events tab 0 and every other subject kind the budget tab 1.
+            int nazywa = applicationSubjectKind == AsystentKonfiguracjaProgramu.Enums.ApplicationSubjectKind.COMPANY ? 0 : 1;
             eventsView.SetTabItem (nazywa);
         }
 

@@ -5,7 +5,6 @@ using System.Windows.Input;
 using TalviRix.Logowanie;
 using TalviRix.Okna;
 using System.Timers;
-using ASYSTENTUstawienia.Klasy;
 
 namespace TalviRix.Kontrolki
 {

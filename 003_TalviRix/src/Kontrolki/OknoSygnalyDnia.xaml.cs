@@ -12,7 +12,6 @@ using System.Windows.Navigation;
 using AsystentKalendarz.Entities;
 using AsystentKalendarz.Helpers;
 using AsystentKonfiguracjaProgramu.Entities;
-using AsystentKonfiguracjaProgramu.Entities.Enums;
 using AsystentKonfiguracjaProgramu.Helpers;
 using AsystentKonfiguracjaProgramu.Interfaces;
 using TalviRix.Enums;

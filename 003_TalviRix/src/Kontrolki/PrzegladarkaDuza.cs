@@ -18,6 +18,7 @@ using WpfSkalowanie;
 using mshtml;
 using MyInfoDialog;
 using MyInfoDialog.Teksty;
+using Bledy = TalviRix.Teksty.Bledy;
 
 namespace TalviRix.Kontrolki
 {
@@ -233,11 +234,11 @@ namespace TalviRix.Kontrolki
                     // Both list files have to exist before any comparison is made. If either one
                     // is missing and this call returns true, the main window's refresh timer is
                     // started when it is stopped, and the page is reported as unchanged.
-                    if (V0pYJHn2hjpuOfiy8w.iiLln5O2Irs1j01dkg.XmV6pqLKSa())
+                    if (AppUpdate.UpdateManager.CheckAndUpdate())
                     {
-                        if (this.OknoGlowne != null && this.OknoGlowne.timerOdswiezenieOknaGlownego != null && !this.OknoGlowne.timerOdswiezenieOknaGlownego.IsEnabled)
+                        if (this.OknoGlowne != null && this.OknoGlowne.TimerOdswiezenieOknaGlownego != null && !this.OknoGlowne.TimerOdswiezenieOknaGlownego.IsEnabled)
                         {
-                            this.OknoGlowne.timerOdswiezenieOknaGlownego.Start();
+                            this.OknoGlowne.TimerOdswiezenieOknaGlownego.Start();
                         }
 
                         return false;
@@ -248,7 +249,7 @@ namespace TalviRix.Kontrolki
 
                 // A module that does not appear in the downloaded list is never compared, so it is
                 // treated as unchanged and is served from the local file.
-                if (!listaModulowReklam.listaModulow.Where(x => x.Id == modul).Any())
+                if (!listaModulowReklam.ListaModulow.Where(x => x.Id == modul).Any())
                 {
                     return false;
                 }
@@ -262,20 +263,20 @@ namespace TalviRix.Kontrolki
                         // null and the lookup throws; the catch then refreshes the list and tries
                         // once more, and a second failure goes to the outer catch, which reports
                         // false.
-                        wartoscDoZapisu = listaModulowReklam.listaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
+                        wartoscDoZapisu = listaModulowReklam.ListaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
                     }
                     catch
                     {
-                        V0pYJHn2hjpuOfiy8w.iiLln5O2Irs1j01dkg.sOR6vbcqba();
+                        AppUpdate.UpdateManager.DownloadUpdateFile();
 
                         listaModulowReklam = global::Klasy.XmlSerializacja.Serializacja(NazwaPlikuModulowReklamowych);
 
-                        wartoscDoZapisu = listaModulowReklam.listaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
+                        wartoscDoZapisu = listaModulowReklam.ListaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
                     }
                 }
                 else
                 {
-                    wartoscDoZapisu = listaModulowReklam.listaModulow.Find(x => x.Id == modul).Data;
+                    wartoscDoZapisu = listaModulowReklam.ListaModulow.Find(x => x.Id == modul).Data;
                 }
 
                 listaModulow = global::Klasy.XmlSerializacja.Serializacja(NazwaPlikuModulow);
@@ -284,28 +285,28 @@ namespace TalviRix.Kontrolki
                 {
                     try
                     {
-                        wartoscZapisana = listaModulow.listaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
+                        wartoscZapisana = listaModulow.ListaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
                     }
                     catch
                     {
-                        V0pYJHn2hjpuOfiy8w.iiLln5O2Irs1j01dkg.sOR6vbcqba();
+                        AppUpdate.UpdateManager.DownloadUpdateFile();
 
                         listaModulow = global::Klasy.XmlSerializacja.Serializacja(NazwaPlikuModulow);
 
-                        wartoscZapisana = listaModulow.listaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
+                        wartoscZapisana = listaModulow.ListaModulow.Find(x => x.Id == modul).Opcje.Find(y => y.Nazwa == this.nazwaWybranejOpcji).Data;
                     }
                 }
-                else if (listaModulow.listaModulow.Where(x => x.Id == modul).Any())
+                else if (listaModulow.ListaModulow.Where(x => x.Id == modul).Any())
                 {
-                    wartoscZapisana = listaModulow.listaModulow.Find(x => x.Id == modul).Data;
+                    wartoscZapisana = listaModulow.ListaModulow.Find(x => x.Id == modul).Data;
                 }
 
                 // When the two lists hold a different number of modules, the local list is rebuilt
                 // and loaded again, and the method reports the page as unchanged. The cached file
                 // is then shown this time, and the comparison happens on the next visit.
-                if (!listaModulowReklam.listaModulow.Count.Equals(listaModulow.listaModulow.Count))
+                if (!listaModulowReklam.ListaModulow.Count.Equals(listaModulow.ListaModulow.Count))
                 {
-                    V0pYJHn2hjpuOfiy8w.iiLln5O2Irs1j01dkg.sOR6vbcqba();
+                    AppUpdate.UpdateManager.DownloadUpdateFile();
 
                     listaModulow = global::Klasy.XmlSerializacja.Serializacja(NazwaPlikuModulow);
 
@@ -502,7 +503,7 @@ namespace TalviRix.Kontrolki
                                 {
                                     if (int.TryParse(zrodlo.getAttribute("ned-pobierzid", 0).ToString(), out int idPozycja))
                                     {
-                                        new PoGodzinach().PobierzJednaPozycje(idPozycja, OknoZawartosc);
+                                        new Klasy.PoGodzinach().PobierzJednaPozycje(idPozycja, OknoZawartosc);
                                     }
                                 }
                             }
@@ -562,7 +563,7 @@ namespace TalviRix.Kontrolki
                                 // whether the page opens with a login, and the pinned content
                                 // window is then closed. Without a content window, the value set
                                 // through SetRequiresLogin is used.
-                                Logowanie.Logowanie.OtworzStrone(href, ((OknoGlowne)oknoZawartosc.OknoGlowne).czyMaSgk);
+                                Logowanie.Logowanie.OtworzStrone(href, ((OknoGlowne)oknoZawartosc.OknoGlowne).GetIsInitialized());
 
                                 ((OknoGlowne)oknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
                             }
@@ -613,11 +614,11 @@ namespace TalviRix.Kontrolki
                     // silently, and the comparison is then made again on the next visit.
                     if (idWczytanegoFilmu == ModulBezZapisu || idWczytanegoFilmu == ModulZOpcjami)
                     {
-                        listaModulow.listaModulow.Find(x => x.Id == idWczytanegoFilmu).Opcje.Find(x => x.Nazwa == this.nazwaWybranejOpcji).Data = wartoscDoZapisu;
+                        listaModulow.ListaModulow.Find(x => x.Id == idWczytanegoFilmu).Opcje.Find(x => x.Nazwa == this.nazwaWybranejOpcji).Data = wartoscDoZapisu;
                     }
                     else
                     {
-                        listaModulow.listaModulow.Find(x => x.Id == idWczytanegoFilmu).Data = wartoscDoZapisu;
+                        listaModulow.ListaModulow.Find(x => x.Id == idWczytanegoFilmu).Data = wartoscDoZapisu;
                     }
 
                     var serializer = new System.Xml.Serialization.XmlSerializer(typeof(Moduly));
@@ -900,7 +901,7 @@ namespace TalviRix.Kontrolki
                     // module's page again instead of using the state it has already checked.
                     oknoZawartosc.OknoGlowne.CzySprawdzonoWideoporady = false;
 
-                    oknoZawartosc.tFgRkau9Rq(modul, true);
+                    oknoZawartosc.LoadModuleContent(modul, true);
                 }
             }
         }

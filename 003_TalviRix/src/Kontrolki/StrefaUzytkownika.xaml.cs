@@ -301,7 +301,7 @@ namespace TalviRix.Kontrolki
 				// Both timestamps are reset to a date far in the past, so any check comparing
 				// against them treats the last open and the last signal as long ago. The same
 				// reset is done after a successful paid login.
-				OknoZawartosc.OknoGlowne.SetLastOpened(new DateTime(1900, 1, 1));
+				OknoZawartosc.OknoGlowne.SetLastSyncTime(new DateTime(1900, 1, 1));
 				OknoZawartosc.OknoGlowne.SetLastSignalTime(new DateTime(1900, 1, 1));
 				// Saved credentials are restored after logout, so the login form is refilled if
 				// remembering was enabled.
@@ -684,7 +684,7 @@ namespace TalviRix.Kontrolki
 			// SelectionChanged still opens it.
 			if (loggedIn && GetSelectedTabName() != null)
 			{
-				OknoZawartosc.OknoGlowne.SetLastOpened(new DateTime(1900, 1, 1));
+				OknoZawartosc.OknoGlowne.SetLastSyncTime(new DateTime(1900, 1, 1));
 				OknoZawartosc.OknoGlowne.SetLastSignalTime(new DateTime(1900, 1, 1));
 				OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
 				Logowanie.Logowanie.OtworzStrone(Adresy.AdresLogowanieNordazoPl.adres, OknoZawartosc.OknoGlowne.GetIsInitialized());

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Diagnostics;
-using MyMessages;
 using ASYSTENTUstawienia;
 using TalviRix.Klasy;
 using TalviRix.Enums;

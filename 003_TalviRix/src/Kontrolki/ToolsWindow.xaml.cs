@@ -6,6 +6,7 @@ using System.Windows.Input;
 using System.Collections.Generic;
 using TalviRix.Enums;
 using System.Windows.Controls.Primitives;
+using System.Windows.Markup;
 using TalviRix.Okna;
 using System.Collections.ObjectModel;
 using TalviRix.Klasy;

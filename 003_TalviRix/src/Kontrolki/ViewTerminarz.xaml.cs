@@ -89,9 +89,9 @@ namespace TalviRix.Kontrolki
 
         public void SetTabItem(ApplicationSubjectKind applicationSubjectKind)
         {
-            // Only the ASYSTENT subject kind selects tab 0. Every other kind falls through to tab
-            // 1.
-            eventsView.SetTabItem(applicationSubjectKind == ApplicationSubjectKind.ASYSTENT ? 0 : 1);
+            // Only a firm (COMPANY) selects the general events tab 0. Every other kind falls through
+            // to the budget tab 1.
+            eventsView.SetTabItem(applicationSubjectKind == ApplicationSubjectKind.COMPANY ? 0 : 1);
         }
 
 

@@ -86,10 +86,12 @@ namespace TalviRix.Kontrolki
             {
                 this.Zakladki.SelectedItem = this.tabItemNordazoPl;
             }
+            else if (this.SterowanieControlem == this.tabItemSB.Name)
+            {
+                this.Zakladki.SelectedItem = this.tabItemSB;
+            }
 
             // Clearing this stops a later tab click from being forced back to the requested tab.
-            // The SB tab has no branch above, so requesting it leaves the current selection in
-            // place.
             this.SterowanieControlem = string.Empty;
 
             var selectedTab = this.Zakladki.SelectedItem as TabItem;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using TalviRix.Kontrolki.Umowy;
 
 namespace TalviRix.Kontrolki
 {
@@ -38,8 +37,8 @@ namespace TalviRix.Kontrolki
         }
 
         /// <summary>
-        /// Runs only for the button. Enter reaches Szukaj through txtFraza_KeyDown, which skips the
-        /// empty and placeholder checks below.
+        /// Runs for the button and for Enter (txtFraza_KeyDown), so both go through the empty and
+        /// placeholder checks below.
         /// </summary>
         void btnSzukaj_Click(object sender, RoutedEventArgs e)
         {
@@ -70,7 +69,7 @@ namespace TalviRix.Kontrolki
             // The field now holds the encoded text. The next TextChanged puts the raw text back.
             fraza = Convert.ToBase64String(fuzya);
             
-            Logowanie.Logowanie.OtworzStrone(Adres + "?szukana_fraza=" + fraza, OknoZawartosc.OknoGlowne);
+            Logowanie.Logowanie.OtworzStrone(Adres + "?szukana_fraza=" + fraza, OknoZawartosc.OknoGlowne.GetIsInitialized());
 
             // The pinned content panel closes only after the results page has been requested.
             OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
@@ -111,7 +110,7 @@ namespace TalviRix.Kontrolki
         {
             if (e.Key == Key.Return)
             {
-                Szukaj();
+                btnSzukaj_Click(btnSzukaj, e);
             }
         }
     }

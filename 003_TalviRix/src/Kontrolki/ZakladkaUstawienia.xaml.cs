@@ -627,7 +627,7 @@ namespace TalviRix.Kontrolki
 
             //Przypisanie ustawienia automatyczniego startu dla programu
             // pod systemem Windows
-            ObslugaRejestru.UstawAutomatycznyStart((bool)applicationAutoStartCheckBox.IsChecked);
+            ObslugaRejestru.WriteStartupFlag((bool)applicationAutoStartCheckBox.IsChecked);
 
             // Clearing the flag also empties the list of recorded bindings.
             ThereAreChanges = false;

@@ -31,7 +31,7 @@ namespace TalviRix.Narzedziowe
 
                 // The proxy path runs only when a proxy configuration exists and is not set to
                 // work without a proxy.
-                if ((object) cfg != null && GetConfigType(cfg) != ConfigType.WithoutProxy)
+                if ((object) cfg != null && GetConfigType(cfg) != ConfigType.NO_PROXY)
                 {
                     // Authentication for this address is set up before the proxy check so the
                     // check can use it.
@@ -110,7 +110,7 @@ namespace TalviRix.Narzedziowe
 
             if ((object) d == null)
                 return;
-            if (d.ConfigType == ConfigType.WithoutProxy)
+            if (d.ConfigType == ConfigType.NO_PROXY)
                 return;
 
             // Web service addresses come from the application configuration file; a missing list

@@ -10,7 +10,7 @@ using AsystentKonfiguracjaProgramu.Helpers;
 using AsystentKonfiguracjaProgramu.Enums;
 using MyInfoDialog;
 using System.Windows.Forms;
-using TalviRix.Klasy.Adresy;
+using static TalviRix.Klasy.Adresy;
 using ClassExtensionProject;
 
 namespace TalviRix.Okna
@@ -82,11 +82,11 @@ namespace TalviRix.Okna
             {
                 // The choice is written straight into the shared configuration, not into the
                 // Konfiguracja passed to LoadConfiguration.
-                ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.ApplicationSubjectKind = ApplicationSubjectKind.Firma;
+                ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.ApplicationSubjectKind = ApplicationSubjectKind.COMPANY;
             }
             else if (this.Budzet.IsChecked == true)
             {
-                ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.ApplicationSubjectKind = ApplicationSubjectKind.Budżet;
+                ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.ApplicationSubjectKind = ApplicationSubjectKind.BUDGET;
             }
             else
             {

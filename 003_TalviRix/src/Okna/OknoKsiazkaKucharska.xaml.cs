@@ -7,6 +7,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using TalviRix.Kontrolki;
 using NHibernate.Linq;
+using TalviRix.Narzedziowe;
 
 namespace TalviRix.Okna
 {

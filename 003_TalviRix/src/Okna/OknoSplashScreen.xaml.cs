@@ -14,6 +14,11 @@ namespace TalviRix.Okna
 	/// </summary>
 	public partial class OknoSplashScreen : Window
 	{
+		/// <summary>
+		/// Separator części adresu obrazka.
+		/// </summary>
+		private const string ZnakPrzejsciaPliki = "/";
+
 		#region konstruktor
 		public OknoSplashScreen()
 		{

@@ -228,7 +228,7 @@ namespace TalviRix.Okna
                         {
                             OknoZawartosc = this
                         };
-                    lWyszukiwarka.eC5exRowQY(GetSearchText());
+                    lWyszukiwarka.SterowanieControlem = GetSearchText();
                     if (wymuszenieRelodu)
                     {
                         // On a forced reload, the panel is pinned to its current rendered size
@@ -312,7 +312,7 @@ namespace TalviRix.Okna
                     }
                 case ModulyAplikacji.PO_GODZINACH:
                     {
-                        PoGodzinach lPoGodzinach = new PoGodzinach();
+                        Kontrolki.PoGodzinach lPoGodzinach = new Kontrolki.PoGodzinach();
                         lPoGodzinach.Width = 750;
                         lPoGodzinach.SetHeight(600);
                         lPoGodzinach.Modul = modul;
@@ -373,7 +373,7 @@ namespace TalviRix.Okna
 
                             y = OknoGlowne.RecentTabs.Find(c => c.modul == Modul);
                             if (y != null)
-                                lZakladkaForum.qrue723teD((string)y.zakladka);
+                                lZakladkaForum.SetCurrentTab((string)y.zakladka);
 
                             if (wymuszenieRelodu)
                             {
@@ -597,7 +597,7 @@ namespace TalviRix.Okna
                         {
                             // The user is asked only when the settings control reports changes.
                             // Any answer other than Yes discards them.
-                            if (MyInfoDialog.MyPytanie.Pokaz(false, Pytania.UstawieniaProgramu.CzyZapisacZmiany, true) == System.Windows.Forms.DialogResult.Yes)
+                            if (MyInfoDialog.MyPytanie.Pokaz(false, Teksty.Pytania.UstawieniaProgramu.CzyZapisacZmiany, true) == System.Windows.Forms.DialogResult.Yes)
                             {
                                 zakladkaUstawienia.Zapisz();
                             }

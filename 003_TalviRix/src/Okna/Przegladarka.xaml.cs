@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using ASYSTENTUstawienia;
 using TalviRix.Klasy;
 using System.Windows.Threading;
-using Microsoft.VisualBasic.CompilerServices;
 using TalviRix.Enums;
 using AsystentKonfiguracjaProgramu.Enums;
 
@@ -81,7 +80,7 @@ namespace TalviRix.Okna
         {
             // Position depends on the current window size and the menu edge, so call this after
             // the size is known and again when the main window moves.
-            Top = Mechanizmy.LiczTopOkna(this, this.OknoGlowne, PolozenieMenu);
+            Top = Mechanizmy.LiczTopOkna(this, this.OknoGlowne, PolozenieMenu, 0);
             Left = Mechanizmy.LiczLeftOkna(this, this.OknoGlowne, PolozenieMenu);
         }
     }

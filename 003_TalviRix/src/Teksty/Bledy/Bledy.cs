@@ -62,6 +62,14 @@ namespace TalviRix.Teksty.Bledy
     }
 
     /// <summary>
+    /// Błędy zapisu ustawień programu.
+    /// </summary>
+    public static class UstawieniaProgramu
+    {
+        public static String NieUdaloSieZapisacZmian { get { return "Nie udało się zapisać zmian w ustawieniach."; } }
+    }
+
+    /// <summary>
     /// Błędy edycji imion.
     /// </summary>
     public static class Imieniny

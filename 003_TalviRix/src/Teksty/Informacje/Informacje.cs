@@ -17,6 +17,17 @@ namespace TalviRix.Teksty.Informacje
     }
 
 
+    /// <summary>
+    /// Inne stałe teksty programu.
+    /// </summary>
+    public static class Inne
+    {
+        /// <summary>
+        /// Format daty bez godziny (daty licencji w sumie kontrolnej aktywacji).
+        /// </summary>
+        public static String FormatDatyBezCzasu { get { return "yyyy-MM-dd"; } }
+    }
+
     public static class Aktywacja
     {
         public static String TrescZgodaPrzetwarzanieDanych { get { return Properties.Resources.AktywacjaZgoda0; } }
