@@ -41,6 +41,14 @@ namespace TalviRix.Klasy
         public static readonly AdresLogowanie LinkNewsBudget = new AdresLogowanie(AdresAsystentApi + @"/api/LinkAllNewsBudzet", ModulyAktywacji.BRAK_DANYCH);
         public static readonly AdresLogowanie LinkSendWishes = new AdresLogowanie(AdresAsystentApi + @"/api/LinkSendWishes", ModulyAktywacji.BRAK_DANYCH);
         public static readonly AdresLogowanie LinkDailySignals = new AdresLogowanie(AdresAsystentApi + @"/api/LinkSignalOfTheDay", ModulyAktywacji.BRAK_DANYCH);
+        /// <summary>
+        /// Książka kucharska użytkownika (Kontrolki.CookingAfterHours); klucz licencji idzie za adresem.
+        /// </summary>
+        public static readonly AdresLogowanie LinkCookbookApi = new AdresLogowanie(AdresAsystentApi + @"/api/api.php", ModulyAktywacji.SERWISY_PLATNE);
+        /// <summary>
+        /// Obserwowane tematy forum (Kontrolki.ZakladkiForum); klucz forum i data ostatniej wizyty idą za adresem.
+        /// </summary>
+        public static readonly AdresLogowanie LinkForumObservedTopics = new AdresLogowanie(AdresAsystentApi + @"/api/ForumObservedTopics", ModulyAktywacji.FORUM);
         public static readonly AdresLogowanie LinkStats = new AdresLogowanie(AdresAsystentApi + @"/api/LinkStats", ModulyAktywacji.BRAK_DANYCH);
         public static readonly AdresLogowanie LinkAfterWorkCookingRecipe = new AdresLogowanie(AdresAsystentApi + @"/api/AfterWorkCookingRecipe", ModulyAktywacji.BRAK_DANYCH);
         public static readonly AdresLogowanie LinkWishesCards = new AdresLogowanie(AdresAsystentApi + @"/api/WishesCards", ModulyAktywacji.BRAK_DANYCH);

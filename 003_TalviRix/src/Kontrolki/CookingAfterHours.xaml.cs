@@ -107,6 +107,7 @@ namespace TalviRix.Kontrolki
       if (CulinaryArticles.Status == true)
       {
         UstawNumeryStron();
+        RecipeText.Document = new System.Windows.Documents.FlowDocument(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(CulinaryArticles.Content.TopicOfDay?.Excerpt)));
         // DataContext is set only after a successful load, so a failed first call leaves the
         // bindings empty.
         this.DataContext = this;
@@ -221,11 +222,12 @@ namespace TalviRix.Kontrolki
           tagId = (int)item;
         else
           tagId = CulinaryArticles.Content.TopicOfDay.Id;
-        string adres = (string)TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki("http://nordazo.pl/api.php");
+        string adres = (string)TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki(TalviRix.Klasy.Adresy.LinkCookbookApi.adres);
         // The whole cookbook is fetched again so that a recipe is added only when its id is not
         // already there.
         MyCookbook = new TalviRix.Klasy.MyCookbook().GetCookbook(adres, 0, "TYTUL");
-        if (MyCookbook.Content.Find(x => x.Article.Id == tagId) == null)
+        // A failed fetch has no content; the recipe is then added without the check.
+        if (MyCookbook.Content == null || MyCookbook.Content.Find(x => x.Article.Id == tagId) == null)
         {
           TalviRix.Klasy.UpdateRecipe ur = new TalviRix.Klasy.UpdateRecipe();
           // Action code 1 adds a recipe and 2 removes it, as used in KlikaUsunZMojegoCookbook.
@@ -250,12 +252,13 @@ namespace TalviRix.Kontrolki
       PobierzMojePrzepisy();
     }
     /// <summary>
-    /// The personalised address is passed as the first argument to GetCookbook, and the direction
-    /// and field come from the logged-in combo boxes with the same fallbacks as PobierzPrzepisy.
+    /// The personalised address is passed as the first argument to GetCookbook, and the field
+    /// comes from the logged-in combo box with the same fallbacks as PobierzPrzepisy; the cookbook
+    /// request takes no sort direction.
     /// </summary>
     private void PobierzMojePrzepisy()
     {
-      string pageSize = (string)TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki("http://nordazo.pl/api.php");
+      string pageSize = (string)TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki(TalviRix.Klasy.Adresy.LinkCookbookApi.adres);
       int sort = LoggedComboBoxShow.SelectedIndex;
       string show;
       if (sort < 0)
@@ -269,7 +272,8 @@ namespace TalviRix.Kontrolki
         case 3: show = "TEKST"; break;
         default: show = "DATA"; LoggedComboBoxSort.SelectedIndex = 0; break;
       }
-      MyCookbook = new TalviRix.Klasy.MyCookbook().GetCookbook(pageSize, sort, show);
+      // The whole cookbook (recipe id 0) in the chosen field order.
+      MyCookbook = new TalviRix.Klasy.MyCookbook().GetCookbook(pageSize, 0, show);
     }
 
     /// <summary>

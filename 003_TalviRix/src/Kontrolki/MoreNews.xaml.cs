@@ -35,8 +35,7 @@ namespace TalviRix.Kontrolki
             {
                 news = OknoGlowne.NewsFirm;
                 // The lambda reads Content[0] only when invoked; the constructor calls it only
-                // after Status is true, and it assumes Content holds at least one item, newest
-                // first.
+                // after Status is true and when Content holds at least one item, newest first.
                 ustawDate = () => { ObslugaRejestru.NewsFirmDate = news.Content[0].VisibleDateFrom; };
             }
             else
@@ -48,7 +47,8 @@ namespace TalviRix.Kontrolki
             News = news;
             if (news.Status)
             {
-                ustawDate();
+                if (news.Content.Count > 0)
+                    ustawDate();
                 ConnectionErrorControls.Visibility = Visibility.Collapsed;
             }
             else

@@ -78,9 +78,8 @@ namespace TalviRix.Kontrolki
         {
             _i++;
 
-            // Indexes wrap over 0 to 14, so the list needs at least 15 items. Stepping forward
-            // from 14 returns to 0.
-            if (_i > 14)
+            // Indexes wrap over the list: stepping forward from the last item returns to 0.
+            if (_i > _newsList.Count - 1)
             {
                 _i = 0;
             }
@@ -93,10 +92,10 @@ namespace TalviRix.Kontrolki
         {
             _i--;
 
-            // Stepping back from 0 goes to 14, the last of the 15 positions shown.
+            // Stepping back from 0 goes to the last item.
             if (_i < 0)
             {
-                _i = 14;
+                _i = _newsList.Count - 1;
             }
 
             WywolajMetodyZmieniajaceDaneWPochodnychFormatkach();

@@ -179,15 +179,16 @@ namespace TalviRix.Kontrolki
 		private void Podcast_MouseUp(object sender, MouseButtonEventArgs e)
 		{
 			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
-			// This opens the link of the previewed podcast. It needs Podcast.Content even when the
-			// response status was false.
-			Logowanie.Logowanie.OtworzStroneBezLogowania(Podcast.Content.Link.ToString());
+			// This opens the link of the previewed podcast, when the podcast was fetched.
+			if (Podcast.Status)
+				Logowanie.Logowanie.OtworzStroneBezLogowania(Podcast.Content.Link.ToString());
 		}
 
 		private void Videoporady_MouseUp(object sender, MouseButtonEventArgs e)
 		{
 			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
-			Logowanie.Logowanie.OtworzStroneBezLogowania(VideoHelper.Content.Link.ToString());
+			if (VideoHelper.Status)
+				Logowanie.Logowanie.OtworzStroneBezLogowania(VideoHelper.Content.Link.ToString());
 		}
 		
 		#endregion

@@ -318,9 +318,9 @@ namespace TalviRix.Kontrolki
             KartkaKalendarza = new Klasy.KartkaKalendarza (date, AsystentBazaDanych.Helpers.NamedaySupplier.Instance);
 
             using (ISession session = AsystentBazaDanych.NHibernateSessionManager.Instance.GetSession ()) {
-                // Holidays are read for DateTime.Now, not for the date parameter. An empty result
-                // leaves Swieta untouched; only null clears it.
-                IEnumerable<Swieto> swieta = Swieto.Get (DateTime.Now, session);
+                // Holidays are read for the page's date. An empty result leaves Swieta untouched;
+                // only null clears it.
+                IEnumerable<Swieto> swieta = Swieto.Get (date, session);
                 if (swieta != null) {
                     if (swieta.Any ()) {
                         KartkaKalendarza.Swieta = new ObservableCollection<Swieto> (swieta);
@@ -454,7 +454,7 @@ namespace TalviRix.Kontrolki
             }
 
             if (!status.Success) {
-                MyInfoDialog.MyError.Pokaz (TalviRix.Teksty.Bledy.Imieniny.BladZapisImie, status.Message, true);
+                MyInfoDialog.MyError.Pokaz (TalviRix.Teksty.Bledy.Imieniny.BladZapisImie, status.Message, MyInfoDialog.Teksty.NapisyOk.ZamknijOkno, true);
             }
         }
 

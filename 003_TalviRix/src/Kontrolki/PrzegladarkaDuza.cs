@@ -513,11 +513,10 @@ namespace TalviRix.Kontrolki
 
                                 Ksiazka.Owner = this.OknoZawartosc;
 
-                                // Ksiazka.Top subtracts half of the horizontal slack from the
-                                // bottom-aligned position. For example, with a content window
-                                // 800x600 at Top 100 and a book 400x300, the result is 100 + 300 -
-                                // 200 = 200.
-                                Ksiazka.Top = this.OknoZawartosc.Top + (this.OknoZawartosc.ActualHeight - Ksiazka.Height) - ((this.OknoZawartosc.ActualWidth - Ksiazka.Width) / 2);
+                                // The book is centred over the content window, vertically as
+                                // horizontally: a content window 800x600 at Top 100 and a book
+                                // 400x300 give Top 100 + 150 = 250.
+                                Ksiazka.Top = this.OknoZawartosc.Top + ((this.OknoZawartosc.ActualHeight - Ksiazka.Height) / 2);
 
                                 Ksiazka.Left = this.OknoZawartosc.Left + ((this.OknoZawartosc.ActualWidth - Ksiazka.Width) / 2);
 

@@ -221,18 +221,18 @@ namespace TalviRix.Kontrolki
             // "required" message rather than the format message.
             if (string.IsNullOrWhiteSpace(CardTo.Text) || CardTo.Text == "adres e-mail")
             {
-                CardToValue.Text = "wpisz numer telefonu lub adres e-mail";
+                CardToValue.Text = "wpisz adres e-mail";
                 correct = false;
             }
             else if (!ValidateEmail(CardTo.Text))
             {
-                CardToValue.Text = "Wpisz poprawny email lub nr telefonu";
+                CardToValue.Text = "Wpisz poprawny adres e-mail";
                 correct = false;
             }
 
             if (string.IsNullOrWhiteSpace(CardFrom.Text) || CardFrom.Text == "adres e-mail")
             {
-                CardFromValue.Text = "wpisz swoje imię";
+                CardFromValue.Text = "wpisz swój adres e-mail";
                 correct = false;
             }
             else if (!ValidateEmail(CardFrom.Text))
@@ -254,7 +254,16 @@ namespace TalviRix.Kontrolki
 
             WishCard wishCardToSend = new WishCard(_idCard, CardTo.Text, CardFrom.Text, CardContent.Text, SendCopy.IsChecked.Value);
 
-            string result = wishCardToSend.Send();
+            string result;
+            try
+            {
+                result = wishCardToSend.Send();
+            }
+            catch (Exception ex)
+            {
+                // A card that could not be sent is reported like a refused one.
+                result = ex.Message;
+            }
             // Send reports success only with the exact string "OK"; any other string is shown to
             // the user as the error.
             if (result != "OK")

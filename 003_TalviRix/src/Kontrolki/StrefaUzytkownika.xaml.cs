@@ -633,7 +633,7 @@ namespace TalviRix.Kontrolki
 				if (!completionStatus.Success)
 				{
 					if (!string.IsNullOrEmpty(completionStatus.Message))
-						MyError.Pokaz(completionStatus.Message, completionStatus.Details, true);
+						MyError.Pokaz(completionStatus.Message, completionStatus.Details, MyInfoDialog.Teksty.NapisyOk.ZamknijOkno, true);
 				}
 				else if (loginAccountStatus.Status.Success)
 				{
@@ -648,7 +648,7 @@ namespace TalviRix.Kontrolki
 				}
 				else if (!string.IsNullOrEmpty(loginAccountStatus.Status.Message))
 				{
-					MyError.Pokaz(loginAccountStatus.Status.Message, loginAccountStatus.Status.Details, true);
+					MyError.Pokaz(loginAccountStatus.Status.Message, loginAccountStatus.Status.Details, MyInfoDialog.Teksty.NapisyOk.ZamknijOkno, true);
 				}
 			}
 			else if (loginAccountStatus.Accounts != null && loginAccountStatus.Accounts.Any())

@@ -444,10 +444,10 @@ namespace TalviRix.Kontrolki
         /// <param name="e">Obiekt zdarzenia.</param>
         private void volumeLevelBar_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            ProgressBar bar = sender as ProgressBar;
+            ScrollBar bar = sender as ScrollBar;
             if (bar != null)
             {
-                BindingExpression expression = BindingOperations.GetBindingExpression(bar, ProgressBar.ValueProperty);
+                BindingExpression expression = BindingOperations.GetBindingExpression(bar, ScrollBar.ValueProperty);
 
                 //Dodanie powiązań z kontrolki
                 AddNewBindingExpression(expression);

@@ -266,6 +266,8 @@ namespace TalviRix.Kontrolki
         {
             // ForumPostTopic must be assigned before this tab is shown, because Status is read
             // without a null check. A false Status leaves the previous ItemsSource in place.
+            // The connection-error notice shows while the sections could not be fetched.
+            if (!DesignerProperties.GetIsInDesignMode(this)) ConnectionErrorTopic.Visibility = ForumPostTopic.Status ? Visibility.Collapsed : Visibility.Visible;
             if (DesignerProperties.GetIsInDesignMode(this) || !ForumPostTopic.Status) return;
 
             ForumTopicsItemsControl.ItemsSource = ForumPostTopic.Content;
@@ -278,6 +280,7 @@ namespace TalviRix.Kontrolki
         {
             // LatestForumPost must be assigned before this tab is shown. Unlike the other lists,
             // its setter raises no PropertyChanged.
+            if (!DesignerProperties.GetIsInDesignMode(this)) ConnectionErrorNewestPosts.Visibility = LatestForumPost.Status ? Visibility.Collapsed : Visibility.Visible;
             if (DesignerProperties.GetIsInDesignMode(this) || !LatestForumPost.Status) return;
 
             ForumNewTopicsItemsControl.ItemsSource = LatestForumPost.Content;
@@ -335,12 +338,11 @@ namespace TalviRix.Kontrolki
             }
 
             guid = Logowanie.Logowanie.GenerujGuid();
-            // Both the from and to values use the same day in dd-MM-yyyy form, with zero-padded
-            // day and month.
+            // The address takes the day of the last visit in dd-MM-yyyy form and its time as HH:mm.
             dataOst = data.ToString("dd-MM-yyyy");
-            dataDo = data.ToString("dd-MM-yyyy");
+            dataDo = data.ToString("HH:mm");
 
-            adres = Logowanie.Logowanie.UstawAdresSpersonalizowanyForumZakladki("PLACEHOLDER", guid, dataOst, dataDo);
+            adres = Logowanie.Logowanie.UstawAdresSpersonalizowanyForumZakladki(Adresy.LinkForumObservedTopics.adres, guid, dataOst, dataDo);
 
             // Assigning through the property raises PropertyChanged before the items are bound.
             BookmarksForumPosts = new ListForumPost().GetObservedForumPosts(adres);

@@ -29,7 +29,7 @@ namespace TalviRix.Okna
         /// </summary>
         public OknoGlowne oknoGlowne;
 
-        private Shadow sh;
+        private Shadow sh = new Shadow();
 
         /// <summary>
         /// Konfiguracja.
