@@ -34,7 +34,24 @@ namespace AsystentDzwieki
             KonfiguracjaOgolna ogolna = ConfigurationManager.Instance.Configuration?.KonfiguracjaOgolna;
             if (ogolna != null && !ogolna.OdtwarzajDzwieki)
                 return;
-            dzwiek.Open(new Uri(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dzwieki", rodzaj + ".wav")));
+            Odtworz(rodzaj.ToString(), ogolna);
+        }
+
+        /// <summary>
+        /// Ogłasza pełną godzinę (plik Dzwieki/Godzina&lt;godzina&gt;.wav obok programu), gdy ustawienia
+        /// ogólne każą informować o pełnej godzinie i nie wyłączają dźwięków.
+        /// </summary>
+        public void GodzinaOdtworz(int godzina)
+        {
+            KonfiguracjaOgolna ogolna = ConfigurationManager.Instance.Configuration?.KonfiguracjaOgolna;
+            if (ogolna == null || !ogolna.InformujGlosowoPelnaGodzina || !ogolna.OdtwarzajDzwieki)
+                return;
+            Odtworz("Godzina" + godzina, ogolna);
+        }
+
+        private void Odtworz(string nazwa, KonfiguracjaOgolna ogolna)
+        {
+            dzwiek.Open(new Uri(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dzwieki", nazwa + ".wav")));
             if (ogolna != null)
                 dzwiek.Volume = ogolna.PoziomGlosnosci / 100d;
             dzwiek.Play();

@@ -8,10 +8,11 @@ using MyInfoDialog;
 using ExceptionExtensionProject;
 using ASYSTENTUstawienia;
 using TalviRix.Teksty;
+using Bledy = TalviRix.Teksty.Bledy;
 
 namespace TalviRix
 {
-    public class App : Application
+    public partial class App : Application
     {
         public static App Instance { get; private set; }
 
@@ -22,6 +23,13 @@ namespace TalviRix
 
         // ReSharper disable once InconsistentNaming
         private List<string> mergedDictionariesToEvaluate;
+
+        public App()
+        {
+            Instance = this;
+            Directory = AppDomain.CurrentDomain.BaseDirectory;
+            mergedDictionariesToEvaluate = new List<string>();
+        }
 
         [STAThread]
         public static void Main(string[] args)
@@ -76,36 +84,6 @@ namespace TalviRix
         {
             ((DispatcherFrame)frame).Continue = false;
             return null;
-        }
-
-        /// <summary>
-        /// Metoda wykorzystywana przy uruchamianiu aplikacji z formatek WPF.
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-                return;
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/TalviRix;component/app.xaml", System.UriKind.Relative);
-            LoadComponent(this, resourceLocater);
-        }
-
-        // ReSharper disable once InconsistentNaming
-        private bool _contentLoaded;
-
-        /// <summary>
-        /// Metoda do uruchamiania aplikacji z formatek WPF.
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [STAThread()]
-        public static void Main()
-        {
-            TalviRix.App app = new TalviRix.App();
-            app.InitializeComponent();
-            app.Run();
         }
     }
 }

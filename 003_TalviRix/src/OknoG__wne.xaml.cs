@@ -38,7 +38,7 @@ namespace TalviRix
             RefreshModuleView(ModulyAplikacji.SYGNALY_DNIA, btnSygnalyDnia, ModulyAplikacji.MASZ_SYGNAL);
             // Content[0] must exist, because the stored signals date always comes from the first
             // entry. An empty list throws before the registry is written.
-            ObslugaRejestru.SignalsDate = (string)GetVisibleDateFrom(Signals.Content[0]);
+            ObslugaRejestru.SignalsDate = Signals.Content[0].VisibleDateFrom;
         }
         private void RefreshContent()
         {
@@ -50,7 +50,7 @@ namespace TalviRix
 
             // The date is taken from the first firm news item, so an empty Content list throws
             // here.
-            SetNewsFirmDate(GetNewsVisibleDateFrom(NewsFirm.Content[0]));
+            ObslugaRejestru.NewsFirmDate = NewsFirm.Content[0].VisibleDateFrom;
         }
         private void LoadBudgetNews()
         {
@@ -58,7 +58,7 @@ namespace TalviRix
 
             // The budget news shares the firm news module and button, but only its own date setter
             // is updated.
-            SetNewsBudgetDate(GetNewsVisibleDateFrom(NewsBudget.Content[0]));
+            ObslugaRejestru.NewsBudgetDate = NewsBudget.Content[0].VisibleDateFrom;
         }
         private void EnableAds()
         {
@@ -68,8 +68,8 @@ namespace TalviRix
         {
             // The data comes from module 18 and is saved back under id 18. If the list has no such
             // module, Find returns null and the Data access throws.
-            string data = modules.ListaModulow.Find(IsModuleIdEighteen).Data;
-            SaveModuleSetting(activeModules, 18, data, string.Empty);
+            string data = modules.ListaModulow.Find(DelegateCache.Instance.MatchesIdEighteen).Data;
+            AppUpdate.UpdateManager.SaveModuleOption(activeModules, 18, data, string.Empty);
 
             // The flag is raised before the ad is filled in, so the refill sees that new ads are
             // pending.
@@ -81,7 +81,7 @@ namespace TalviRix
         {
             // The data is taken from the module of kind 17 and saved as option 17. If no module
             // matches, Find returns null and the Data access throws.
-            string data = modules.ListaModulow.Find(IsKindSeventeen).Data;
+            string data = modules.ListaModulow.Find(DelegateCache.Instance.HasKindSeventeen).Data;
             AppUpdate.UpdateManager.SaveModuleOption(activeModules, 17, data, string.Empty);
 
             CzySaNoweReklamy = true;
@@ -115,8 +115,8 @@ namespace TalviRix
                     SetHasStartupUrl(true);
 
                     //Sprawdzanie zapamiętanych ustawień czasu oczekiwania
-                    string value = modules.ListaModulow.Find(HasKindTwentyTwo)
-                        .Opcje.Find(MatchesOptionName35228).Data;
+                    string value = modules.ListaModulow.Find(DelegateCache.Instance.HasKindTwentyTwo)
+                        .Opcje.Find(DelegateCache.Instance.MatchesOptionName35228).Data;
 
                     // The timer keeps running only when the stored value is a parseable number. An
                     // empty value, a value equal to resource text 1670, or unparseable text all
@@ -127,7 +127,7 @@ namespace TalviRix
                     if (string.IsNullOrEmpty(value) || value == (string)GetResourceText(1670))
                         stopTimer = true;
                     else if (double.TryParse(value, out interval))
-                        SetTimerInterval(refreshTimer, MinutesToTimeSpan(Convert.ToDouble(value)));
+                        refreshTimer.Interval = TimeSpan.FromMinutes(Convert.ToDouble(value));
                     else
                         stopTimer = true;
                 }
@@ -161,7 +161,7 @@ namespace TalviRix
         /// </summary>
         private bool MatchesOpenModuleId(AsystentKonfiguracjaProgramu.Klasy.ModulPineska modul)
         {
-            return GetPineskaModule(modul) == (int)OtwartyModul;
+            return modul.Modul == (int)OtwartyModul;
         }
         #endregion
 

@@ -5,45 +5,18 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using AsystentBazaDanych.Settings;
 using AsystentKonfiguracjaProgramu;
-using TalviRix.Okna.MessageWindow;
 using AsystentKonfiguracjaProgramu.Entities;
-using TalviRix.Okna.AktualizacjaAplikacji;
-using AppContext = TalviRix.Klasy.AppContext;
-using TalviRix.Updates;
-using TalviRix.Kontrolki.WsparcieTechniczne;
 using TalviRix.Klasy;
 using System.Windows.Threading;
-using Nordazo.StatusOperacji;
 
 using CefSharp;
-using TalviRix.Licencjonowanie;
-using TalviRix.Kontrolki.SkroconaHistoria;
 using TalviRix.Enums;
-using TalviRix.Kontrolki.TworzenieOfert;
-using TalviRix.Licencjonowanie.Identyfikacja;
-using TalviRix.Fikcje;
-using TalviRix.Okna.SkonfigurujRaz;
 using ASYSTENTUstawienia;
-using TalviRix.Kontrolki.Newsy;
-using TalviRix.Kontrolki.PanelAktualnosci;
 using AsystentKonfiguracjaProgramu.Interfaces;
 using TalviRix.Logowanie;
-using Aktualizacja.OknoMonitUpdate;
-using TalviRix.Kontrolki.PowiadomienieKontaktuOfercie;
-using TalviRix.Ofertowanie;
 using Newtonsoft.Json;
-using TalviRix.Kontrolki.KorespondencjaSMSEmail.ModelWidokVideoMessageWall;
-using TalviRix.Kontrolki.PizZchpDokumentacjaFotograficzna.Model;
-using TalviRix.Kontrolki.PizZchpDokumentacjaFotograficzna;
-using TalviRix.Skanowanie.PojedynczyDokument;
-using TalviRix.Skanowanie.DokumentProstokatny.Enum;
-using TalviRix.ReceptaDarmowaEkspresowa.Model;
-using TalviRix.Kontrolki.TablicaMinistra;
 using System.ComponentModel;
-using TalviRix.Licencje.Api;
-using TalviRix.TablicaMinistra.Kontrolki;
 
 
 namespace TalviRix
@@ -52,7 +25,7 @@ namespace TalviRix
     {
         public OknoGlowne()
         {
-            subscriptionName = (string)GetSubscriptionName();
+            subscriptionName = ASYSTENTUstawienia.Ustawienia.NazwaPrenumeraty;
             currentModuleName = (string)GetResourceText(1608);
             budgetModulesPath = Resources2.ResourceStrings.u62qixKY9I(1640);
             // Settings are marked as loaded here, in the constructor.
@@ -71,7 +44,7 @@ namespace TalviRix
             stackpanelReklamaVertical.InvalidateVisual();
             // An edge of Top or Bottom collapses every ad panel except
             // stackpanelReklamaVerticalSrodek. Any other edge value collapses all four.
-            if (ePq2MrooXo == AsystentKonfiguracjaProgramu.Enums.AppBarEdge.Bottom || ePq2MrooXo == AsystentKonfiguracjaProgramu.Enums.AppBarEdge.Top)
+            if (PolozenieMenu == AsystentKonfiguracjaProgramu.Enums.AppBarEdge.Bottom || PolozenieMenu == AsystentKonfiguracjaProgramu.Enums.AppBarEdge.Top)
             {
                 stackpanelReklamaVertical.Visibility = System.Windows.Visibility.Collapsed;
                 SetVisibility(stackpanelReklamaHorizontal, System.Windows.Visibility.Collapsed);
@@ -89,7 +62,7 @@ namespace TalviRix
         {
             // The website opens at the login address built from the assistant address, without
             // signing in.
-            Logowanie.Logowanie.OtworzStroneBezLogowania((string)GetLoginAddress(GetAssistantAddress()));
+            Logowanie.Logowanie.OtworzStroneBezLogowania((string)GetLoginAddress(Adresy.AdresAsystent));
         }
 
         private void OnAdCloseClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -101,24 +74,24 @@ namespace TalviRix
 
         private void OnTopicTabSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            SetForeground(HeaderFirma, new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.White));
+            HeaderFirma.Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.White);
             HeaderBudzet.Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.White);
             // Both headers were reset to white above, so only the selected tab ends up red (204,
             // 0, 0). An index other than 0 or 1 leaves both headers white and the configuration
             // unchanged.
-            if (GetSelectedIndex(TopicTabControl) == 0)
+            if (TopicTabControl.SelectedIndex == 0)
             {
-                HeaderFirma.Foreground = new System.Windows.Media.SolidColorBrush(MakeColor(204, 0, 0));
+                HeaderFirma.Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(204, 0, 0));
                 // Selection changes can fire while the window is still being built. The load check
                 // keeps those early events from overwriting the saved subject kind.
                 if (this.IsLoaded)
-                    ((AsystentKonfiguracjaProgramu.Entities.KonfiguracjaOgolna)CtmF56TxeQranEnaw8i(KonfiguracjaProgramu)).ApplicationSubjectKind = AsystentKonfiguracjaProgramu.Enums.ApplicationSubjectKind.Office;
+                    ((AsystentKonfiguracjaProgramu.Entities.KonfiguracjaOgolna)GetGeneralConfiguration(KonfiguracjaProgramu)).ApplicationSubjectKind = AsystentKonfiguracjaProgramu.Enums.ApplicationSubjectKind.COMPANY;
             }
-            else if (GetSelectedIndex(TopicTabControl) == 1)
+            else if (TopicTabControl.SelectedIndex == 1)
             {
-                SetForeground(HeaderBudzet, new System.Windows.Media.SolidColorBrush(MakeColor(204, 0, 0)));
-                if (IsElementLoaded(this))
-                    SetApplicationSubjectKind(KonfiguracjaProgramu.KonfiguracjaOgolna, AsystentKonfiguracjaProgramu.Enums.ApplicationSubjectKind.AccountingOffice);
+                HeaderBudzet.Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(204, 0, 0));
+                if (this.IsLoaded)
+                    KonfiguracjaProgramu.KonfiguracjaOgolna.ApplicationSubjectKind = AsystentKonfiguracjaProgramu.Enums.ApplicationSubjectKind.BUDGET;
             }
 
             // The news page is rebuilt on every selection change, even when no index matched.
@@ -130,7 +103,7 @@ namespace TalviRix
             TalviRix.Kontrolki.CommentsAlert alert = new TalviRix.Kontrolki.CommentsAlert();
             // The notice window is scaled by the same scaleHeight factor as this window.
             TalviRix.Okna.NotifyWindow window = new TalviRix.Okna.NotifyWindow(this, alert, scaleHeight);
-            ShowWindow(window);
+            window.Show();
             // The reference is stored only after the window is shown, so other code can find and
             // close it later.
             NotifyWindowForum = window;

@@ -29,7 +29,7 @@ namespace TalviRix
                 var ekran = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
                 double wysokoscDostepna;
                 double wysokoscMaksymalna = GetScreenResolutionHeight() * scaleHeight;
-                double wysokoscZPaskiem = ekran.Height + GetHorizontalHeight();
+                double wysokoscZPaskiem = ekran.Height + ASYSTENTUstawienia.Ustawienia.WysykoscHorizontal;
 
                 // If the working area plus the horizontal bar would exceed the scaled screen
                 // height, the bar is already inside the working area, so the working area alone is
@@ -42,7 +42,7 @@ namespace TalviRix
                 double wysokoscMenu = 0;
                 int licznik = 0;
 
-                borderNewsMainPage.Width = GetVerticalWidth();
+                borderNewsMainPage.Width = ASYSTENTUstawienia.Ustawienia.SzerokoscVertical;
 
                 foreach (UIElement element in stackPanelMenu.Children)
                 {
@@ -99,7 +99,7 @@ namespace TalviRix
             }
             catch (Exception ex)
             {
-                ShowMessage(ex.Message, false);
+                MyInfoDialog.MyError.Pokaz(ex.Message, false);
             }
         }
 
@@ -179,7 +179,7 @@ namespace TalviRix
             }
             catch (Exception ex)
             {
-                ShowMessage(ex.Message, false);
+                MyInfoDialog.MyError.Pokaz(ex.Message, false);
             }
         }
 
@@ -191,10 +191,10 @@ namespace TalviRix
             UpdateLayout();
 
             double szerokoscEkranu = SystemParameters.PrimaryScreenWidth;
-            double wysokoscEkranu = GetPrimaryScreenHeight();
+            double wysokoscEkranu = SystemParameters.PrimaryScreenHeight;
             Point pozycja = borderDopelenienieMenu.TranslatePoint(new Point(0d, 0d), this);
 
-            if (ePq2MrooXo == AppBarEdge.Top || ePq2MrooXo == AppBarEdge.Bottom)
+            if (PolozenieMenu == AppBarEdge.Top || PolozenieMenu == AppBarEdge.Bottom)
             {
                 // The filler stretches from its left edge to the right edge of the screen. The
                 // extra 2 pixels cover rounding gaps, and a negative result is clamped to 0.
@@ -205,7 +205,7 @@ namespace TalviRix
                 borderDopelenienieMenu.Width = szerokosc * scaleWidth;
                 borderDopelenienieMenu.Height = Height * scaleHeight;
             }
-            else if (ePq2MrooXo == AppBarEdge.Left || ePq2MrooXo == AppBarEdge.Right)
+            else if (PolozenieMenu == AppBarEdge.Left || PolozenieMenu == AppBarEdge.Right)
             {
                 borderDopelenienieMenu.Width = Width * scaleWidth;
 
@@ -233,7 +233,7 @@ namespace TalviRix
             HideTimer = new DispatcherTimer();
             // After 20 minutes of inactivity the menu highlight and the recent items are reset
             // once, because the tick stops the timer.
-            HideTimer.Interval = MinutesToTimeSpan(20d);
+            HideTimer.Interval = TimeSpan.FromMinutes(20d);
             HideTimer.Tick += new EventHandler(OnAnimationTick);
         }
 
@@ -257,7 +257,7 @@ namespace TalviRix
 
                 // Only the first Content entry is compared with the date stored in the registry.
                 // Any difference, not only a newer date, triggers a refresh.
-                if (dataSygnalow != (string)GetVisibleDateFrom(sygnaly.Content[0]))
+                if (dataSygnalow != sygnaly.Content[0].VisibleDateFrom)
                 {
                     // Invoke blocks this pool thread until RefreshSignalsDate has run on the UI
                     // thread.
@@ -304,8 +304,8 @@ namespace TalviRix
 
             bool pokazOknoPowitalne = true;
 
-            if (KonfiguracjaProgramu != null && GetGeneralConfig(KonfiguracjaProgramu) != null)
-                pokazOknoPowitalne = ((KonfiguracjaOgolna)GetGeneralConfig(KonfiguracjaProgramu)).PokazOknoPowitalnePoUruchomieniuProgramu;
+            if (KonfiguracjaProgramu != null && GetGeneralConfiguration(KonfiguracjaProgramu) != null)
+                pokazOknoPowitalne = ((KonfiguracjaOgolna)GetGeneralConfiguration(KonfiguracjaProgramu)).PokazOknoPowitalnePoUruchomieniuProgramu;
 
             // The welcome timer starts only when the configuration allows it. A missing
             // configuration counts as allowing it.
@@ -314,7 +314,7 @@ namespace TalviRix
 
             menuTimer = new DispatcherTimer();
             menuTimer.Interval = TimeSpan.FromSeconds(2d);
-            menuTimer.Tick += new EventHandler(MenuTimer_Tick);
+            menuTimer.Tick += new EventHandler(TimerMigania_Tick);
             menuTimer.Start();
         }
     }

@@ -8,6 +8,7 @@ using AsystentKonfiguracjaProgramu.Entities;
 using AsystentKalendarz.Helpers;
 using ClassExtensionProject;
 using TalviRix.Teksty;
+using Bledy = TalviRix.Teksty.Bledy;
 using AsystentKonfiguracjaProgramu.Interfaces;
 
 namespace TalviRix
@@ -143,12 +144,12 @@ namespace TalviRix
 
         internal bool GetIsSubjectSelected()
         {
-            return UadxedAVUD;
+            return advertFlag;
         }
 
         internal void SetIsSubjectSelected(bool value)
         {
-            UadxedAVUD = value;
+            advertFlag = value;
         }
 
         private bool GetHasStartupUrl()
@@ -166,7 +167,7 @@ namespace TalviRix
         /// </summary>
         private bool IsStartupUrlSet()
         {
-            return !string.IsNullOrEmpty(GetValidKey());
+            return !string.IsNullOrEmpty((string)GetValidKey());
         }
 
         /// <summary>
@@ -190,25 +191,25 @@ namespace TalviRix
             SetRecentItems(new List<AdTypes.AdSlot>());
             SetWindowTitle(this, GetProgramName());
 
-            configurationSupplier = new ConfigurationSupplier();
+            configurationSupplier = AsystentKonfiguracjaProgramu.Helpers.ConfigurationManager.Instance;
             if (configurationSupplier != null)
             {
-                configurationSupplier.AddObserver(this);
+                configurationSupplier.Subscribe(this);
             }
             // KonfiguracjaProgramu must already be assigned here. When a subject kind is selected,
             // both flags are false. Otherwise a non-empty key sets only the forum flag and an
             // empty one sets only the podcast flag.
-            isPodcastLoaded = !IsStartupUrlSet() && (!KonfiguracjaProgramu.ApplicationSubjectKindSelected);
-            isForumLoaded = IsStartupUrlSet() && (!KonfiguracjaProgramu.ApplicationSubjectKindSelected);
+            isPodcastLoaded = !IsStartupUrlSet() && (!KonfiguracjaProgramu.KonfiguracjaOgolna.ApplicationSubjectKindSelected);
+            isForumLoaded = IsStartupUrlSet() && (!KonfiguracjaProgramu.KonfiguracjaOgolna.ApplicationSubjectKindSelected);
             // Kept hidden while the regional settings are checked and content is downloaded.
             this.Visibility = Visibility.Hidden;
 
-            // Shutdown only requests exit, so the statements after this if/else still run on the
-            // failure path.
-            if (!Mechanizmy.SprawdzObecnoscCultureInfo(Konfiguracja.KulturaInfo))
+            // Shutdown only requests exit (the application ends once it runs), so the start stops here.
+            if (!Mechanizmy.SprawdzObecnoscCultureInfo(ASYSTENTUstawienia.Ustawienia.NazwaCultureInfo))
             {
                 MyInfoDialog.MyError.Pokaz(Bledy.Inne.BladBrakUstawienRegionalnych, MyInfoDialog.Teksty.NapisyOk.ZamknijOkno, false);
                 Application.Current.Shutdown();
+                return;
             }
             else
             {
@@ -242,9 +243,13 @@ namespace TalviRix
             {
                 MyInfoDialog.MyError.Pokaz(Bledy.Networking.Brakinternetu, MyInfoDialog.Teksty.NapisyOk.ZamknijOkno, false);
                 Application.Current.Shutdown();
+                return;
             }
             // Set last so bindings read the downloaded content and the flags computed above.
             this.DataContext = this;
+            // The window stays hidden, but its handle is made now: OnSourceInitialized then runs the
+            // rest of the start (licence, database, timers, tray icon) and shows the bar at its edge.
+            new System.Windows.Interop.WindowInteropHelper(this).EnsureHandle();
         }
 
         /// <summary>

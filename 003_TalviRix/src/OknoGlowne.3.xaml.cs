@@ -77,7 +77,7 @@ namespace TalviRix
 
 		private void OnWindowLoaded(object sender, EventArgs e)
 		{
-			PrepareWindow();
+			ApplyScale();
 			OpenWindow();
 		}
 
@@ -178,7 +178,7 @@ namespace TalviRix
 			btnForum.UpdateLayout();
 			borderForum.UpdateLayout();
 			LayoutMenuButtons();
-			AdjustMenuFill();
+			DopasujDopelnienieMenu();
 			borderDopelenienieMenu.InvalidateVisual();
 			UpdateLayout();
 		}
@@ -187,12 +187,11 @@ namespace TalviRix
 		{
 			TextBlockIloscKomentarzy.Text = "";
 			JestNowyKomentarzForum = false;
-			JestNowyKomentarzForum = true;
 			TextBlockIloscKomentarzy.UpdateLayout();
 
 			// Width is adjusted only when docked to the top or bottom edge, where buttons are laid
 			// out in a row.
-			if (ePq2MrooXo == AppBarEdge.Bottom || ePq2MrooXo == AppBarEdge.Top)
+			if (PolozenieMenu == AppBarEdge.Bottom || PolozenieMenu == AppBarEdge.Top)
 			{
 				AdjustForumButtonWidth();
 			}
@@ -201,10 +200,10 @@ namespace TalviRix
 		public void UzupelnijForumOknoGlowne()
 		{
 			int iloscKomentarzy = GetAmountObservededTopicsComments();
-			JestNowyKomentarzForum = true;
 
 			if (iloscKomentarzy > 0)
 			{
+				JestNowyKomentarzForum = true;
 				TextBlockIloscKomentarzy.Text = string.Concat((string)GetResourceText(718), iloscKomentarzy.ToString(), (string)GetResourceText(726));
 
 				// The alert opens only when no forum notify window is already open, so it is not
@@ -227,7 +226,7 @@ namespace TalviRix
 
 			TextBlockIloscKomentarzy.UpdateLayout();
 
-			if (ePq2MrooXo == AppBarEdge.Bottom || ePq2MrooXo == AppBarEdge.Top)
+			if (PolozenieMenu == AppBarEdge.Bottom || PolozenieMenu == AppBarEdge.Top)
 			{
 				AdjustForumButtonWidth();
 			}
@@ -254,7 +253,7 @@ namespace TalviRix
 			}
 
 			// Company users get company news; every other subject kind gets public-sector news.
-			if (configuration.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.Company)
+			if (configuration.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.COMPANY)
 			{
 				NewsMainPage.News = NewsFirm;
 			}

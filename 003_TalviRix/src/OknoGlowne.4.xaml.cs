@@ -38,7 +38,7 @@ namespace TalviRix
                     AplGuid = TalviRix.Logowanie.Logowanie.GenerujGuid();
                     czasInstalacji = DateTime.Now;
 
-                    if (SaveAppGuid(Properties.Settings.Default.IdAplikacja, AplGuid, czasInstalacji))
+                    if (TalviRix.Logowanie.Logowanie.ZapiszGuidAplikacjiWBaziePrzyUruchomieniu(Properties.Settings.Default.IdAplikacja, AplGuid, czasInstalacji))
                     {
                         ObslugaRejestru.GuidAplikacji = AplGuid;
 
@@ -58,11 +58,12 @@ namespace TalviRix
         {
             if (isSettingsLoaded)
             {
-                // Runs on the timer's thread, not the UI thread, so this pause delays only this
-                // tick. After settings load, the first tick waits a minute before notifications
-                // refresh, then the flag is cleared so later ticks go straight on.
-                Thread.Sleep(60000);
+                // The timer ticks on the UI thread, so the pause runs on a pool thread: after
+                // settings load, the first tick waits a minute before notifications refresh, then
+                // the flag is cleared so later ticks go straight on.
                 isSettingsLoaded = false;
+                System.Threading.Tasks.Task.Delay(60000).ContinueWith(t => this.Dispatcher.Invoke(new Action(UpdateModuleNotifications)));
+                return;
             }
 
             // Notification updates touch WPF controls, so they are marshalled to the window's
@@ -84,9 +85,9 @@ namespace TalviRix
         {
             try
             {
-                if (CheckRegistry())
+                if (ObslugaRejestru.ReadUserFlag())
                 {
-                    CheckForUpdate(new Aktualizacja.AktualizacjaAplikacji(this));
+                    new Aktualizacja.AktualizacjaAplikacji(this).SprawdzDostepnaWersje();
                 }
             }
             catch (Exception)
@@ -103,7 +104,7 @@ namespace TalviRix
 
         bool IsWithinBounds(FrameworkElement Kontrola, FrameworkElement containerElement)
         {
-            if (!IsUiElementVisible(Kontrola))
+            if (!Kontrola.IsVisible)
             {
                 return false;
             }
@@ -127,7 +128,7 @@ namespace TalviRix
             TalviRix.Aktywacja.AktywacjaAplikacji OAktywacja = new TalviRix.Aktywacja.AktywacjaAplikacji();
             AktywacjaAplikacjiInfo OParametry = new AktywacjaAplikacjiInfo();
 
-            SetFirstName(OParametry, string.Empty);
+            OParametry.Imie = string.Empty;
             OParametry.Nazwisko = string.Empty;
             OParametry.Firma = string.Empty;
             OParametry.Email = string.Empty;
@@ -143,13 +144,13 @@ namespace TalviRix
 
             // An activation kind of 0 means no licence is recorded, so the free registered licence
             // is requested. Any other kind leaves zarejestrowano true.
-            if (GetActivationKind(new TalviRix.Aktywacja.AktywacjaAplikacji().CreateAppInfo(true)) == 0)
+            if (new TalviRix.Aktywacja.AktywacjaAplikacji().CreateAppInfo(true).RodzajAktywacjiInt == 0)
                 zarejestrowano = RegisterFreeVersion();
 
             // If free registration fails, the window closes before any database or timer setup.
             if (!zarejestrowano)
             {
-                CloseWindow(this);
+                Close();
                 return;
             }
 
@@ -157,16 +158,16 @@ namespace TalviRix
             {
                 DateTime teraz = DateTime.Now;
 
-                IEnumerable<Event> zdarzenia = Event.GetList(teraz.Year, new List<EventKind>() { EventKind.Tax, EventKind.Social }, session);
+                IEnumerable<Event> zdarzenia = Event.GetList(teraz.Year, new List<EventKind>() { EventKind.EXTERNAL_GENERAL, EventKind.EXTERNAL_BUDGET }, session);
                 // The tax and social deadlines are synchronized only when the current year has
                 // none, so a non-empty calendar is never refetched at startup.
                 if (zdarzenia == null || !zdarzenia.Any())
-                    RefreshItem(Shell.CalendarSyncer.GetInstance());
+                    Shell.CalendarSyncer.GetInstance().SyncCalendarEvents();
 
                 IEnumerable<Swieto> swieta = Swieto.GetAll(session);
                 // The holidays are synchronized only when the holiday table is empty.
                 if (swieta == null || !swieta.Any())
-                    ((HolidayAssistant.InstanceHolder)GetSessionState()).SynchronizeHolidays();
+                    HolidayAssistant.InstanceHolder.GetInstance().SynchronizeHolidays();
             }
 
             if (((KonfiguracjaOgolna)GetGeneralConfiguration(configuration)).InformujGlosowoOUruchomieniuProgramu)
@@ -191,7 +192,7 @@ namespace TalviRix
         {
             // GetScale is taken to return width then height, and the cast and indexing assume at
             // least two elements.
-            double[] dimensions = (double[])GetScale(this);
+            double[] dimensions = WpfSkalowanie.Skalowanie.PrzeliczSkale(this);
             this.scaleWidth = dimensions[0];
             this.scaleHeight = dimensions[1];
         }
@@ -206,7 +207,7 @@ namespace TalviRix
             double d = TalviRix.Klasy.Mechanizmy.PobierzRozdzielczoscSzerokosc();
             double result = 12.0;
 
-            if (this.ePq2MrooXo == AppBarEdge.Bottom || this.ePq2MrooXo == AppBarEdge.Top)
+            if (this.PolozenieMenu == AppBarEdge.Bottom || this.PolozenieMenu == AppBarEdge.Top)
             {
                 if (d <= 1024.0)
                     result = 8.0;
@@ -285,7 +286,7 @@ namespace TalviRix
         {
             this.Visibility = Visibility.Hidden;
 
-            DockWindow(this, AppBarEdge.None);
+            AppBarDocker.DockWindow(this, AppBarEdge.None);
 
             Left = ASYSTENTUstawienia.Ustawienia.StartowyLeft;
             Top = ASYSTENTUstawienia.Ustawienia.StartowyTop;
@@ -295,7 +296,7 @@ namespace TalviRix
         {
             // The edge from the configuration is applied before the start position and visibility
             // are set.
-            ArrangeForEdge(GetBarLocation(GetGeneralConfiguration(KonfiguracjaProgramu)));
+            ArrangeForEdge(KonfiguracjaProgramu.KonfiguracjaOgolna.LokalizacjaPaskaProgramu);
 
             this.Left = ASYSTENTUstawienia.Ustawienia.StartowyLeft;
             this.Top = ASYSTENTUstawienia.Ustawienia.StartowyTop;
@@ -317,7 +318,7 @@ namespace TalviRix
                 if (TrayIcon != null)
                 {
                     // Each left click rebuilds the tray icon from the application icon.
-                    TrayIcon.Icon = new System.Drawing.Icon((System.Drawing.Icon)GetAppIcon(), ((System.Drawing.Icon)GetAppIcon()).Size);
+                    TrayIcon.Icon = new System.Drawing.Icon(TalviRix.Properties.Resources.AppIcon, (TalviRix.Properties.Resources.AppIcon).Size);
                 }
 
                 // A left click toggles the window between hidden and shown.
@@ -343,7 +344,7 @@ namespace TalviRix
 
         private void OnAboutMenuItemClick(object sender, RoutedEventArgs e)
         {
-            CloseWindow(this);
+            Close();
         }
 
         private void OnExitMenuItemClick(object sender, RoutedEventArgs e)

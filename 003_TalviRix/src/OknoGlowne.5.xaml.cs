@@ -34,7 +34,7 @@ namespace TalviRix
                     // The shop is opened through the login address, while OpenModuleWithUrl opens
                     // the plain shop address; every other module goes to OpenModule with an empty
                     // parameter.
-                    OpenPage(((AdresLogowanie)GetShopAddress()).adres, GetIsInitialized());
+                    Logowanie.Logowanie.OtworzStrone(Adresy.AdresSklep.adres, GetIsInitialized());
                     break;
                 default:
                     OpenModule(m, String.Empty);
@@ -47,7 +47,7 @@ namespace TalviRix
             switch (m)
             {
                 case ModulyAplikacji.SKLEP:
-                    OpenPage(Adresy.AdresSklep.adres, GetIsInitialized());
+                    Logowanie.Logowanie.OtworzStrone(Adresy.AdresSklep.adres, GetIsInitialized());
                     break;
                 default:
                     OpenModule(m, param);
@@ -67,7 +67,7 @@ namespace TalviRix
                     // The update window is offered only when the reported version is strictly
                     // newer than the running one; an equal or older version, an error, or a blank
                     // executable path shows nothing.
-                    if (versionInfo.WersjaAplikacji != null && versionInfo.WersjaAplikacji.CompareTo(AktualizacjaAplikacji.AktualnaWersja) > 0)
+                    if (versionInfo.NumerWersji != null && versionInfo.NumerWersji.CompareTo(AktualizacjaAplikacji.AktualnaWersja) > 0)
                     {
                         ShowUpdateWindow();
                     }
@@ -153,7 +153,7 @@ namespace TalviRix
                 oknoZawartosc.PolozenieMenu = PolozenieMenu;
                 oknoZawartosc.UstawPozycjeOkna();
             }
-            UpdateWindowLayout();
+            DopasujDopelnienieMenu();
             borderDopelenienieMenu.InvalidateVisual();
         }
 
@@ -171,7 +171,7 @@ namespace TalviRix
                 // second call does nothing.
                 HideTrayIcon();
                 if (userEventsTimer != null)
-                    StopUserEventsTimer(userEventsTimer);
+                    userEventsTimer.TimerStop();
 
                 OknoZawartoscZamknij();
                 
@@ -180,7 +180,7 @@ namespace TalviRix
                     var d = configurationSupplier.SaveConfiguration();
                     if (!d.Success)
                     {
-                        ShowError(GetSaveFailedMessage(), d.Message, String.Empty, false);
+                        MyInfoDialog.MyError.Pokaz(TalviRix.Teksty.Bledy.UstawieniaProgramu.NieUdaloSieZapisacZmian, d.Message, String.Empty, false);
                     }
                 }
 
@@ -189,7 +189,7 @@ namespace TalviRix
                 StopTimers();
                 // Docking to AppBarEdge.None releases the screen edge reserved for the app bar, so
                 // other windows can use that space again after exit.
-                DockWindow(this, AppBarEdge.None);
+                AppBarDocker.DockWindow(this, AppBarEdge.None);
             }
             catch
             {
@@ -238,7 +238,7 @@ namespace TalviRix
                 TopicTabControl.BorderThickness = new Thickness(1, 0, 0, 0);
                 // The window starts positioned off screen, at negative coordinates the size of the
                 // bar, and is placed only when AppBarDocker docks it below.
-                Top = -GetHorizontalHeight();
+                Top = -Ustawienia.WysykoscHorizontal;
                 Left = -obszarRoboczy.Width;
                 Width = obszarRoboczy.Width;
                 Height = Ustawienia.WysykoscHorizontal;
@@ -256,9 +256,9 @@ namespace TalviRix
                 if (bar == AppBarEdge.Left || bar == AppBarEdge.Right)
                 {
                     Top = -obszarRoboczy.Height;
-                    Left = -GetVerticalWidth();
+                    Left = -Ustawienia.SzerokoscVertical;
                     btnWyszukiwarka.MaxHeight = 45;
-                    Width = GetVerticalWidth();
+                    Width = Ustawienia.SzerokoscVertical;
                     Height = obszarRoboczy.Height;
                     // NaN width switches the forum button and border back to automatic sizing,
                     // undoing any fixed width set in horizontal layout.
@@ -271,7 +271,7 @@ namespace TalviRix
                 }
             }
 
-            ApplyEdgeStyle(GetAppBarEdgeName(bar));
+            ZaladujStyl(GetAppBarEdgeName(bar));
             ApplyMenuTextSize();
             AppBarDocker.DockWindow(this, bar);
             UpdateAdVisibility();

@@ -7,6 +7,7 @@ using TalviRix.Rejestr;
 using System.Threading;
 using MyInfoDialog.Teksty;
 using TalviRix.Teksty;
+using Bledy = TalviRix.Teksty.Bledy;
 using TalviRix.Enums;
 using System.ComponentModel;
 using System.Web.Script.Serialization;
@@ -17,7 +18,6 @@ using System.Windows.Interop;
 using WpfSkalowanie;
 using ExceptionExtensionProject;
 using TalreTra;
-using AsystentBazaDanych.Tabele;
 using Nordazo.Szyfrowanie;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -101,7 +101,7 @@ namespace TalviRix
                 }
 
                 // The header tab follows the subject kind chosen in the dialog that just closed.
-                if(KonfiguracjaProgramu.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.ForFirm)
+                if(KonfiguracjaProgramu.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.COMPANY)
                 {
                     HeaderFirma.IsSelected = true;
                 }
@@ -153,7 +153,9 @@ namespace TalviRix
             {
                 lastCheckedHour = NOW.Hour;
 
-                SetPlaybackHour(GetPlayerInstance(), NOW.Hour);
+                // The player belongs to the UI thread, so the chime goes through the Dispatcher too.
+                int godzina = NOW.Hour;
+                Dispatcher.Invoke(new Action(() => AsystentDzwieki.Odtwarzacz.Instance.GodzinaOdtworz(godzina)));
             }
 
             // This runs on a thread-pool thread, so touching the window has to go through the
@@ -205,7 +207,7 @@ namespace TalviRix
                 Response<List<News>> DatNews;
 
                 /// Pobiera Aktualności Firmat
-                if (KonfiguracjaProgramu.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.ForFirm)
+                if (KonfiguracjaProgramu.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.COMPANY)
                 {
                     DatNews = NewsFirm;
                     if (DatNews.Status == true)
@@ -237,13 +239,13 @@ namespace TalviRix
                 StartSignalsTimer();
 
                 /// Wczytywanie modułu Terminarz
-                if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.TERMINARZ, ModuleLoadFlags.AccessLevel.None))
+                if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.TERMINARZ, ModuleLoadFlags.AccessLevel.Module))
                 {
                     try
                     {
-                        Dispatcher.Invoke(new Action(RefreshDisplay), DispatcherPriority.Normal);
+                        Dispatcher.Invoke(new Action(Shell.CalendarSyncer.GetInstance().SyncCalendarEvents), DispatcherPriority.Normal);
 
-                        string terminarz = (string)GetModuleData(modules.ListaModulow.Find((Modul modul) => modul.NazwaModulu == (int)ModulyAplikacji.TERMINARZ));
+                        string terminarz = (string)GetModuleData(modules.ListaModulow.Find((Modul modul) => modul.Id == (int)ModulyAplikacji.TERMINARZ));
                         // The server's calendar data is written into activeModules, so on the next
                         // run the compare sees no change and the refresh is not repeated.
                         UpdateManager.SaveModuleOption(activeModules, 5, terminarz, string.Empty);
@@ -254,15 +256,15 @@ namespace TalviRix
                 }
 
                 /// Wczytywanie modułu Start
-                if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.START, ModuleLoadFlags.AccessLevel.Read))
+                if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.START, ModuleLoadFlags.AccessLevel.Value))
                 {
                     try
                     {
-                        Dispatcher.Invoke(new Action(ApplyPendingUpdate), DispatcherPriority.Normal);
+                        Dispatcher.Invoke(new Action(() => ShowWelcomeWindow(btnOknoPowitalne)), DispatcherPriority.Normal);
 
                         // Find returns null when the module or option is missing, and reading
                         // .Data then throws into the empty catch, leaving the option unsaved.
-                        string start = modules.ListaModulow.Find((Modul modul) => modul.NazwaModulu == (int)ModulyAplikacji.START).Opcje.Find((Opcja opcja) => opcja.Nazwa == (string)GetResourceText(1012)).Data;
+                        string start = modules.ListaModulow.Find((Modul modul) => modul.Id == (int)ModulyAplikacji.START).Opcje.Find((Opcja opcja) => opcja.Nazwa == (string)GetResourceText(1012)).Data;
                         UpdateManager.SaveModuleOption(activeModules, 1, start, (string)GetResourceText(1012));
                     }
                     catch
@@ -271,11 +273,11 @@ namespace TalviRix
                 }
 
                 /// Wczytywanie modułu Sygnały dnia
-                if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.SYGNALY_DNIA, ModuleLoadFlags.AccessLevel.Write))
+                if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.SYGNALY_DNIA, ModuleLoadFlags.AccessLevel.Name))
                 {
                     try
                     {
-                        string sygnaly = modules.ListaModulow.Find((Modul modul) => modul.NazwaModulu == (int)ModulyAplikacji.SYGNALY_DNIA).Opcje.Find((Opcja opcja) => opcja.Nazwa == (string)GetResourceText(1028)).Data;
+                        string sygnaly = modules.ListaModulow.Find((Modul modul) => modul.Id == (int)ModulyAplikacji.SYGNALY_DNIA).Opcje.Find((Opcja opcja) => opcja.Nazwa == (string)GetResourceText(1028)).Data;
                         UpdateManager.SaveModuleOption(activeModules, 2, sygnaly, (string)GetResourceText(1028));
 
                         // Ads are enabled only after the signals option has been saved; if the
@@ -293,10 +295,10 @@ namespace TalviRix
                     // Horizontal ads apply only to a top or bottom edge, and vertical ads only to
                     // a left or right edge, so at most one of the two blocks runs per pass.
                     if (!GetIsSubjectSelected() &&
-                        (ePq2MrooXo == AppBarEdge.Bottom || ePq2MrooXo == AppBarEdge.Top))
+                        (PolozenieMenu == AppBarEdge.Bottom || PolozenieMenu == AppBarEdge.Top))
                     {
-                        if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.REKLAMA_HORIZONTAL, ModuleLoadFlags.AccessLevel.None) ||
-                            (string)GetModuleData(modules.ListaModulow.Find((Modul modul) => modul.NazwaModulu == (int)ModulyAplikacji.REKLAMA_HORIZONTAL)) == (string)GetResourceText(732))
+                        if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.REKLAMA_HORIZONTAL, ModuleLoadFlags.AccessLevel.Module) ||
+                            (string)GetModuleData(modules.ListaModulow.Find((Modul modul) => modul.Id == (int)ModulyAplikacji.REKLAMA_HORIZONTAL)) == (string)GetResourceText(732))
                         {
                             Dispatcher.Invoke(new Action(CheckNewAds), DispatcherPriority.Normal);
                         }
@@ -310,10 +312,10 @@ namespace TalviRix
                 try
                 {
                     if (!GetIsSubjectSelected() &&
-                        (ePq2MrooXo == AppBarEdge.Left || ePq2MrooXo == AppBarEdge.Right))
+                        (PolozenieMenu == AppBarEdge.Left || PolozenieMenu == AppBarEdge.Right))
                     {
-                        if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.REKLAMA_VERTICAL, ModuleLoadFlags.AccessLevel.None) ||
-                            (string)GetModuleData(modules.ListaModulow.Find((Modul modul) => modul.NazwaModulu == (int)ModulyAplikacji.REKLAMA_VERTICAL)) == (string)GetResourceText(732))
+                        if (UpdateManager.CompareModuleOptions(activeModules, modules, ModulyAplikacji.REKLAMA_VERTICAL, ModuleLoadFlags.AccessLevel.Module) ||
+                            (string)GetModuleData(modules.ListaModulow.Find((Modul modul) => modul.Id == (int)ModulyAplikacji.REKLAMA_VERTICAL)) == (string)GetResourceText(732))
                         {
                             Dispatcher.Invoke(new Action(CheckAdsAvailability), DispatcherPriority.Normal);
                         }
@@ -335,7 +337,7 @@ namespace TalviRix
             {
                 // Passing true here goes with the close-window button text, so an error outside
                 // the inner catches ends up in this dialog.
-                ShowError(Bledy.Inne.BladAplikacji, Exception.ToString(), NapisyOk.ZamknijOkno, true);
+                MyInfoDialog.MyError.Pokaz(Bledy.Inne.BladAplikacji, Exception.ToString(), NapisyOk.ZamknijOkno, true);
             }
         }
         #endregion

@@ -36,7 +36,7 @@ namespace TalviRix
             else
             {
                 stan.BlinkTimer = NewsBlinkTimer;
-                stan.IsBlinkOn = GetNotifyByVoice(configuration.KonfiguracjaOgolna);
+                stan.IsBlinkOn = configuration.KonfiguracjaOgolna.InformujGlosowoOAktualnosciach;
             }
             // The module is already open. Nothing happens unless a content window exists and
             // IsClosing is set; only then is that panel closed and the blink stopped.
@@ -101,7 +101,7 @@ namespace TalviRix
                 {
                     Odtwarzacz.Instance.DzwiekOdtworz(RodzajDzwieku.SygnalyDnia);
                 }
-                if (!configuration.KonfiguracjaSygnalyDnia.CzyPokazywacSygnalyDnia)
+                if (!configuration.KonfiguracjaSygnalyDnia.ZawszePokazujKomunikatMaszNowySygnal)
                 {
                     return;
                 }
@@ -128,7 +128,7 @@ namespace TalviRix
                 }
                 // The news pop-up uses the firm feed for ASInsFirma and the budget feed for every
                 // other subject kind.
-                var response = ((AsystentKonfiguracjaProgramu.Entities.KonfiguracjaOgolna)configuration.KonfiguracjaOgolna).TypyPodmiotow == ApplicationSubjectKind.ASInsFirma
+                var response = ((AsystentKonfiguracjaProgramu.Entities.KonfiguracjaOgolna)configuration.KonfiguracjaOgolna).ApplicationSubjectKind == ApplicationSubjectKind.COMPANY
                     ? NewsFirm
                     : NewsBudget;
                 // The alert control is built before the ZawszePokazujKomunikatAktualnosci check,
@@ -281,7 +281,7 @@ namespace TalviRix
             if (oknoZawartosc != null)
             {
                 IsClosing = false;
-                CloseSecondaryWindow(oknoZawartosc);
+                oknoZawartosc.Close();
             }
             // Choosing the module that is already open acts as a toggle: the panel closes and
             // OtwartyModul goes back to BRAK_DANYCH.
@@ -326,7 +326,7 @@ namespace TalviRix
                 nazwa,
                 (string)GetResourceText(1208)
             });
-            LoadStyleDictionary(GetAppInstance(), sciezka);
+            App.Instance.LoadStyleDictionaryFromFile(sciezka);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace TalviRix
 
             // poprzednio kliknięta ikona - jeżeli nie była kliknięta cała lista jest pusta
             if (GetRecentItems().Any()
-                && GetFeedItemDisplayValue(GetRecentItems()[GetRecentItems().Count - 1]) == (object)kontrolka
+                && GetRecentItems()[GetRecentItems().Count - 1].GetControl() == (object)kontrolka
                 && IsClosing)
             {
                 ApplyDefaultBackgrounds();
@@ -87,14 +87,14 @@ namespace TalviRix
 
             foreach (AdTypes.AdSlot item in GetRecentItems())
             {
-                string nazwaStylu = item.UzyskajNazweStyluElementuMenu();
+                string nazwaStylu = item.GetLabel();
 
                 // zmieniam styl ikony menu
-                ((FrameworkElement)GetFeedItemDisplayValue(item)).Style = this.FindResource(nazwaStylu) as Style;
+                ((FrameworkElement)item.GetControl()).Style = this.FindResource(nazwaStylu) as Style;
                 // grubość ikony na ekranie
-                ((Border)((FrameworkElement)GetFeedItemDisplayValue(item)).Parent).BorderThickness = new Thickness(0);
+                ((Border)((FrameworkElement)item.GetControl()).Parent).BorderThickness = new Thickness(0);
                 // tło
-                item.UzyskajPrzycisk().Background = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1266));
+                item.GetControl().Background = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1266));
             }
         }
         /// <summary>
@@ -107,7 +107,7 @@ namespace TalviRix
             foreach (AdTypes.AdSlot obj in GetRecentItems())
             {
                 // border ikony
-                Border objBorder = obj.UzyskajPrzycisk().Parent as Border;
+                Border objBorder = obj.GetControl().Parent as Border;
 
                 if (objBorder != null)
                 {
@@ -116,14 +116,14 @@ namespace TalviRix
                     // The unclicked style name is the clicked name without "Button", e.g.
                     // "RoundIconButtonClicked" becomes "RoundIconClicked"; that resource must
                     // exist or FindResource throws.
-                    string nazwaStylu = obj.UzyskajNazweStyluElementuMenu().Replace("Button", string.Empty);
+                    string nazwaStylu = obj.GetLabel().Replace("Button", string.Empty);
 
                     // ikona
-                    obj.UzyskajPrzycisk().Style = this.FindResource(nazwaStylu) as Style;
+                    obj.GetControl().Style = this.FindResource(nazwaStylu) as Style;
 
                     // The day signals and news icons have extra round icons whose look is reset
                     // along with the menu button.
-                    if (((FrameworkElement)GetFeedItemDisplayValue(obj)).Name == "btnSygnaly")
+                    if (((FrameworkElement)obj.GetControl()).Name == "btnSygnalyDnia")
                     {
                         SygnalyDniaIcon.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1100));
                         // ClearValue drops the local foreground assigned just above, so the
@@ -131,7 +131,7 @@ namespace TalviRix
                         SygnalyDniaIcon.ClearValue(Control.ForegroundProperty);
                         SygnalyDniaIcon.Style = this.FindResource("RoundWhiteButton") as Style;
                     }
-                    else if (obj.UzyskajPrzycisk().Name == (string)GetResourceText(1338))
+                    else if (obj.GetControl().Name == (string)GetResourceText(1338))
                     {
                         AktualnosciIcon.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1100));
                         AktualnosciIcon.ClearValue(Control.ForegroundProperty);
@@ -217,7 +217,7 @@ namespace TalviRix
             foreach (AdTypes.AdSlot item in GetRecentItems())
             {
                 // ustawiam tło
-                item.UzyskajPrzycisk().Background = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1496));
+                item.GetControl().Background = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1496));
             }
         }
         /// <summary>
@@ -231,7 +231,7 @@ namespace TalviRix
 
             // The 2-unit line is drawn on the side facing away from the screen edge the bar is
             // docked to, e.g. Left gives (0,0,2,0). Any other value gives no border.
-            switch (ePq2MrooXo)
+            switch (PolozenieMenu)
             {
                 case AppBarEdge.Left:
                     marginEdge = new Thickness(0, 0, 2, 0);

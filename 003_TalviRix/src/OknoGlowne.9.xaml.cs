@@ -28,7 +28,7 @@ namespace TalviRix
         {
             Button button = sender as Button;
             ApplyMenuStyle((string)GetResourceText(780), button);
-            OpenModuleWithUrl(ModulyAplikacji.WYSZUKIWARKA, (string)GetSearchService(ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna));
+            OpenModuleWithUrl(ModulyAplikacji.WYSZUKIWARKA, ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.PrzeszukiwanySerwis);
         }
 
         private void OnNordazoClick(object sender, RoutedEventArgs e)
@@ -137,15 +137,16 @@ namespace TalviRix
             // is also safe to call as a plain reset.
             if (oknoZawartosc != null)
             {
-                CloseSecondaryWindow(oknoZawartosc);
+                oknoZawartosc.Close();
                 IsClosing = false;
+                isClosing = false;
             }
 
             OtwartyModul = ModulyAplikacji.BRAK_DANYCH;
 
             ResetMenuButtons();
 
-            StartTimer(HideTimer);
+            HideTimer.Start();
         }
 
         public void OknoZawartoscZamknijPineska()
@@ -166,7 +167,7 @@ namespace TalviRix
 
             // The panel stays open only when pins are shown, the open module has a pin entry, and
             // that pin is set. Every other case closes it.
-            if (!GetPineskaValue(ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.ListaModulPineska.First(MatchesOpenModuleId)))
+            if (!ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.ListaModulPineska.First(MatchesOpenModuleId).Wartosc)
             {
                 OknoZawartoscZamknij();
             }
@@ -186,7 +187,7 @@ namespace TalviRix
                 // configured edge differs from the current one.
                 if (this.IsLoaded && PolozenieMenu != config.KonfiguracjaOgolna.LokalizacjaPaskaProgramu)
                 {
-                    ArrangeForEdge(GetBarLocation(config.KonfiguracjaOgolna));
+                    ArrangeForEdge(config.KonfiguracjaOgolna.LokalizacjaPaskaProgramu);
                 }
 
                 if (oknoZawartosc != null)
@@ -202,7 +203,7 @@ namespace TalviRix
 
             // Proxy settings are applied even when the general section is null, and are skipped
             // only when the whole configuration is null.
-            ApplyProxyConfig(config.KonfiguracjaProxy);
+            Narzedziowe.InternetConnection.ApplyProxyConfig(config.KonfiguracjaProxy);
         }
 
         #endregion
@@ -215,7 +216,7 @@ namespace TalviRix
 
             // The layout is changed first and the chosen edge is then written into the general
             // configuration.
-            SetAppBarEdge(KonfiguracjaProgramu.KonfiguracjaOgolna, krawedz);
+            KonfiguracjaProgramu.KonfiguracjaOgolna.LokalizacjaPaskaProgramu = krawedz;
         }
 
         #endregion
@@ -248,7 +249,7 @@ namespace TalviRix
         {
             // Each module keeps at most one entry. Removing it and adding it again moves that
             // module to the end of the list as the most recent.
-            var otwZakl = RecentTabs.Find(s => s.EnumOknaAplikacjiProp == modul);
+            var otwZakl = RecentTabs.Find(s => s.modul == modul);
 
             if (otwZakl != null)
             {
@@ -281,7 +282,7 @@ namespace TalviRix
 
             // For a top or bottom edge the buttons are laid out in a row. Any other edge uses the
             // vertical menu arrangement.
-            if (ePq2MrooXo == AppBarEdge.Bottom || ePq2MrooXo == AppBarEdge.Top)
+            if (PolozenieMenu == AppBarEdge.Bottom || PolozenieMenu == AppBarEdge.Top)
             {
                 LayoutMenuButtons();
             }
@@ -300,8 +301,8 @@ namespace TalviRix
         {
             // The flag is cleared only when the pointer is outside both advert panels and the
             // advert browser, so moving between them keeps it set.
-            if (!IsMouseOverElement(stackpanelReklamaHorizontal)
-                && !IsMouseOverElement(stackpanelReklamaVertical)
+            if (!stackpanelReklamaHorizontal.IsMouseOver
+                && !stackpanelReklamaVertical.IsMouseOver
                 && !CzyKursorWPrzegladarceZReklama)
             {
                 CzyNajechanoNaReklame = false;
@@ -312,10 +313,10 @@ namespace TalviRix
         {
             // All four advert panels, including the middle ones, must be left before the flag is
             // cleared.
-            if (!IsMouseOverElement(stackpanelReklamaVertical)
-                && !IsMouseOverElement(stackpanelReklamaHorizontal)
-                && !IsMouseOverElement(stackpanelReklamaVerticalSrodek)
-                && !IsMouseOverElement(stackpanelReklamaHorizontalSrodek))
+            if (!stackpanelReklamaVertical.IsMouseOver
+                && !stackpanelReklamaHorizontal.IsMouseOver
+                && !stackpanelReklamaVerticalSrodek.IsMouseOver
+                && !stackpanelReklamaHorizontalSrodek.IsMouseOver)
             {
                 CzyNajechanoNaReklame = false;
             }

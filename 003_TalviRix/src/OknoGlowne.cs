@@ -35,7 +35,7 @@ namespace TalviRix
                 {
                     odswiezMenu = true;
                 }
-                else if (ePq2MrooXo == AppBarEdge.Bottom || ePq2MrooXo == AppBarEdge.Top)
+                else if (PolozenieMenu == AppBarEdge.Bottom || PolozenieMenu == AppBarEdge.Top)
                 {
                     // With the window docked at the top or bottom, only horizontal banners apply.
                     // Every vertical panel and the plain horizontal panel are collapsed first, and
@@ -130,7 +130,7 @@ namespace TalviRix
                     // The menu layout is redone after the horizontal panels change size, so the
                     // buttons fit the remaining space.
                     LayoutMenuButtons();
-                    rRAoVuplY();
+                    DopasujDopelnienieMenu();
                     borderDopelenienieMenu.InvalidateVisual();
                 }
                 else if (wysokosc * scaleHeight < 768)
@@ -193,9 +193,7 @@ namespace TalviRix
                         stackpanelReklamaVerticalSrodek.InvalidateVisual();
                         przegladarkaReklamaVerticalSrodek.OknoGlowne = this;
                         przegladarkaReklamaVerticalSrodek.NieZapisujPlikuLokalnie = true;
-                        // This condition tests the side browser's Address, not the middle one's,
-                        // even though the middle browser is the one that navigates.
-                        if (CzySaNoweReklamy || GetHasStartupUrl() || przegladarkaReklamaVertical.Address == null)
+                        if (CzySaNoweReklamy || GetHasStartupUrl() || przegladarkaReklamaVerticalSrodek.Content == null)
                         {
                             przegladarkaReklamaVerticalSrodek.NavigateToPage(Adresy.AdresReklamaVertical.adres, ModulyAplikacji.REKLAMA_VERTICAL);
                         }
@@ -230,11 +228,11 @@ namespace TalviRix
                 UpdateAdVisibility();
                 // In the fallback with a horizontal dock, the horizontal browser is collapsed and
                 // the menu is laid out again, as the success path does.
-                if (ePq2MrooXo == AppBarEdge.Bottom || ePq2MrooXo == AppBarEdge.Top)
+                if (PolozenieMenu == AppBarEdge.Bottom || PolozenieMenu == AppBarEdge.Top)
                 {
                     przegladarkaReklamaHorizontal.Visibility = Visibility.Collapsed;
                     LayoutMenuButtons();
-                    rRAoVuplY();
+                    DopasujDopelnienieMenu();
                     borderDopelenienieMenu.InvalidateVisual();
                 }
             }
@@ -273,7 +271,7 @@ namespace TalviRix
             }
             // The sync time is recorded even when no rights were found, so the next attempt waits
             // another day.
-            kaC2Nwkong(DateTime.Now);
+            SetLastSyncTime(DateTime.Now);
         }
     }
 

@@ -12,13 +12,9 @@ using AsystentKonfiguracjaProgramu.Enums;
 using AsystentKonfiguracjaProgramu.Interfaces;
 using TalviRix.Kontrolki;
 using TalviRix.Okna;
-using ASYSTENTUstawienia.Enums;
 using System.Threading;
 using System.Windows.Media.Animation;
 using TalviRix.Enums;
-using Xceed.Wpf.Toolkit.Primitives;
-using TalviRix.Sterowniki_DB_i_Misc;
-using Nordazo.StatusOperacji;
 using System.ServiceModel;
 using ConfigurableProxy;
 using TalviRix.NordazoAsystentSerwisReference;
@@ -28,7 +24,6 @@ using TalviRix.Klasy;
 using Nordazo.Szyfrowanie;
 using Newtonsoft.Json;
 using System.Net.Http;
-using AsystentBazaDanych.ZbiorSql;
 using AdTypes;
 using CefSharp;
 using ClassExtensionProject;
@@ -300,63 +295,6 @@ namespace TalviRix
 		private int unreadCount;
 		private bool actLikeOneButton;
 		#endregion Zmienne
-
-		#region Kontrolki
-		/// <summary>
-		/// These fields match element names in the window markup. The markup connects them, so
-		/// renaming one without the markup breaks that connection.
-		/// </summary>
-		internal OknoGlowne? oknoGlowne;
-		internal Border? mainBorder;
-		internal DockPanel? dockPanelMenuGlowneMain;
-		internal StackPanel? stackPanelMenu;
-		internal StackPanel? StackPanelZamknijVertical;
-		internal TextBlock? ImageCloseVertical;
-		internal StackPanel? StackPanelLogotyp;
-		internal System.Windows.Controls.Image? LogoAsystent;
-		internal StackPanel? stackPanelStartData;
-		internal TextBlock? textBlockData;
-		internal StackPanel? stackPanelStart;
-		internal TextBlock? textBlockGodz;
-		internal System.Windows.Controls.TabControl? TopicTabControl;
-		internal TabItem? HeaderFirma;
-		internal TabItem? HeaderBudzet;
-		internal System.Windows.Controls.Button? btnOknoPowitalne;
-		internal System.Windows.Controls.Button? btnWyszukiwarka;
-		internal System.Windows.Controls.Button? btnSygnalyDnia;
-		internal TextBlock? SygnalyDniaIcon;
-		internal System.Windows.Controls.Button? btnAktualnosci;
-		internal TextBlock? AktualnosciIcon;
-		internal Border? borderNewsMainPage;
-		internal NewsMainPage? NewsMainPage;
-		internal System.Windows.Controls.Button? btnNarzedzia;
-		internal System.Windows.Controls.Button? btnTerminarz;
-		internal Border? borderForum;
-		internal System.Windows.Controls.Button? btnForum;
-		internal TextBlock? TextBlockForumNapis;
-		internal TextBlock? TextBlockIloscKomentarzy;
-		internal System.Windows.Controls.Button? btnOfertaDlaCiebie;
-		internal StackPanel? stackpanelReklamaHorizontalSrodek;
-		internal BrowserWebPage? przegladarkaReklamaHorizontalSrodek;
-		internal System.Windows.Controls.Image? reklamaZamknijHorizontalSrodek;
-		internal StackPanel? stackpanelReklamaVerticalSrodek;
-		internal System.Windows.Controls.Image? reklamaZamknijVerticalSrodek;
-		internal BrowserWebPage? przegladarkaReklamaVerticalSrodek;
-		internal Separator? separatorPoReklamieSrodek;
-		internal System.Windows.Controls.Button? btnPoGodzinach;
-		internal System.Windows.Controls.Button? btnStrefaUzytkownika;
-		internal System.Windows.Controls.Button? btnSklep;
-		internal System.Windows.Controls.Button? btnUstawienia;
-		internal System.Windows.Controls.Button? btnNordazoPl;
-		internal Border? borderDopelenienieMenu;
-		internal Grid? gridDopelnienieMenu;
-		internal StackPanel? stackpanelReklamaVertical;
-		internal ChromiumWebBrowser? przegladarkaReklamaVertical;
-		internal StackPanel? stackpanelReklamaHorizontal;
-		internal ChromiumWebBrowser? przegladarkaReklamaHorizontal;
-		internal StackPanel? StackPanelZamknijHorizontal;
-		internal TextBlock? ImageCloseHorizontal;
-		#endregion Kontrolki
 	}
 	#endregion class OknoGlowne
 }

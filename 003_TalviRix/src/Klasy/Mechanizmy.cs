@@ -258,7 +258,7 @@ namespace TalviRix.Klasy
             {
                 case AppBarEdge.Left:
                     // Docked left, the pop-up is placed to the right of the bar.
-                    left = oknoGlowne.Left + oknoGlowne.Left + oknoGlowne.ActualWidth;
+                    left = oknoGlowne.Left + oknoGlowne.ActualWidth;
                     break;
                 case AppBarEdge.Right:
                     // Docked right, the pop-up sits immediately left of the bar.
