@@ -90,6 +90,8 @@ namespace AppUpdate
                     }
                     else
                     {
+                        // Pierwszy start: katalog programu w roaming jeszcze nie istnieje.
+                        Directory.CreateDirectory(Ustawienia.KatalogRoaming);
                         wc.DownloadFile(link, Path.Combine(Ustawienia.KatalogRoaming, _plik));
                         wc.DownloadFile(link, Path.Combine(Ustawienia.KatalogRoaming, _trybPlik));
                         DeleteOldFiles();
