@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Xunit;
 
 // Ustawienia proxy działają na cały proces (WebRequest.DefaultWebProxy), więc testy idą po kolei.
@@ -26,42 +25,20 @@ namespace TalviRix.Tests
     /// <summary>
     /// Mały serwer HTTP na 127.0.0.1 dla testów: każde żądanie obsługuje podana funkcja.
     /// </summary>
-    public sealed class SerwerTestowy : IDisposable
+    public sealed class SerwerTestowy : Services.UslugaHttp
     {
-        private readonly HttpListener listener = new HttpListener();
-        private readonly Thread watek;
+        private readonly Action<HttpListenerContext> obsluga;
 
         public SerwerTestowy(Action<HttpListenerContext> obsluga, int port = 0)
         {
+            this.obsluga = obsluga;
             Port = port != 0 ? port : WolnyPort();
-            listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
-            listener.Start();
-            watek = new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext kontekst;
-                    try
-                    {
-                        kontekst = listener.GetContext();
-                    }
-                    catch (Exception)
-                    {
-                        // Serwer zamknięty.
-                        return;
-                    }
-                    try
-                    {
-                        obsluga(kontekst);
-                        kontekst.Response.Close();
-                    }
-                    catch (Exception)
-                    {
-                        // Klient się rozłączył.
-                    }
-                }
-            });
-            watek.Start();
+            Start(string.Empty, new Uri(Adres));
+        }
+
+        protected override void Obsluz(HttpListenerContext kontekst)
+        {
+            obsluga(kontekst);
         }
 
         public int Port { get; }
@@ -84,12 +61,6 @@ namespace TalviRix.Tests
         {
             byte[] dane = Encoding.UTF8.GetBytes(tekst);
             kontekst.Response.OutputStream.Write(dane, 0, dane.Length);
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
-            watek.Join();
         }
     }
 }
