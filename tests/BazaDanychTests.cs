@@ -34,17 +34,6 @@ namespace TalviRix.Tests
             return NHibernateSessionManager.Instance.GetSession();
         }
 
-        private static void Zapisz(params object[] encje)
-        {
-            using (ISession sesja = Sesja())
-            using (ITransaction transakcja = sesja.BeginTransaction())
-            {
-                foreach (object encja in encje)
-                    sesja.Save(encja);
-                transakcja.Commit();
-            }
-        }
-
         private class ObserwatorImienin : INamedayObserver
         {
             public List<Imieniny> Imieniny = new List<Imieniny>();
@@ -55,34 +44,12 @@ namespace TalviRix.Tests
             }
         }
 
-        private class ObserwatorZdarzen : IEventsObserver
-        {
-            public ObserwatorZdarzen(DateTime od, DateTime @do)
-            {
-                EventsDateFrom = od;
-                EventsDateTo = @do;
-            }
-
-            public DateTime EventsDateFrom { get; private set; }
-            public DateTime EventsDateTo { get; private set; }
-            public List<Event> Zdarzenia = new List<Event>();
-
-            public void EventsLoad(IEnumerable<Event> events)
-            {
-                Zdarzenia = events.ToList();
-            }
-
-            public void RegisterSupplier(IEventsSupplier eventsSupplier)
-            {
-            }
-        }
-
         [Fact]
         public void PierwszyStartTworzyBaze_DrugiStartZachowujeDane()
         {
             Assert.False(baza.PlikIstnialPrzedStartem);
             Assert.True(File.Exists(Ustawienia.PlikBazaAsystentPelnaSciezka));
-            Zapisz(new Swieto { Nazwa = "Start", Rok = 1999, Miesiac = 1, Dzien = 2 });
+            BazaTestowa.Zapisz(new Swieto { Nazwa = "Start", Rok = 1999, Miesiac = 1, Dzien = 2 });
 
             // Drugi start programu: nowy menedżer nad istniejącym plikiem.
             var drugiStart = (NHibernateSessionManager)Activator.CreateInstance(typeof(NHibernateSessionManager), true);
@@ -150,7 +117,7 @@ namespace TalviRix.Tests
         [Fact]
         public void Swieto_CoroczneWKazdymRoku_ZRokiemTylkoWTymRoku()
         {
-            Zapisz(new Swieto { Nazwa = "Coroczne", Rok = 0, Miesiac = 11, Dzien = 11 },
+            BazaTestowa.Zapisz(new Swieto { Nazwa = "Coroczne", Rok = 0, Miesiac = 11, Dzien = 11 },
                    new Swieto { Nazwa = "Jednorazowe", Rok = 2021, Miesiac = 11, Dzien = 11 });
 
             using (ISession sesja = Sesja())
@@ -164,7 +131,7 @@ namespace TalviRix.Tests
         [Fact]
         public void Sentencja_PobieranaNaDzienBezWzgleduNaGodzine()
         {
-            Zapisz(new Sentencje { Tresc = "Festina lente", Autor = "August", DataSentencji = new DateTime(2022, 2, 3, 10, 0, 0), DataEdycji = DateTime.Now });
+            BazaTestowa.Zapisz(new Sentencje { Tresc = "Festina lente", Autor = "August", DataSentencji = new DateTime(2022, 2, 3, 10, 0, 0), DataEdycji = DateTime.Now });
 
             Assert.Equal("Festina lente", Sentencje.PobierzSentencjeZBazy(new DateTime(2022, 2, 3, 18, 30, 0)).Tresc);
             Assert.Null(Sentencje.PobierzSentencjeZBazy(new DateTime(2022, 2, 4)));
@@ -176,7 +143,7 @@ namespace TalviRix.Tests
             var uzytkownika = new Event { Date = new DateTime(2030, 6, 1, 8, 0, 0), Description = "Dentysta", EventKind = EventKind.USER };
             var ogolne = new Event { Date = new DateTime(2030, 6, 2), Description = "Termin ogólny", EventKind = EventKind.EXTERNAL_GENERAL, Link = new Uri("http://localhost/termin") };
             var budzetowe = new Event { Date = new DateTime(2030, 6, 3), Description = "Termin budżetowy", EventKind = EventKind.EXTERNAL_BUDGET };
-            Zapisz(uzytkownika, ogolne, budzetowe);
+            BazaTestowa.Zapisz(uzytkownika, ogolne, budzetowe);
 
             using (ISession sesja = Sesja())
             {
@@ -194,7 +161,7 @@ namespace TalviRix.Tests
         public void NajblizszaDataZeZdarzeniami_LiczyPowtorzenieCotygodniowe()
         {
             // 2031-01-06 to poniedziałek; najbliższe powtórzenie po 10 stycznia to 13 stycznia.
-            Zapisz(new Event { Date = new DateTime(2031, 1, 6, 7, 0, 0), Description = "Przegląd", EventKind = EventKind.EXTERNAL_GENERAL, RepeatKind = EventRepeatKind.EVERY_WEEK },
+            BazaTestowa.Zapisz(new Event { Date = new DateTime(2031, 1, 6, 7, 0, 0), Description = "Przegląd", EventKind = EventKind.EXTERNAL_GENERAL, RepeatKind = EventRepeatKind.EVERY_WEEK },
                    new Event { Date = new DateTime(2031, 3, 1), Description = "Później", EventKind = EventKind.EXTERNAL_GENERAL });
 
             using (ISession sesja = Sesja())
@@ -210,7 +177,7 @@ namespace TalviRix.Tests
             var obserwator = new ObserwatorZdarzen(new DateTime(2032, 3, 1), new DateTime(2032, 3, 31));
             EventsSupplier.Instance.Subscribe(obserwator);
             var cotygodniowe = new Event { Date = new DateTime(2032, 2, 2, 9, 30, 0), Description = "Cotygodniowe", EventKind = EventKind.USER, RepeatKind = EventRepeatKind.EVERY_WEEK };
-            Zapisz(cotygodniowe);
+            BazaTestowa.Zapisz(cotygodniowe);
 
             EventsSupplier.Instance.EventsHasChanged();
 
@@ -228,7 +195,7 @@ namespace TalviRix.Tests
             Assert.Equal(new[] { "Pole \"Opis\" jest wymagane" }, Validator.Validate<Event>(new ValidationParameter("Description", "")));
             Assert.Empty(Validator.Validate<Event>(new ValidationParameter("Description", "Spotkanie")));
 
-            Assert.ThrowsAny<HibernateException>(() => Zapisz(new Event { Date = new DateTime(2033, 1, 1), Description = "" }));
+            Assert.ThrowsAny<HibernateException>(() => BazaTestowa.Zapisz(new Event { Date = new DateTime(2033, 1, 1), Description = "" }));
         }
 
         [Fact]
@@ -241,7 +208,7 @@ namespace TalviRix.Tests
                 sesja.SaveOrUpdate(typ);
                 sesja.Refresh(typ);
             }
-            Zapisz(new RSS_Kanaly { RK_Id = 3, RK_Nazwa = "Kuchnia", RK_Url = "http://localhost/rss" });
+            BazaTestowa.Zapisz(new RSS_Kanaly { RK_Id = 3, RK_Nazwa = "Kuchnia", RK_Url = "http://localhost/rss" });
             RSS_Kanaly kanal = RSS_Kanaly.PobierzKanalPrzepisuZBazy(3);
             var przepis = new RSS_Pozycje { RP_Id = 501, RP_Tytul = "Żurek", RP_DataDodaniaDoKsiazki = DateTime.Now };
 

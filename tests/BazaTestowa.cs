@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using AsystentBazaDanych.Entities.Terminarz;
+using AsystentBazaDanych.Interfaces;
+using NHibernate;
 using System.IO;
 using System.Runtime.CompilerServices;
 using AsystentBazaDanych;
@@ -42,6 +47,45 @@ namespace TalviRix.Tests
         public void Dispose()
         {
             Directory.Delete(katalog, true);
+        }
+
+        /// <summary>
+        /// Zapisuje encje w jednej transakcji.
+        /// </summary>
+        public static void Zapisz(params object[] encje)
+        {
+            using (ISession sesja = NHibernateSessionManager.Instance.GetSession())
+            using (ITransaction transakcja = sesja.BeginTransaction())
+            {
+                foreach (object encja in encje)
+                    sesja.Save(encja);
+                transakcja.Commit();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Obserwator dostawcy zdarzeń z zakresem dat; trzyma ostatnio wczytane zdarzenia.
+    /// </summary>
+    public class ObserwatorZdarzen : IEventsObserver
+    {
+        public ObserwatorZdarzen(DateTime od, DateTime @do)
+        {
+            EventsDateFrom = od;
+            EventsDateTo = @do;
+        }
+
+        public DateTime EventsDateFrom { get; private set; }
+        public DateTime EventsDateTo { get; private set; }
+        public List<Event> Zdarzenia = new List<Event>();
+
+        public void EventsLoad(IEnumerable<Event> events)
+        {
+            Zdarzenia = events.ToList();
+        }
+
+        public void RegisterSupplier(IEventsSupplier eventsSupplier)
+        {
         }
     }
 

@@ -29,13 +29,7 @@ namespace TalviRix.Tests
 
         private static void Zapisz(params Event[] zdarzenia)
         {
-            using (ISession sesja = NHibernateSessionManager.Instance.GetSession())
-            using (ITransaction transakcja = sesja.BeginTransaction())
-            {
-                foreach (Event zdarzenie in zdarzenia)
-                    sesja.Save(zdarzenie);
-                transakcja.Commit();
-            }
+            BazaTestowa.Zapisz(zdarzenia);
             // Tak jak po zapisie w programie: dostawca wczytuje zdarzenia na nowo i powiadamia dni.
             EventsSupplier.Instance.EventsHasChanged();
         }

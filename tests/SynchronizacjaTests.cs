@@ -25,37 +25,10 @@ namespace TalviRix.Tests
         {
         }
 
-        private class ObserwatorZdarzen : IEventsObserver
-        {
-            public DateTime EventsDateFrom { get { return new DateTime(DateTime.Today.Year, 1, 1); } }
-            public DateTime EventsDateTo { get { return new DateTime(DateTime.Today.Year, 12, 31); } }
-            public List<Event> Zdarzenia = new List<Event>();
-
-            public void EventsLoad(IEnumerable<Event> events)
-            {
-                Zdarzenia = events.ToList();
-            }
-
-            public void RegisterSupplier(IEventsSupplier eventsSupplier)
-            {
-            }
-        }
-
-        private static void Zapisz(params object[] encje)
-        {
-            using (ISession sesja = NHibernateSessionManager.Instance.GetSession())
-            using (ITransaction transakcja = sesja.BeginTransaction())
-            {
-                foreach (object encja in encje)
-                    sesja.Save(encja);
-                transakcja.Commit();
-            }
-        }
-
         [Fact]
         public void SynchronizeHolidays_ZastepujeSwietaSwietamiSerwisu()
         {
-            Zapisz(new Swieto { Nazwa = "Dawne święto", Dzien = 11, Miesiac = 11, Rok = 0 });
+            BazaTestowa.Zapisz(new Swieto { Nazwa = "Dawne święto", Dzien = 11, Miesiac = 11, Rok = 0 });
 
             using (ZastepnikUslug.StartUslugProgramu())
                 InstanceHolder.GetInstance().SynchronizeHolidays();
@@ -73,9 +46,9 @@ namespace TalviRix.Tests
         public void SyncCalendarEvents_ZastepujeTerminyZewnetrzne_ZostawiaWlasneIPowiadamia()
         {
             int rok = DateTime.Today.Year;
-            Zapisz(new Event { Date = new DateTime(rok, 2, 2), Description = "Dawny termin", EventKind = EventKind.EXTERNAL_GENERAL },
+            BazaTestowa.Zapisz(new Event { Date = new DateTime(rok, 2, 2), Description = "Dawny termin", EventKind = EventKind.EXTERNAL_GENERAL },
                    new Event { Date = new DateTime(rok, 2, 3), Description = "Moje spotkanie", EventKind = EventKind.USER });
-            var obserwator = new ObserwatorZdarzen();
+            var obserwator = new ObserwatorZdarzen(new DateTime(DateTime.Today.Year, 1, 1), new DateTime(DateTime.Today.Year, 12, 31));
             EventsSupplier.Instance.Subscribe(obserwator);
 
             using (ZastepnikUslug.StartUslugProgramu())
@@ -99,7 +72,7 @@ namespace TalviRix.Tests
         public void BezSerwisu_SwietaITerminyZostajaBezZmian()
         {
             int rok = DateTime.Today.Year;
-            Zapisz(new Swieto { Nazwa = "Święto bez serwisu", Dzien = 2, Miesiac = 2, Rok = rok },
+            BazaTestowa.Zapisz(new Swieto { Nazwa = "Święto bez serwisu", Dzien = 2, Miesiac = 2, Rok = rok },
                    new Event { Date = new DateTime(rok, 2, 4), Description = "Termin bez serwisu", EventKind = EventKind.EXTERNAL_BUDGET });
 
             // Zastępnik nie działa: usługi są nieosiągalne.
