@@ -15,7 +15,7 @@ namespace TalviRix.Tests
     /// <summary>
     /// Baza programu w pustym katalogu tymczasowym: %APPDATA% (pod Mono XDG_CONFIG_HOME) wskazuje
     /// ten katalog, tak jak program czyta ścieżkę z <see cref="Ustawienia"/>. Pierwszy start
-    /// menedżera sesji tworzy plik bazy.
+    /// menedżera sesji tworzy katalog i plik bazy.
     /// </summary>
     public class BazaTestowa : IDisposable
     {
@@ -23,9 +23,6 @@ namespace TalviRix.Tests
         {
             katalog = Path.Combine(Path.GetTempPath(), "TalviRixTesty-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", katalog);
-            // Katalog ustawień zakłada program (konfiguracja użytkownika) przed bazą.
-            Directory.CreateDirectory(Ustawienia.KatalogUstawieniaUzytkownika);
-
             PlikIstnialPrzedStartem = File.Exists(Ustawienia.PlikBazaAsystentPelnaSciezka);
             Start();
         }

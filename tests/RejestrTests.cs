@@ -1,6 +1,7 @@
 using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
+using TalviRix.Aktywacja;
 using TalviRix.Enums;
 using TalviRix.Rejestr;
 using TalviRix.Rejestr.Klucze;
@@ -55,6 +56,34 @@ namespace TalviRix.Tests
             {
                 UsunKluczProgramu();
             }
+        }
+
+        [Fact]
+        public void PierwszyStart_BezKluczaProgramu_MoznaGoZalozyc()
+        {
+            UsunKluczProgramu();
+            // Klucz nadrzędny, który Windows ma w każdym profilu.
+            Registry.CurrentUser.CreateSubKey("software").Close();
+
+            Assert.True(AktywacjaAplikacji.HasRegistryAccess());
+            Assert.True(Logowanie.Logowanie.CanAccessRegistry());
+            Assert.True(ObslugaRejestru.EnsureWritableKey());
+        }
+
+        /// <summary>
+        /// Wpis zapisuje program ścieżką swojego exe (Assembly.GetEntryAssembly), której w domenie
+        /// testów xunit nie ma, więc wpis stawia test, tak jak zapisuje go WriteStartupEntry.
+        /// </summary>
+        [Fact]
+        public void Autostart_WpisWKluczuRunWlaczony_WylaczenieGoUsuwa()
+        {
+            // Klucz Run, który Windows ma w każdym profilu.
+            using (RegistryKey run = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+                run.SetValue(ASYSTENTUstawienia.Ustawienia.NazwaProgramu, typeof(ObslugaRejestru).Assembly.Location);
+            Assert.True(ObslugaRejestru.ReadStartupFlag());
+
+            ObslugaRejestru.WriteStartupFlag(false);
+            Assert.False(ObslugaRejestru.ReadStartupFlag());
         }
     }
 }

@@ -46,7 +46,9 @@ namespace AsystentBazaDanych
                 else
                 {
                     // The first start: the mapped factory creates the file and its schema
-                    // (SchemaExport), so it is built before anything opens the file.
+                    // (SchemaExport), so it is built before anything opens the file. SQLite
+                    // creates no folders, so the roaming folder is made first.
+                    Directory.CreateDirectory(Path.GetDirectoryName(ASYSTENTUstawienia.Ustawienia.PlikBazaAsystentPelnaSciezka));
                     _sessionFactory = CreateSessionFactorySqlLite();
 
                     // This factory has no mappings, so its sessions can run only raw SQL.

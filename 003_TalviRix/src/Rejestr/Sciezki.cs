@@ -47,19 +47,19 @@ namespace TalviRix.Rejestr
     /// </summary>
     public abstract class Sciezki
     {
+        /// <summary>
+        /// The parent of SecurePath: while the program's own key doesn't exist yet, the access checks
+        /// ask whether a subkey may be created here.
+        /// </summary>
         static internal SciezkaLokalizacja UserPath
         {
             get
             {
                 return new SciezkaLokalizacja(Registry.CurrentUser,
-                    @"software\vendor.example");
+                    @"software");
             }
         }
 
-        /// <summary>
-        /// Resolves to the same subkey as UserPath, so value names stored under both share one
-        /// namespace and must not collide.
-        /// </summary>
         static internal SciezkaLokalizacja SecurePath
         {
             get
@@ -83,14 +83,14 @@ namespace TalviRix.Rejestr
         }
 
         /// <summary>
-        /// A top-level subkey directly under the current user's hive, outside the vendor subkey.
+        /// The current user's Run key: a value here starts the program with Windows.
         /// </summary>
         static internal SciezkaLokalizacja DefaultPath
         {
             get
             {
                 return new SciezkaLokalizacja(Registry.CurrentUser,
-                    "KLUCZ_DOMYSLNY");
+                    @"Software\Microsoft\Windows\CurrentVersion\Run");
             }
         }
     }
