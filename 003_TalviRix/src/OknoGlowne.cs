@@ -110,7 +110,7 @@ namespace TalviRix
                             // not to write its page to a local file, before it navigates.
                             przegladarkaReklamaHorizontalSrodek.OknoGlowne = this;
                             przegladarkaReklamaHorizontalSrodek.NieZapisujPlikuLokalnie = true;
-                            if (CzySaNoweReklamy || GetHasStartupUrl() || przegladarkaReklamaHorizontalSrodek.Content == null)
+                            if (CzySaNoweReklamy || GetHasStartupUrl() || string.IsNullOrEmpty(przegladarkaReklamaHorizontalSrodek.Browser.Address))
                             {
                                 przegladarkaReklamaHorizontal.LifeSpanHandler = new BrowserHandlers.LifeSpanHandler();
                                 przegladarkaReklamaHorizontalSrodek.NavigateToPage(Adresy.AdresReklamaHorizontal.adres, ModulyAplikacji.REKLAMA_HORIZONTAL);
@@ -193,7 +193,7 @@ namespace TalviRix
                         stackpanelReklamaVerticalSrodek.InvalidateVisual();
                         przegladarkaReklamaVerticalSrodek.OknoGlowne = this;
                         przegladarkaReklamaVerticalSrodek.NieZapisujPlikuLokalnie = true;
-                        if (CzySaNoweReklamy || GetHasStartupUrl() || przegladarkaReklamaVerticalSrodek.Content == null)
+                        if (CzySaNoweReklamy || GetHasStartupUrl() || string.IsNullOrEmpty(przegladarkaReklamaVerticalSrodek.Browser.Address))
                         {
                             przegladarkaReklamaVerticalSrodek.NavigateToPage(Adresy.AdresReklamaVertical.adres, ModulyAplikacji.REKLAMA_VERTICAL);
                         }

@@ -278,6 +278,7 @@ namespace TalviRix.Kontrolki
                             // All names commit together. Any exception is swallowed, which rolls
                             // back the whole batch without telling the user.
                             tx.Commit();
+                            AsystentBazaDanych.Helpers.NamedaySupplier.Instance.NamedaysHasChanged();
                         }
                     }
                 }

@@ -211,7 +211,6 @@ namespace TalviRix.Okna
                 // showed before, and only the position is refreshed.
                 case ModulyAplikacji.MASZ_SYGNAL:
                 case ModulyAplikacji.REZERWA1:
-                case ModulyAplikacji.PRENUMERATA:
                 case ModulyAplikacji.REKLAMA_VERTICAL:
                 case ModulyAplikacji.REKLAMA_HORIZONTAL:
                 case ModulyAplikacji.REKLAMA_VERTICAL_SRODEK:
@@ -242,6 +241,7 @@ namespace TalviRix.Okna
                     dockPanelZawartosc.Children.Add(lWyszukiwarka);
                     break;
                 }
+                case ModulyAplikacji.PRENUMERATA:
                 case ModulyAplikacji.OFERTA_DLA_CIEBIE:
                     {
                         OknoPrenumerata lOknoPrenumerata = new OknoPrenumerata();
