@@ -31,6 +31,8 @@ namespace TalviRix.Tests
         private static void UsunKluczProgramu()
         {
             Registry.CurrentUser.DeleteSubKeyTree(Sciezki.SecurePath.Sciezka, false);
+            // Klucz nadrzędny, który Windows ma w każdym profilu: rejestracja dochodzi do serwera licencji.
+            Registry.CurrentUser.CreateSubKey("software").Close();
         }
 
         [Fact]
