@@ -136,7 +136,7 @@ namespace TalviRix.Kontrolki
         private void ZapytanystringTb_GotFocus(object sender, RoutedEventArgs e)
         {
             // Focusing the field also clears the "required" message left by a failed send.
-            if (CardToValue.Text == "wpisz numer telefonu lub adres e-mail")
+            if (CardToValue.Text == "wpisz adres e-mail")
             {
                 CardToValue.Text = "";
             }
@@ -158,7 +158,7 @@ namespace TalviRix.Kontrolki
             {
                 CardFrom.Text = "";
             }
-            if (CardFromValue.Text == "wpisz swoje imię")
+            if (CardFromValue.Text == "wpisz swój adres e-mail")
             {
                 CardFromValue.Text = "";
             }
