@@ -48,7 +48,7 @@ namespace AsystentBazaDanych
                     // The first start: the mapped factory creates the file and its schema
                     // (SchemaExport), so it is built before anything opens the file. SQLite
                     // creates no folders, so the roaming folder is made first.
-                    Directory.CreateDirectory(Path.GetDirectoryName(ASYSTENTUstawienia.Ustawienia.PlikBazaAsystentPelnaSciezka));
+                    Directory.CreateDirectory(ASYSTENTUstawienia.Ustawienia.KatalogUstawieniaUzytkownika);
                     _sessionFactory = CreateSessionFactorySqlLite();
 
                     // This factory has no mappings, so its sessions can run only raw SQL.
