@@ -4,9 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Security.Cryptography;
 using System.ServiceModel;
-using System.Text;
 using System.Xml.Linq;
 using TalviRix.NordazoAsystentSerwisReference;
 
@@ -14,8 +12,7 @@ namespace Services
 {
     /// <summary>
     /// Sentencje, imieniny, święta i przepisy z pliku danych, według wartości zapytania. Płatnych dostępów
-    /// domyślnie nie ma; ustawia je tylko test (<see cref="Dostepy"/>). Zarejestrowane identyfikatory
-    /// instalacji trzyma w pamięci, póki działa.
+    /// nie ma. Zarejestrowane identyfikatory instalacji trzyma w pamięci, póki działa.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class NordazoAsystent : NordazoAsystentPortType
@@ -26,20 +23,6 @@ namespace Services
         public NordazoAsystent(XElement tresci)
         {
             this.tresci = tresci;
-        }
-
-        /// <summary>
-        /// Płatne dostępy, które dostaje każde poprawnie podpisane zapytanie; null to brak dostępów.
-        /// Dostęp bez sumy kontrolnej zastępnik podpisuje sumą zapytania.
-        /// </summary>
-        public Dostep[] Dostepy { get; set; }
-
-        /// <summary>
-        /// Identyfikatory zapisane przez DodajGuidAplikacji, MechanizmLogowania i MechanizmDodawaniaTmpGuid.
-        /// </summary>
-        public IEnumerable<string> Guidy
-        {
-            get { lock (guidy) return guidy.ToList(); }
         }
 
         private static int Liczba(XElement element, string atrybut)
@@ -53,21 +36,6 @@ namespace Services
                 return false;
             lock (guidy)
                 return guidy.Add(string.Join("|", wartosci));
-        }
-
-        /// <summary>
-        /// Suma kontrolna zapytania o dostępy, jak liczy ją program: MD5(MD5(klucz) + id programu + token)
-        /// szesnastkowo, małymi literami, bez separatora z tablicy napisów (napis 866).
-        /// </summary>
-        public static string Podpis(string klucz, int idAplikacji, string token)
-        {
-            string separator = Resources2.ResourceStrings.u62qixKY9I(866);
-            using (MD5 md5 = MD5.Create())
-            {
-                string hashKlucza = BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(klucz ?? string.Empty))).Replace(separator, string.Empty).ToLower();
-                string suma = BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(hashKlucza + idAplikacji.ToString() + token)));
-                return suma.Replace(separator, string.Empty).ToLower();
-            }
         }
 
         public PobierzIloscObserwowanychTematowZNowymiKomentarzamiResponse PobierzIloscObserwowanychTematowZNowymiKomentarzami(PobierzIloscObserwowanychTematowZNowymiKomentarzamiRequest request)
@@ -208,14 +176,7 @@ namespace Services
 
         public PobierzDostepyResponse PobierzDostepy(PobierzDostepyRequest request)
         {
-            string podpis = Podpis(request.Klucz, request.IdAplikacji, request.Token);
-            Dostep[] dostepy = Dostepy;
-            if (dostepy == null || request.SumaKontrolna != podpis)
-                return new PobierzDostepyResponse { Dostepy = new Dostep[0] };
-            return new PobierzDostepyResponse
-            {
-                Dostepy = dostepy.Select(d => new Dostep { DataOd = d.DataOd, DataDo = d.DataDo, SumaKontrolna = d.SumaKontrolna ?? podpis }).ToArray()
-            };
+            return new PobierzDostepyResponse { Dostepy = new Dostep[0] };
         }
 
         public MechanizmLogowaniaResponse MechanizmLogowania(MechanizmLogowaniaRequest request)
