@@ -1,5 +1,3 @@
-using System;
-using System.Xml;
 using Services;
 using TalreTra;
 using TalreTra.Enums;
@@ -13,14 +11,11 @@ namespace TalviRix.Tests
     public class AccountManagerTests
     {
         /// <summary>
-        /// Startuje zastępnik pod adresem z zasobu TalreTra.app.config, z którego czyta go klient.
+        /// Startuje zastępnik pod adresem klienta, którego używa AccountManager.
         /// </summary>
         private static Serwer StartSerwera()
         {
-            var konfiguracja = new XmlDocument();
-            konfiguracja.Load(typeof(AccountManager).Assembly.GetManifestResourceStream("TalreTra.app.config"));
-            var adres = new Uri(konfiguracja.GetElementsByTagName("endpoint")[0].Attributes["address"].Value);
-            return ZastepnikUslug.Start(adres);
+            return ZastepnikUslug.Start(LogowanieWebServiceConnectionProxy.Instance.GetClient().Endpoint.Address.Uri);
         }
 
         [Fact]

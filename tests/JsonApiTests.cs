@@ -84,7 +84,7 @@ namespace TalviRix.Tests
 
                 var dzialy = new ListForumPost().GetForumPostTopic().Content;
                 Assert.Equal(new[] { "VAT", "PIT" }, dzialy[0].Topics.Select(t => t.Name));
-                var obserwowane = new ListForumPost().GetObservedForumPosts(Adresy.AdresAsystentApi + "/api/ForumObservedTopics" + "klucz").Content;
+                var obserwowane = new ListForumPost().GetObservedForumPosts(Adresy.LinkForumObservedTopics.adres + "klucz").Content;
                 Assert.Equal(2, obserwowane.Sum(o => o.NewPostCount));
                 Assert.True(obserwowane[1].LastPost.LoggedUser);
                 Assert.Equal(new DateTime(2024, 3, 19, 9, 30, 0), obserwowane[0].LastPost.PostDate);
@@ -125,7 +125,7 @@ namespace TalviRix.Tests
                 using (ZastepnikUslug.StartUslugProgramu())
                 {
                     // Adres książki, jak go składa okno przepisów: adres api.php z kluczem licencji.
-                    string adres = Adresy.AdresAsystentApi + "/api/api.php" + klucz;
+                    string adres = Adresy.LinkCookbookApi.adres + klucz;
                     new UpdateRecipe().SetUpdateRecipe(702, 1);
                     new UpdateRecipe().SetUpdateRecipe(701, 1);
 
@@ -138,7 +138,7 @@ namespace TalviRix.Tests
             }
             finally
             {
-                Registry.CurrentUser.DeleteSubKeyTree(Sciezki.SecurePath.Sciezka, false);
+                RejestrTests.UsunKluczProgramu();
             }
         }
 

@@ -17,9 +17,13 @@ namespace TalviRix.Tests
     /// </summary>
     public class RejestrTests
     {
-        private static void UsunKluczProgramu()
+        /// <summary>
+        /// Profil bez klucza programu, z kluczem nadrzędnym, który Windows ma w każdym profilu.
+        /// </summary>
+        internal static void UsunKluczProgramu()
         {
             Registry.CurrentUser.DeleteSubKeyTree(Sciezki.SecurePath.Sciezka, false);
+            Registry.CurrentUser.CreateSubKey("software").Close();
         }
 
         [Fact]
@@ -62,8 +66,6 @@ namespace TalviRix.Tests
         public void PierwszyStart_BezKluczaProgramu_MoznaGoZalozyc()
         {
             UsunKluczProgramu();
-            // Klucz nadrzędny, który Windows ma w każdym profilu.
-            Registry.CurrentUser.CreateSubKey("software").Close();
 
             Assert.True(AktywacjaAplikacji.HasRegistryAccess());
             Assert.True(Logowanie.Logowanie.CanAccessRegistry());

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using Xunit;
 
 // Ustawienia proxy działają na cały proces (WebRequest.DefaultWebProxy), więc testy idą po kolei.
@@ -55,12 +54,6 @@ namespace TalviRix.Tests
             int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
             tcp.Stop();
             return port;
-        }
-
-        public static void Odpowiedz(HttpListenerContext kontekst, string tekst)
-        {
-            byte[] dane = Encoding.UTF8.GetBytes(tekst);
-            kontekst.Response.OutputStream.Write(dane, 0, dane.Length);
         }
     }
 }

@@ -8,7 +8,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using AppUpdate;
 using ASYSTENTUstawienia;
-using Microsoft.Win32;
 using Services;
 using TalviRix.Aktualizacja;
 using TalviRix.Aktywacja;
@@ -28,17 +27,10 @@ namespace TalviRix.Tests
     /// </summary>
     public class StartProgramuTests
     {
-        private static void UsunKluczProgramu()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(Sciezki.SecurePath.Sciezka, false);
-            // Klucz nadrzędny, który Windows ma w każdym profilu: rejestracja dochodzi do serwera licencji.
-            Registry.CurrentUser.CreateSubKey("software").Close();
-        }
-
         [Fact]
         public void RejestracjaDarmowa_OdmowionaINicNieZapisano_StartSieKonczy()
         {
-            UsunKluczProgramu();
+            RejestrTests.UsunKluczProgramu();
             using (ZastepnikUslug.StartUslugProgramu())
             {
                 // Tak jak OknoGlowne.RegisterFreeVersion i InitializeMainWindow.
@@ -62,7 +54,7 @@ namespace TalviRix.Tests
         [Fact]
         public void DostepyPlatne_DomyslnieBrak_DostepWaznyTylkoWSwoichDatach()
         {
-            UsunKluczProgramu();
+            RejestrTests.UsunKluczProgramu();
             using (ZastepnikUslug.StartUslugProgramu())
                 Assert.Null(Logowanie.Logowanie.PobierzDostepy());
 

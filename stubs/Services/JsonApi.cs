@@ -64,9 +64,8 @@ namespace Services
                 kontekst.Response.StatusCode = 404;
                 return;
             }
-            byte[] bajty = Encoding.UTF8.GetBytes(json.Serialize(odpowiedz));
             kontekst.Response.ContentType = "application/json; charset=utf-8";
-            kontekst.Response.OutputStream.Write(bajty, 0, bajty.Length);
+            Odpowiedz(kontekst, json.Serialize(odpowiedz));
         }
 
         private Dictionary<string, object> Tresc(HttpListenerRequest zapytanie)

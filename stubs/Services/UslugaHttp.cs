@@ -1,6 +1,7 @@
 // Zastępnik: usługa HTTPS zastępnika pod jedną ścieżką adresu bazowego (stubs/Services, README).
 using System;
 using System.Net;
+using System.Text;
 using System.Threading;
 
 namespace Services
@@ -28,6 +29,15 @@ namespace Services
         /// Odpowiada na jedno zapytanie; odpowiedź zamyka wołający.
         /// </summary>
         protected abstract void Obsluz(HttpListenerContext kontekst);
+
+        /// <summary>
+        /// Zapisuje tekst odpowiedzi w UTF-8.
+        /// </summary>
+        public static void Odpowiedz(HttpListenerContext kontekst, string tekst)
+        {
+            byte[] dane = Encoding.UTF8.GetBytes(tekst);
+            kontekst.Response.OutputStream.Write(dane, 0, dane.Length);
+        }
 
         private void Obsluguj()
         {
