@@ -45,6 +45,7 @@ namespace TalviRix.Klasy
                     // NazwaMiesiaca is computed from Data, so it must be announced whenever Data
                     // changes.
                     NotifyPropertyChanged(this, MembersOf<KartkaKalendarza>.GetName(x => x.NazwaMiesiaca));
+                    NotifyPropertyChanged(this, MembersOf<KartkaKalendarza>.GetName(x => x.NazwaDniaTygodnia));
                 }
             }
         }
