@@ -102,6 +102,9 @@ namespace TalviRix.Tests
                 Assert.Equal("Bazylia, mięta i tymianek.", dom.Content.OtherArticles.Articles[0].Excerpt);
                 Assert.Equal("Zioła \"na parapecie\".", dom.Content.OtherArticles.Articles[0].Content);
                 Assert.Equal("Weekend w Sandomierzu", new ArticlesAfterHours().GetArticles(3).Content.TopicOfDay.Title);
+                var temat = new TopicOfDay { Excerpt = "<div class=\"wstep\">Sadzonki</div>" };
+                temat.DeletePatterns();
+                Assert.Equal("Sadzonki", temat.Excerpt);
 
                 // Kierunek 1 (rosnąco) po tytule, po dwa przepisy na stronie; przepisem dnia jest najnowszy.
                 Response<ArticlesAfterHours> strona1 = new ArticlesAfterHours().GetCulinaryArticles(1, "TYTUL", 1);

@@ -41,7 +41,8 @@ namespace TalviRix.Klasy
             while (index >= 0)
             {
 
-                Excerpt = Excerpt.Remove(index, 3);
+                int close = Excerpt.IndexOf('>', index);
+                Excerpt = Excerpt.Remove(index, close >= 0 ? close - index + 1 : 4);
 
                 index = Excerpt.IndexOf("<div");
 
