@@ -364,7 +364,14 @@ namespace TalviRix.Kontrolki
                 // After a successful download the current module data is written into the settings
                 // list, so the next check sees the copy as up to date. Any lookup or write error
                 // is ignored and only makes the page download again next time.
-                ModulyDlaWebPage.ListaModulow.Find(p => p.Id == ModulId).Opcje.Find(o => o.Nazwa == GetOptionName()).Data = KatalogAutomatycznejAktualizacji;
+                if (ModulId.Equals(9))
+                {
+                    ModulyDlaWebPage.ListaModulow.Find(p => p.Id == ModulId).Opcje.Find(o => o.Nazwa == GetOptionName()).Data = KatalogAutomatycznejAktualizacji;
+                }
+                else
+                {
+                    ModulyDlaWebPage.ListaModulow.Find(p => p.Id == ModulId).Data = KatalogAutomatycznejAktualizacji;
+                }
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(Moduly));
                 using (System.IO.TextWriter writer = new StreamWriter(Path.Combine(ASYSTENTUstawienia.Ustawienia.KatalogRoaming, PlikZUstawieniami)))
                 {
