@@ -57,7 +57,7 @@ namespace TalviRix.Kontrolki
             bool retVal = true;
  
             // Rejected here, the range check never runs.
-            if (!this.IsTextNumeric(inputText))
+            if (!this.IsTextNumeric(inputText) && !(inputText == "-" && (minVal == null || minVal < 0)))
             {
                 retVal = false;
             }
@@ -79,9 +79,8 @@ namespace TalviRix.Kontrolki
                 }
                 else
                 {
-                    // With a selection, only the new input is checked, as if it replaced the whole
-                    // text.
-                    checkString = inputText;
+                    // With a selection, the new input replaces the selected part of the text.
+                    checkString = (this.Text ?? string.Empty).Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.SelectionStart, inputText);
                 }
  
                 int checkVal = 0;
@@ -95,12 +94,12 @@ namespace TalviRix.Kontrolki
                         retVal = false;
                     }
  
-                    if (retVal && minVal != null && minVal > checkVal)
+                    if (retVal && minVal != null && minVal > checkVal && checkVal < 0)
                     {
                         retVal = false;
                     }
                 }
-                else
+                else if (checkString != "-")
                 {
                     retVal = false;
                 }
