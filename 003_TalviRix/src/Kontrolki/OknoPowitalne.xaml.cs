@@ -168,11 +168,20 @@ namespace TalviRix.Kontrolki
                     UstawCytat (string.Empty, string.Empty);
                 }
             }
+            catch (TimeoutException) {
+            }
+            catch (CommunicationException) {
+            }
             finally {
-                // Dispose runs in finally so the client is released even when the call throws. The
-                // exception itself is not caught here and reaches the Loaded handler.
+                // Dispose runs in finally so the client is released even when the call throws. A
+                // timeout or communication error leaves the quote unset; a faulted client is aborted.
                 if (serwisClient != null) {
-                    ((IDisposable)serwisClient).Dispose ();
+                    if (serwisClient.State == CommunicationState.Faulted) {
+                        serwisClient.Abort ();
+                    }
+                    else {
+                        ((IDisposable)serwisClient).Dispose ();
+                    }
                 }
             }
         }
