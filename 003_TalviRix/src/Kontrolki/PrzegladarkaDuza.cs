@@ -531,9 +531,8 @@ namespace TalviRix.Kontrolki
                             if (zrodlo.tagName == "A")
                             {
                                 // This reads ned-pobierzlink, not the real href, so a bare anchor
-                                // without that attribute throws here and the error dialog is
-                                // shown.
-                                href = zrodlo.getAttribute("ned-pobierzlink", 0).ToString();
+                                // without that attribute leaves href null and nothing is opened.
+                                href = zrodlo.getAttribute("ned-pobierzlink", 0)?.ToString();
                             }
                             else
                             {
@@ -730,7 +729,20 @@ namespace TalviRix.Kontrolki
                             Plik = System.IO.Path.Combine(System.IO.Path.Combine(ASYSTENTUstawienia.Ustawienia.KatalogRoaming, KatalogZeStronami), idWczytanegoFilmu.ToString() + ".htm");
                         }
 
-                        WczytajStrone(Plik, adresWWWDoWyswietlenia);
+                        if (idWczytanegoFilmu == ModulBezZapisu)
+                        {
+                            AdresUrl = adresWWWDoWyswietlenia;
+
+                            webBrowserGlowne.Navigate(new Uri(adresWWWDoWyswietlenia, UriKind.RelativeOrAbsolute));
+
+                            czyWczytanoZeStrumienia = false;
+
+                            CzyOdswiezycPrzegladarke = false;
+                        }
+                        else
+                        {
+                            WczytajStrone(Plik, adresWWWDoWyswietlenia);
+                        }
                     }
                 }
                 catch (Exception ex)
