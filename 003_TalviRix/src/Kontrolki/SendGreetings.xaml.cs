@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
+using System.ServiceModel;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows;
@@ -349,7 +350,7 @@ namespace TalviRix.Kontrolki
 
                     // The text is built only while Imieniny is still null, so later calls keep the
                     // first list and do not call the service result loop again.
-                    if (Imieniny == null)
+                    if (Imieniny == null && imiona != null)
                     {
                         var stringBuilderImieniny = new StringBuilder();
 
@@ -371,10 +372,16 @@ namespace TalviRix.Kontrolki
                     }
                 }
             }
+            catch (TimeoutException)
+            {
+            }
+            catch (CommunicationException)
+            {
+            }
             finally
             {
-                // The session is disposed on every path, including the early return and exceptions
-                // from the service call.
+                // The session is disposed on every path, including the early return. A timeout or
+                // communication error of the service call leaves the names unset.
                 session?.Dispose();
             }
         }
