@@ -107,9 +107,9 @@ namespace TalviRix.Kontrolki
         /// </summary>
         private void txtLeftRightArrow_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            // Reads the saved configuration level rather than the bar, and throws if Configuration
-            // or KonfiguracjaOgolna is still null.
-            if (Configuration.KonfiguracjaOgolna.PoziomGlosnosci > 0)
+            // Reads the bar's current level, which is available even before a configuration is
+            // loaded.
+            if (volumeLevelBar.Value > 0)
             {
                 mouseScrollValue = volumeLevelBar.Value;
                 this.ChangeValue(0);
