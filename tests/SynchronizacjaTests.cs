@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using AsystentBazaDanych;
 using AsystentBazaDanych.Entities.Swieta;
 using AsystentBazaDanych.Entities.Terminarz;
@@ -9,6 +11,7 @@ using AsystentBazaDanych.Helpers;
 using AsystentBazaDanych.Interfaces;
 using HolidayAssistant;
 using NHibernate;
+using Services;
 using Shell;
 using Xunit;
 
@@ -66,6 +69,24 @@ namespace TalviRix.Tests
                 Assert.Contains(Event.GetList(rok, new[] { EventKind.USER }, sesja), e => e.Description == "Moje spotkanie");
             }
             Assert.Contains(obserwator.Zdarzenia, e => e.Date == new DateTime(rok, 1, 25));
+        }
+
+        [Fact]
+        public void SyncCalendarEvents_TerminZeZlymLinkiem_ZostawiaDawneTerminy()
+        {
+            int rok = DateTime.Today.Year;
+            BazaTestowa.Zapisz(new Event { Date = new DateTime(rok, 2, 5), Description = "Termin sprzed złej odpowiedzi", EventKind = EventKind.EXTERNAL_GENERAL });
+
+            using (Serwer serwer = ZastepnikUslug.StartUslugProgramu())
+            {
+                var tresci = (XElement)typeof(Terminarz).GetField("tresci", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(serwer.Terminarz);
+                tresci.Add(new XElement("termin", new XAttribute("dzien", 6), new XAttribute("miesiac", 2), new XAttribute("rodzaj", 2),
+                    new XAttribute("tytul", "Termin ze złym linkiem"), new XAttribute("link", "to nie adres")));
+                CalendarSyncer.GetInstance().SyncCalendarEvents();
+            }
+
+            using (ISession sesja = NHibernateSessionManager.Instance.GetSession())
+                Assert.Contains(Event.GetExternalList(sesja), e => e.Description == "Termin sprzed złej odpowiedzi");
         }
 
         [Fact]

@@ -58,9 +58,8 @@ namespace Shell {
                         var result = ws.TerminyPobierzDomyslnyZakres();
 
                         if (result.Status == true) {
-                            // Deletion and insertion run in two separate transactions: if the
-                            // insert fails after the delete committed, the external entries stay
-                            // removed until the next successful sync.
+                            // Deletion and insertion run in one transaction: if the insert
+                            // fails, the delete is rolled back with it.
                             var tra = session.BeginTransaction();
                             try {
                                 var eventsRemove = Event.GetExternalList(session);
@@ -69,19 +68,15 @@ namespace Shell {
                                     foreach (var eventRemove in eventsRemove) {
                                         session.Delete(eventRemove);
                                     }
-
-                                    // Committed only when something was deleted; otherwise
-                                    // disposing the transaction rolls back an empty one.
-                                    tra.Commit();
                                 }
                             }
-                            finally {
+                            catch {
                                 tra.Dispose();
+                                throw;
                             }
 
                             // Reached only when the service reported success, so a failed call
                             // never wipes the existing entries.
-                            tra = session.BeginTransaction();
                             try {
                                 if (result.Terminy != null && result.Terminy.Any()) {
                                     var terminy = result.Terminy;
@@ -105,9 +100,9 @@ namespace Shell {
 
                                         session.Save(readOnlyEvent);
                                     }
-
-                                    tra.Commit();
                                 }
+
+                                tra.Commit();
                             }
                             finally {
                                 tra.Dispose();
