@@ -22,10 +22,10 @@ namespace WindowCentering
             if (!(GetActualHeight(d) > e))
                 return;
 
-            SetTop(d, 0d);
+            SetTop(d, x.Top);
             // Centres horizontally on the working-area width, e.g. width 1920 and window 800 gives
-            // Left 560.
-            d.Left = (y - d.ActualWidth) / 2;
+            // Left 560 past the working-area's left edge.
+            d.Left = x.Left + (y - d.ActualWidth) / 2;
             SetHeight(d, e);
             // Manual sizing stops SizeToContent from growing the window back past the height just
             // set.
