@@ -29,7 +29,7 @@ namespace AsystentKalendarz.Converters
 
         private static string GetDescription(MemberInfo member)
         {
-            DescriptionAttribute[] attributes = (DescriptionAttribute[])member.GetCustomAttributes(typeof(DescriptionAttribute), false);
+            DescriptionAttribute[] attributes = member == null ? new DescriptionAttribute[0] : (DescriptionAttribute[])member.GetCustomAttributes(typeof(DescriptionAttribute), false);
             if (attributes.Length == 0 || string.IsNullOrEmpty(attributes[0].Description))
                 return string.Empty;
 
