@@ -56,11 +56,13 @@ namespace AsystentKalendarz.Entities
             try
             {
                 //wybór jedynie tych eventów, które dotyczą obserwowanego dnia
-                var eventsForDay = events != null ? events.Where(e => e.Date.Date == this.Date.Date) : null;
+                var eventsForDay = events != null ? events.Where(e => e.Date.Date == this.Date.Date).ToList() : null;
                 //jeżeli zmienna jest null, zainicjuj ją..
                 if (this.Events == null)
                     this.Events = new ObservableCollection<Event>();
                 //wyczyść kolekcję przed ponownym wypełnieniem
+                foreach (Event ev in this.Events)
+                    UnsubscribeEvents(ev);
                 this.Events.Clear();
                 //dane w nowej kolekcji..
                 if (eventsForDay != null)
