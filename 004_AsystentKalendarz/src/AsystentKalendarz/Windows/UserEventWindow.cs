@@ -353,11 +353,13 @@ namespace AsystentKalendarz.Windows
             }
 
             // These two lines set the pickers, which raises their SelectionChanged handlers, and
-            // those handlers write datePicker.Value again. The value written is equal to the
-            // current one, and a dependency property set to an equal value raises no ValueChanged,
-            // so the cycle stops after one round. With no date set, both pickers show 0.
-            myHourPicker.SelectedItem = datePicker.Value.HasValue ? datePicker.Value.Value.Hour : 0;
-            myMinutePicker.SelectedItem = datePicker.Value.HasValue ? datePicker.Value.Value.Minute : 0;
+            // those handlers write datePicker.Value again. Both pickers are set from the value
+            // captured first, so the last value written equals it, and a dependency property set
+            // to an equal value raises no ValueChanged, so the cycle stops. With no date set, both
+            // pickers show 0.
+            DateTime? newValue = datePicker.Value;
+            myHourPicker.SelectedItem = newValue.HasValue ? newValue.Value.Hour : 0;
+            myMinutePicker.SelectedItem = newValue.HasValue ? newValue.Value.Minute : 0;
 
         }
 
