@@ -31,7 +31,11 @@ namespace VisibilityStyleConverters
             Style todayStyle = values[2] as Style;
             // Ustawiam wartości kolekcji przekazanej w converterze jako zmienna
             ObservableCollection<Event> events = values[3] as ObservableCollection<Event>;
-            // The unboxing cast throws if the date binding is unset or not a DateTime.
+            // If the date binding is unset or not a DateTime, the default style is used.
+            if (!(values[4] is DateTime))
+            {
+                return defaultStyle;
+            }
             DateTime date = (DateTime)values[4];
 
             // Dzień bieżący ma własny styl
