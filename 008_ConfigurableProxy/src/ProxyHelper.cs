@@ -295,9 +295,14 @@ namespace ConfigurableProxy
 								// set in InitializeProxy.
 								HttpResponseMessage response = await client.GetAsync(destination.AbsoluteUri, cancellationToken);
 
-								if (response != null && response.StatusCode == HttpStatusCode.OK)
+								if (response != null
+									&& (response.IsSuccessStatusCode || response.StatusCode == HttpStatusCode.ProxyAuthenticationRequired))
 								{
 									result = true;
+								}
+								else
+								{
+									result = false;
 								}
 							}
 						}
@@ -333,7 +338,7 @@ namespace ConfigurableProxy
 				}
 			}
 
-			if (!result)
+			if (!result && !cancellationToken.IsCancellationRequested)
 			{
 				// Same rule as the synchronous check: an unreachable proxy is remembered so later
 				// calls return false at once.
