@@ -37,6 +37,8 @@ namespace UrlHistory
 
         internal void RecordVisit(Uri url)
         {
+            lock (visits)
+            {
             
         RemoveExpired();
         if (url == null)
@@ -50,6 +52,7 @@ namespace UrlHistory
             return;
         }
         visits.Add(new VisitRecord(url, CurrentTime()));
+            }
 
         }
 
@@ -64,7 +67,7 @@ namespace UrlHistory
         internal bool IsRecentlyVisited(Uri url)
         {
             
-        return Contains(url, true);
+        lock (visits) { return Contains(url, true); }
 
         }
 
@@ -82,7 +85,7 @@ namespace UrlHistory
         internal void ClearHistory()
         {
             
-        ClearList(visits);
+        lock (visits) { ClearList(visits); }
 
         }
 
