@@ -79,26 +79,19 @@ namespace HolidayAssistant
                         // leaves the stored holidays untouched.
                         swieta = serwis.PobierzSwietaWszystkie();
 
-                        // usunięcie dotychczas zapisanych świąt
-                        using (ITransaction transactionSwieta = session.BeginTransaction())
+                        // Deletion and insertion run in one transaction: if saving fails, the
+                        // delete is rolled back with it.
+                        using (ITransaction transaction = session.BeginTransaction())
                         {
-                            // The delete transaction commits only when rows exist; with an empty
-                            // table it is disposed without a commit and nothing is changed.
+                            // usunięcie dotychczas zapisanych świąt
                             var allSwieta = AsystentBazaDanych.Entities.Swieta.Swieto.GetAll(session);
                             if (allSwieta != null && allSwieta.Any())
                             {
                                 foreach (var swieto in allSwieta)
                                     session.Delete(swieto);
-                                transactionSwieta.Commit();
                             }
-                        }
 
-                        // Deletion and insertion use separate transactions. If saving fails after
-                        // the delete has committed, the table stays empty until the next
-                        // successful run.
-                        using (ITransaction transaction = session.BeginTransaction())
-                        {
-                            // A null or empty result from the service commits nothing here, so
+                            // A null or empty result from the service saves nothing here, so
                             // after a delete the table is left with no holidays.
                             if (swieta != null)
                             {
@@ -117,10 +110,10 @@ namespace HolidayAssistant
                                         sww.IdTypSwieta = swieto.IdTypSwieta;
                                         session.Save(sww);
                                     }
-
-                                    transaction.Commit();
                                 }
                             }
+
+                            transaction.Commit();
                         }
                     }
                 }
