@@ -3,7 +3,7 @@ using System;
 namespace UrlHistory
 {
     /// <summary>
-    /// Wpis historii odwiedzin: adres i czas jego zapamiętania. Nazwy metod są takie, jakich używa RecentUrlTracker.
+    /// Wpis historii odwiedzin: adres i czas jego zapamiętania.
     /// </summary>
     internal sealed class VisitRecord
     {
@@ -19,7 +19,7 @@ namespace UrlHistory
         /// <summary>
         /// Czas odwiedzin.
         /// </summary>
-        internal DateTimeOffset iYM7reOtY()
+        internal DateTimeOffset VisitTime()
         {
             return czasOdwiedzin;
         }
@@ -27,7 +27,7 @@ namespace UrlHistory
         /// <summary>
         /// Odwiedzony adres.
         /// </summary>
-        internal Uri r4SRCsVAU()
+        internal Uri Url()
         {
             return adres;
         }
