@@ -61,7 +61,7 @@ namespace UrlHistory
             
         // Drops every entry whose visit time is more than 60 seconds before now; an entry exactly
         // 60 seconds old is kept. Reads the clock once per entry.
-        visits.RemoveAll(_ => CurrentTime().Subtract(_.VisitTime()).TotalSeconds > 60);
+        visits.RemoveAll(visit => CurrentTime().Subtract(visit.VisitTime()).TotalSeconds > 60);
 
         }
         internal bool IsRecentlyVisited(Uri url)
@@ -79,7 +79,7 @@ namespace UrlHistory
             RemoveExpired();
         }
         // Compares with Uri.Equals, so equality follows Uri rules rather than raw text.
-        return visits.Where(_ => _.Url().Equals(url)).Any();
+        return visits.Where(visit => visit.Url().Equals(url)).Any();
 
         }
         internal void ClearHistory()
