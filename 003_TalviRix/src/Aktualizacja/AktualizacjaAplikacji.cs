@@ -69,7 +69,7 @@ namespace TalviRix.Aktualizacja
         {
             if (_thread == null || !_thread.IsAlive)
             {
-                _thread = new Thread(() => oXDskFRfbx(aktualizacjaInfo));
+                _thread = new Thread(() => PobierzInstalator(aktualizacjaInfo));
                 _shutdownEvent.Reset();
                 _threadStopped.Reset();
                 _thread.Start();
@@ -79,18 +79,18 @@ namespace TalviRix.Aktualizacja
         {
             if (_thread == null || _thread.IsAlive == false)
             {
-                _thread = new Thread(JqvsPsPvEH);
+                _thread = new Thread(PobierzInformacjeOWersji);
                 _shutdownEvent.Reset();
                 _threadStopped.Reset();
                 _thread.Start();
             }
             else
             {
-                spZs5xDoqN(null);
+                ZakonczSprawdzanieWersji(null);
             }
         }
 
-        private void JqvsPsPvEH()
+        private void PobierzInformacjeOWersji()
         {
             var info = new AktualizacjaInfo();
             while (true)
@@ -134,37 +134,37 @@ namespace TalviRix.Aktualizacja
                 break;
             }
 
-            spZs5xDoqN(info);
+            ZakonczSprawdzanieWersji(info);
         }
 
-        private void spZs5xDoqN(AktualizacjaInfo d)
+        private void ZakonczSprawdzanieWersji(AktualizacjaInfo aktualizacjaInfo)
         {
             if (_oknoAktualizacjaAplikacji != null)
             {
-                _oknoAktualizacjaAplikacji.Dispatcher.Invoke(new DelegateCheckForUpdateFinished(_oknoAktualizacjaAplikacji.OnCheckForUpdateFinished), d);
+                _oknoAktualizacjaAplikacji.Dispatcher.Invoke(new DelegateCheckForUpdateFinished(_oknoAktualizacjaAplikacji.OnCheckForUpdateFinished), aktualizacjaInfo);
                 return;
             }
 
             if (_okno != null)
             {
-                ((_okno).Dispatcher).Invoke(new DelegateCheckForUpdateFinished((_okno).OnCheckForUpdateFinished), d);
+                ((_okno).Dispatcher).Invoke(new DelegateCheckForUpdateFinished((_okno).OnCheckForUpdateFinished), aktualizacjaInfo);
             }
         }
 
-        private void oXDskFRfbx(AktualizacjaInfo d)
+        private void PobierzInstalator(AktualizacjaInfo aktualizacjaInfo)
         {
-            if (XlAsNRZ62V())
+            if (CzyZatrzymanoWatek())
             {
                 return;
             }
 
             string file = string.Empty;
 
-            var o = new InstallerInfo();
+            var instalator = new InstallerInfo();
 
             try
             {
-                Uri uri = new Uri(d.SciezkaExe);
+                Uri uri = new Uri(aktualizacjaInfo.SciezkaExe);
                 string fileName = System.IO.Path.GetFileNameWithoutExtension(uri.LocalPath);
                 string extension = System.IO.Path.GetExtension(uri.LocalPath);
                 WebResponse response = WebRequest.Create(uri).GetResponse();
@@ -174,10 +174,10 @@ namespace TalviRix.Aktualizacja
                 {
                     try
                     {
-                        var key = response.Headers.Get(iter);
+                        var value = response.Headers.Get(iter);
                         if (response.Headers.GetKey(iter).ToLower() == "Content-Length".ToLower())
                         {
-                            total = Convert.ToInt32(key);
+                            total = Convert.ToInt32(value);
                         }
                     }
                     catch (Exception exception)
@@ -185,7 +185,7 @@ namespace TalviRix.Aktualizacja
                     }
                 }
 
-                if (XlAsNRZ62V())
+                if (CzyZatrzymanoWatek())
                 {
                     return;
                 }
@@ -231,7 +231,7 @@ namespace TalviRix.Aktualizacja
 
                     fileDestin.Write(buffer, 0, readCount);
 
-                    if (XlAsNRZ62V())
+                    if (CzyZatrzymanoWatek())
                     {
                         return;
                     }
@@ -242,11 +242,11 @@ namespace TalviRix.Aktualizacja
                 fileDestin.Close();
                 responseStream.Close();
 
-                o.Sciezka = file;
+                instalator.Sciezka = file;
             }
             catch
             {
-                o.Error = true;
+                instalator.Error = true;
                 if (file.Length > 0)
                 {
                     try
@@ -259,12 +259,12 @@ namespace TalviRix.Aktualizacja
                 }
             }
 
-            if (XlAsNRZ62V())
+            if (CzyZatrzymanoWatek())
             {
                 return;
             }
 
-            _oknoAktualizacjaAplikacji.Dispatcher.BeginInvoke(new DelegateDownloadInstallerFinished(_oknoAktualizacjaAplikacji.OnDownloadInstallerinished), o);
+            _oknoAktualizacjaAplikacji.Dispatcher.BeginInvoke(new DelegateDownloadInstallerFinished(_oknoAktualizacjaAplikacji.OnDownloadInstallerinished), instalator);
         }
 
         public void StopThread()
@@ -286,7 +286,7 @@ namespace TalviRix.Aktualizacja
             }
         }
 
-        private bool XlAsNRZ62V()
+        private bool CzyZatrzymanoWatek()
         {
             if (_shutdownEvent.WaitOne(0, true))
             {
