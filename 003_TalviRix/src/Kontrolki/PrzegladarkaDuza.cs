@@ -372,7 +372,7 @@ namespace TalviRix.Kontrolki
 
             DHTMLEventHandler documentDragStartHandler = new DHTMLEventHandler(_mshtmlDoc);
 
-            documentDragStartHandler.Handler += new DHTMLEvent(u7eWv3Wjxa);
+            documentDragStartHandler.Handler += new DHTMLEvent(ZablokujPrzeciaganie);
 
             ((DispHTMLDocument)_mshtmlDoc).ondragstart = documentDragStartHandler;
 
@@ -415,7 +415,7 @@ namespace TalviRix.Kontrolki
         /// <summary>
         /// Metoda ograniczająca zdarzenie.
         /// </summary>
-        private void u7eWv3Wjxa(IHTMLEventObj e)
+        private void ZablokujPrzeciaganie(IHTMLEventObj e)
         {
             try
             {
