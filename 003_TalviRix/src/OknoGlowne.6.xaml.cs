@@ -38,9 +38,9 @@ namespace TalviRix
         /// <summary>
         /// Pokazuje okno powitalne, o ile okno jest widoczne i nie jest zamykane, a następnie zatrzymuje stoper.
         /// </summary>
-        /// <param name="d"></param>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void TimerMigania_Tick(object d, EventArgs e)
+        private void TimerMigania_Tick(object sender, EventArgs e)
         {
             // Two closing flags are checked; the welcome window opens only when neither is set and
             // the window is visible.
@@ -57,9 +57,9 @@ namespace TalviRix
         /// <summary>
         /// <para>Sekwencja startowa okna głównego.</para>
         /// </summary>
-        /// <param name="d">Obiekt wywołujący zdarzenie.</param>
+        /// <param name="sender">Obiekt wywołujący zdarzenie.</param>
         /// <param name="e">Argumenty zdarzenia.</param>
-        private void RunStartupSequence(object d, EventArgs e)
+        private void RunStartupSequence(object sender, EventArgs e)
         {
             try
             {
@@ -140,9 +140,9 @@ namespace TalviRix
         /// <para>Metoda która wykonuje się po wywołaniu Stopera <see cref="advertisementTimer"/></para>
         /// <para>O pełnej godzinie przekazuje nową godzinę, a za każdym razem odświeża zawartość okna</para>
         /// </summary>
-        /// <param name="d">Obiekt wywołujący zdarzenie.</param>
+        /// <param name="state">Obiekt wywołujący zdarzenie.</param>
         /// <seealso cref="InicjujTimerGodzina()"/>
-        private void OnHourTimerTick(object d)
+        private void OnHourTimerTick(object state)
         {
             DateTime NOW;
 
@@ -177,9 +177,9 @@ namespace TalviRix
         /// <para>Metoda wykonywana po zdarzeniu Timera <see cref="forumSyncTimer"/></para>
         /// <para>Metoda wczytuje moduły, aktualizuje zmienione moduły oraz odświeża aktualności i reklamy</para>
         /// </summary>
-        /// <param name="d">Obiekt wywołujący zdarzenie.</param>
+        /// <param name="state">Obiekt wywołujący zdarzenie.</param>
         /// <seealso cref="InicjujTimerXml()"/>
-        private void ReloadNewsData(object d)
+        private void ReloadNewsData(object state)
         {
             activeModules = (Moduly)SerializeToXml(currentModuleName);
             modules = (Moduly)SerializeToXml(budgetModulesPath);

@@ -20,9 +20,9 @@ namespace AdTypes
 			return control;
 		}
 
-		public void SetControl(System.Windows.Controls.Control d)
+		public void SetControl(System.Windows.Controls.Control value)
 		{
-			control = d;
+			control = value;
 		}
 
 		public string GetLabel()
@@ -30,9 +30,9 @@ namespace AdTypes
 			return label;
 		}
 
-		public void SetLabel(string d)
+		public void SetLabel(string value)
 		{
-			label = d;
+			label = value;
 		}
 	}
 }

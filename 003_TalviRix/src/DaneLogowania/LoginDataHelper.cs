@@ -36,9 +36,9 @@ namespace TalviRix.DaneLogowania
         /// called elsewhere.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        internal static void SetPayServicesLoginDataShouldBeRestored(bool d)
+        internal static void SetPayServicesLoginDataShouldBeRestored(bool value)
         {
-            ConfigurationManager.Instance.Configuration.KonfiguracjaLogowania.DaneLogowaniaSerwisyPlatne.ZapamietajDaneLogowania = d;
+            ConfigurationManager.Instance.Configuration.KonfiguracjaLogowania.DaneLogowaniaSerwisyPlatne.ZapamietajDaneLogowania = value;
         }
 
         public static bool ForumLoginDataShouldBeRestored
@@ -51,9 +51,9 @@ namespace TalviRix.DaneLogowania
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        internal static void SetForumLoginDataShouldBeRestored(bool d)
+        internal static void SetForumLoginDataShouldBeRestored(bool value)
         {
-            ConfigurationManager.Instance.Configuration.KonfiguracjaLogowania.DaneLogowaniaForum.ZapamietajDaneLogowania = d;
+            ConfigurationManager.Instance.Configuration.KonfiguracjaLogowania.DaneLogowaniaForum.ZapamietajDaneLogowania = value;
         }
 
         /// <summary>

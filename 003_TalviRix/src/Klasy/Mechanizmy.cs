@@ -284,14 +284,14 @@ namespace TalviRix.Klasy
 
             return left;
         }
-        private static double TargetControl(Control d, Window e)
+        private static double TargetControl(Control control, Window window)
         {
-            return d.TranslatePoint(new Point(0,0), e).X;
+            return control.TranslatePoint(new Point(0,0), window).X;
         }
 
-        private static double TargetControlOnY(Control d, Window e)
+        private static double TargetControlOnY(Control control, Window window)
         {
-            return d.TranslatePoint(new Point(0, 0), e).Y;
+            return control.TranslatePoint(new Point(0, 0), window).Y;
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace TalviRix.Kontrolki
 
         }
 
-        private void Button_Click(object d, RoutedEventArgs e)
+        private void Button_Click(object sender, RoutedEventArgs e)
         {
             string adresOpisuProblemu;
 
@@ -79,7 +79,7 @@ namespace TalviRix.Kontrolki
             OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
         }
 
-        private void MoreNews_OnLoaded(object d, RoutedEventArgs e)
+        private void MoreNews_OnLoaded(object sender, RoutedEventArgs e)
         {
             // A failed fetch leaves Content unbound, and the error control set in the constructor
             // stays visible.
@@ -117,7 +117,7 @@ namespace TalviRix.Kontrolki
             MoreNewsNewsItemsControl.ItemsSource = News.Content;
         }
 
-        private void Hyperlink_RequestNavigate(object d, RequestNavigateEventArgs e)
+        private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             (OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStrone(e.Uri.AbsoluteUri, OknoGlowne.GetIsInitialized());
@@ -125,7 +125,7 @@ namespace TalviRix.Kontrolki
 
             // Tag is bound to the whole News item in the template, so the cast yields the clicked
             // item.
-            var news = (News)((Hyperlink)d).Tag;
+            var news = (News)((Hyperlink)sender).Tag;
 
             var visitedNews = new VisitedNews(news.Id, news.Source);
             // Id plus Source identify an item; the check keeps the visited list free of duplicates

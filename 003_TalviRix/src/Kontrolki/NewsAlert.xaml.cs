@@ -35,7 +35,7 @@ namespace TalviRix.Kontrolki
 
         }
 
-        private void UserControl_Loaded(object d, RoutedEventArgs e)
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             // Every Loaded event starts again at the first item.
             _i = 0;
@@ -52,7 +52,7 @@ namespace TalviRix.Kontrolki
 
         }
 
-        private void NewsTextTeaser_MouseDown(object d, MouseButtonEventArgs e)
+        private void NewsTextTeaser_MouseDown(object sender, MouseButtonEventArgs e)
         {
             Logowanie.Logowanie.OtworzStrone(Convert.ToString(_newsList[_i].Link), _window.GetIsInitialized());
         }
@@ -61,7 +61,7 @@ namespace TalviRix.Kontrolki
         /// MouseDown bubbles, so clicks on the title, the teaser or the arrows also reach this
         /// handler and open the news module.
         /// </summary>
-        private void Grid_MouseDown(object d, MouseButtonEventArgs e)
+        private void Grid_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // The main window is only shown when it is hidden, and the news module then opens
             // either way.
@@ -74,7 +74,7 @@ namespace TalviRix.Kontrolki
         }
 
 
-        private void TextBlock_MouseDown(object d, MouseButtonEventArgs e)
+        private void TextBlock_MouseDown(object sender, MouseButtonEventArgs e)
         {
             _i++;
 
@@ -88,7 +88,7 @@ namespace TalviRix.Kontrolki
 
         }
 
-        private void TextBlock_MouseDownPrev(object d, MouseButtonEventArgs e)
+        private void TextBlock_MouseDownPrev(object sender, MouseButtonEventArgs e)
         {
             _i--;
 

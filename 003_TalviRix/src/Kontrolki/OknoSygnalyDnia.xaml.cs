@@ -167,13 +167,13 @@ namespace TalviRix.Kontrolki
 
         #region ButtonEvent
 
-        private void ButtonZamknij_OnClickEvent(object d, RoutedEventArgs e)
+        private void ButtonZamknij_OnClickEvent(object sender, RoutedEventArgs e)
         {
             OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStrone(Adresy.AdresSygnalyDnia.adres, OknoZawartosc.OknoGlowne.GetIsInitialized());
         }
 
-        private void ButtonPrzypnij_OnClickEvent(object d, RoutedEventArgs e)
+        private void ButtonPrzypnij_OnClickEvent(object sender, RoutedEventArgs e)
         {
             ConfigurationManager.Instance.Configuration.KonfiguracjaSygnalyDnia.ZamknietoKomunikatSygnalyDnia = true;
         }
@@ -183,7 +183,7 @@ namespace TalviRix.Kontrolki
         /// <summary>
         /// Event - Załadowanie kontrolki
         /// </summary>
-        private void mainUserControl_OnLoadedEvent(object d, RoutedEventArgs e)
+        private void mainUserControl_OnLoadedEvent(object sender, RoutedEventArgs e)
         {
             c1.Interval = 100;
             c1.Start();
@@ -224,7 +224,7 @@ namespace TalviRix.Kontrolki
             SignalsItemsControl.Visibility = Visibility.Visible;
         }
 
-        private void mainUserControl_OnUnloadedEvent(object d, RoutedEventArgs e)
+        private void mainUserControl_OnUnloadedEvent(object sender, RoutedEventArgs e)
         {
             // Pairs with the subscription in Loaded, so the configuration manager does not notify
             // an unloaded control.
@@ -232,7 +232,7 @@ namespace TalviRix.Kontrolki
                 _configurationSubject.Unsubscribe(this);
         }
         
-        private void UserEventsView_OnShowScheduleEvent(object d, EventArgs e)
+        private void UserEventsView_OnShowScheduleEvent(object sender, EventArgs e)
         {
             OknoZawartosc.OknoGlowne.OtworzTerminarzBezKlikniecia();
         }
@@ -259,7 +259,7 @@ namespace TalviRix.Kontrolki
                 PozycjaGridSplitter = rowPos;
         }
 
-        private void Hyperlink_OnRequestNavigate(object d, RequestNavigateEventArgs e)
+        private void Hyperlink_OnRequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             // The pinned content window is closed before any external page opens. The banner, the
             // "Więcej" button and the links all follow this rule.
@@ -270,7 +270,7 @@ namespace TalviRix.Kontrolki
             e.Handled = true;
         }
 
-        private void ButtonBaner_OnMouseUpEvent(object d, MouseButtonEventArgs e)
+        private void ButtonBaner_OnMouseUpEvent(object sender, MouseButtonEventArgs e)
         {
             OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresNewsForClient.adres);

@@ -51,9 +51,9 @@ namespace TalviRix.Kontrolki
 
         #region Private Methods
 
-        private void SetDayInfo(DayInfo d)
+        private void SetDayInfo(DayInfo dayInfo)
         {
-            eventsView.DaySetUp(d);
+            eventsView.DaySetUp(dayInfo);
         }
 
 

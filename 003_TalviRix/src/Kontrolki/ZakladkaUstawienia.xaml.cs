@@ -407,13 +407,13 @@ namespace TalviRix.Kontrolki
         /// Funkcja ma uaktualnić zmiany wartości suwaka w zależności od tego gdzie ostatnie
         /// znajdował się wskaźnik myszy.
         /// </summary>
-        /// <param name="d">Obiekt wywoływanej funkcji.</param>
-        private void VolumeSet(MouseEventArgs d)
+        /// <param name="e">Obiekt wywoływanej funkcji.</param>
+        private void VolumeSet(MouseEventArgs e)
         {
             double volume = 0;
 
             //Punkt aktualny wskazania myszy na kontrolce
-            Point mousePositionAtScrollBar = d.GetPosition(volumeLevelBar);
+            Point mousePositionAtScrollBar = e.GetPosition(volumeLevelBar);
 
             //Wartość głośności jest wyznaczana na podstawie stosunku x wskazania myszy w aktualnej szerokości kontrolki oraz stosunku w maksymalnej wartości
             volume = (mousePositionAtScrollBar.X / volumeLevelBar.ActualWidth) * volumeLevelBar.Maximum;

@@ -32,9 +32,9 @@ namespace TalviRix.Narzedziowe
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPattern(int d)
+        internal static object GetPattern(int id)
         {
-            return Resources2.ResourceStrings.u62qixKY9I(d);
+            return Resources2.ResourceStrings.u62qixKY9I(id);
         }
     }
 }

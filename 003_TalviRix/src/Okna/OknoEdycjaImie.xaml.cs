@@ -42,8 +42,8 @@ namespace TalviRix.Okna {
         /// Raises PropertyChanged with the property name taken from the expression, so renames are
         /// checked at compile time.
         /// </summary>
-        private void ZmianaWartosci(Expression<Func<OknoEdycjaImie, object>> d) {
-            String nazwa = MembersOf<OknoEdycjaImie>.GetName(d);
+        private void ZmianaWartosci(Expression<Func<OknoEdycjaImie, object>> wlasciwosc) {
+            String nazwa = MembersOf<OknoEdycjaImie>.GetName(wlasciwosc);
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs(nazwa));
         }
