@@ -21,7 +21,7 @@ namespace TalviRix.Narzedziowe
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SprawdzPolaczenie(string adres) //CheckInternetConnect
         {
-            bool x = false;
+            bool connected = false;
             HttpWebResponse response = null;
             try
             {
@@ -39,27 +39,27 @@ namespace TalviRix.Narzedziowe
                     // When the proxy cannot reach the address, the method returns false without
                     // trying a direct request.
                     if (!IsReachableViaProxy(proxyHelper, uriResult))
-                        return x;
+                        return connected;
                 }
 
                 var request = (HttpWebRequest) WebRequest.Create(uriResult);
                 // The timeout is in milliseconds, so the request waits at most 10 seconds.
                 SetTimeout(request, 10000);
                 request.Credentials = CredentialCache.DefaultNetworkCredentials;
-                response = (HttpWebResponse) GetResponse2(request);
+                response = (HttpWebResponse) GetResponse(request);
 
                 // Only status 200 counts as connected; other non-error statuses, such as a
                 // redirect that is not followed, return false.
                 if (response.StatusCode != HttpStatusCode.OK)
                 {
-                    x = false;
-                    return x;
+                    connected = false;
+                    return connected;
                 }
-                x = true;
+                connected = true;
             }
             catch
             {
-                x = false;
+                connected = false;
             }
             finally
             {
@@ -68,7 +68,7 @@ namespace TalviRix.Narzedziowe
                 if (response != null)
                     CloseResponse(response);
             }
-            return x;
+            return connected;
         }
 
         
@@ -102,15 +102,15 @@ namespace TalviRix.Narzedziowe
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyProxyConfig(ProxyConfig d) //UstawProxy
+        internal static void ApplyProxyConfig(ProxyConfig config) //UstawProxy
         {
             // The proxy is initialised even when the configuration is null or set to no proxy, so
             // a previous setting is replaced.
-            InitializeProxy2(ProxyHelper.Instance, d);
+            InitializeProxy(ProxyHelper.Instance, config);
 
-            if ((object) d == null)
+            if ((object) config == null)
                 return;
-            if (d.ConfigType == ConfigType.NO_PROXY)
+            if (config.ConfigType == ConfigType.NO_PROXY)
                 return;
 
             // Web service addresses come from the application configuration file; a missing list
@@ -137,65 +137,65 @@ namespace TalviRix.Narzedziowe
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetConfiguration(object d) //get_Configuration
+        internal static object GetConfiguration(object manager) //get_Configuration
         {
-            return ((ConfigurationManager) d).Configuration;
+            return ((ConfigurationManager) manager).Configuration;
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static ConfigType GetConfigType(object d) //get_ConfigType
+        internal static ConfigType GetConfigType(object config) //get_ConfigType
         {
-            return ((ProxyConfig) d).ConfigType;
+            return ((ProxyConfig) config).ConfigType;
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsReachableViaProxy(object d, object e) //CheckConnectionThroughProxy
+        internal static bool IsReachableViaProxy(object helper, object destination) //CheckConnectionThroughProxy
         {
-            return ((ProxyHelper) d).CheckConnectionThroughProxy((Uri) e);
+            return ((ProxyHelper) helper).CheckConnectionThroughProxy((Uri) destination);
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetTimeout(object d, int e) //set_Timeout
+        internal static void SetTimeout(object request, int timeout) //set_Timeout
         {
-            ((WebRequest) d).Timeout = e;
+            ((WebRequest) request).Timeout = timeout;
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResponse2(object d) //GetResponse
+        internal static object GetResponse(object request) //GetResponse
         {
-            return ((WebRequest) d).GetResponse();
+            return ((WebRequest) request).GetResponse();
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CloseResponse(object d) //Close
+        internal static void CloseResponse(object response) //Close
         {
-            ((WebResponse) d).Close();
+            ((WebResponse) response).Close();
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsAddressEmpty(object d) //get_IsNullOrEmpty
+        internal static bool IsAddressEmpty(object address) //get_IsNullOrEmpty
         {
-            return string.IsNullOrEmpty((string) d);
+            return string.IsNullOrEmpty((string) address);
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object StartProcess(object d) //Start
+        internal static object StartProcess(object startInfo) //Start
         {
-            return Process.Start((ProcessStartInfo) d);
+            return Process.Start((ProcessStartInfo) startInfo);
         }
 
         
@@ -209,9 +209,9 @@ namespace TalviRix.Narzedziowe
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeProxy2(object d, object e) //InitializeProxy
+        internal static void InitializeProxy(object helper, object config) //InitializeProxy
         {
-            ((ProxyHelper) d).InitializeProxy((ProxyConfig) e);
+            ((ProxyHelper) helper).InitializeProxy((ProxyConfig) config);
         }
 
         
@@ -225,9 +225,9 @@ namespace TalviRix.Narzedziowe
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetLoginAddress(object d) //get_adres
+        internal static object GetLoginAddress(object address) //get_adres
         {
-            return ((AdresLogowanie) d).adres;
+            return ((AdresLogowanie) address).adres;
         }
     }
 }
