@@ -9,59 +9,59 @@ namespace WindowCentering
     internal abstract class WindowCenterHelper
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CenterOnScreen(Window d) //SkalujOknoNaWysoskoscEkranu
+        internal static void CenterOnScreen(Window window) //SkalujOknoNaWysoskoscEkranu
         {
             // The screen is chosen from the window handle, so the window must already have one
             // when this runs.
-            System.Drawing.Rectangle x = ((Screen) GetScreenFromHandle(new WindowInteropHelper(d).Handle)).WorkingArea;
-            double e = x.Height;
-            double y = x.Width;
+            System.Drawing.Rectangle workingArea = ((Screen) GetScreenFromHandle(new WindowInteropHelper(window).Handle)).WorkingArea;
+            double height = workingArea.Height;
+            double width = workingArea.Width;
 
             // Nothing changes unless the window is taller than the screen's working area, which
             // excludes the taskbar; a window that fits keeps its position and size.
-            if (!(GetActualHeight(d) > e))
+            if (!(GetActualHeight(window) > height))
                 return;
 
-            SetTop(d, x.Top);
+            SetTop(window, workingArea.Top);
             // Centres horizontally on the working-area width, e.g. width 1920 and window 800 gives
             // Left 560 past the working-area's left edge.
-            d.Left = x.Left + (y - d.ActualWidth) / 2;
-            SetHeight(d, e);
+            window.Left = workingArea.Left + (width - window.ActualWidth) / 2;
+            SetHeight(window, height);
             // Manual sizing stops SizeToContent from growing the window back past the height just
             // set.
-            d.SizeToContent = SizeToContent.Manual;
+            window.SizeToContent = SizeToContent.Manual;
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetScreenFromHandle(IntPtr d) //Screen.FromHandle
+        internal static object GetScreenFromHandle(IntPtr handle) //Screen.FromHandle
         {
-            return Screen.FromHandle(d);
+            return Screen.FromHandle(handle);
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetActualHeight(object d) //get_ActualHeight
+        internal static double GetActualHeight(object element) //get_ActualHeight
         {
-            return ((FrameworkElement) d).ActualHeight;
+            return ((FrameworkElement) element).ActualHeight;
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetTop(object d, double e) //Window_set_Top
+        internal static void SetTop(object window, double top) //Window_set_Top
         {
-            ((Window) d).Top = e;
+            ((Window) window).Top = top;
         }
 
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetHeight(object d, double e) //set_Height
+        internal static void SetHeight(object element, double height) //set_Height
         {
-            ((FrameworkElement) d).Height = e;
+            ((FrameworkElement) element).Height = height;
         }
     }
 }
