@@ -351,17 +351,17 @@ namespace ConfigurableProxy
 		/// <summary>
 		/// Uzyskanie adresu proxy używanego dla adresu docelowego
 		/// </summary>
-		/// <param name="o">Adres docelowy</param>
+		/// <param name="destination">Adres docelowy</param>
 		/// <returns>Adres proxy lub null, gdy proxy nie jest używane dla tego adresu</returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static Uri ConvertToAddressAvailableToGetDefaultProxy(Uri o)
+		private static Uri ConvertToAddressAvailableToGetDefaultProxy(Uri destination)
 		{
 			Uri authentication = null;
 
-			if (o != null)
+			if (destination != null)
 			{
 				// Guards against a Uri whose text is empty before asking the proxy.
-				if (!string.IsNullOrEmpty(o.ToString()))
+				if (!string.IsNullOrEmpty(destination.ToString()))
 				{
 					IWebProxy proxy = WebRequest.DefaultWebProxy;
 
@@ -370,13 +370,13 @@ namespace ConfigurableProxy
 						// GetProxy returns the destination itself for bypassed hosts. For example,
 						// a bypassed service address comes back unchanged and the compare below
 						// maps it to null.
-						authentication = proxy.GetProxy(o);
+						authentication = proxy.GetProxy(destination);
 
 						if (authentication != null)
 						{
 							// adres proxy taki sam jak adres docelowy oznacza połączenie bezpośrednie
 							if (string.IsNullOrEmpty(authentication.ToString())
-								|| string.Compare(o.ToString(), authentication.ToString(), true) == 0)
+								|| string.Compare(destination.ToString(), authentication.ToString(), true) == 0)
 							{
 								authentication = null;
 							}
@@ -403,18 +403,18 @@ namespace ConfigurableProxy
 		/// <summary>
 		/// Sprawdzenie, czy usługa wymaga autoryzacji na proxy
 		/// </summary>
-		/// <param name="o">Adres usługi, która może wymagać autoryzacji proxy</param>
+		/// <param name="destination">Adres usługi, która może wymagać autoryzacji proxy</param>
 		/// <returns>True : proxy żąda autoryzacji; False : autoryzacja nie jest wymagana</returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool ProxyAuthenticationRequired(Uri o)
+		private bool ProxyAuthenticationRequired(Uri destination)
 		{
 			bool res = false;
 
-			Uri authentication = ConvertToAddressAvailableToGetDefaultProxy(o);
+			Uri authentication = ConvertToAddressAvailableToGetDefaultProxy(destination);
 
 			// A destination equal to its own proxy address is not probed and reports no
 			// authentication needed.
-			if (o != null && !o.Equals(authentication))
+			if (destination != null && !destination.Equals(authentication))
 			{
 				try
 				{
@@ -422,7 +422,7 @@ namespace ConfigurableProxy
 					{
 						// A request that opens proves no login is needed. Only a WebException
 						// carrying a 407 sets true, and other exception types are not caught here.
-						using (client.OpenRead(o.AbsoluteUri))
+						using (client.OpenRead(destination.AbsoluteUri))
 						{
 							res = false;
 						}
@@ -447,10 +447,10 @@ namespace ConfigurableProxy
 		/// <summary>
 		/// Metoda pozwalająca na uzyskanie od użytkownika nazwy użytkownika i hasła do autoryzacji na proxy
 		/// </summary>
-		/// <param name="o">Adres usługi, której adres z definicji Proxy będzie dodany do informacji o autoryzacji niezbędnej do wykorzystania Proxy</param>
+		/// <param name="destination">Adres usługi, której adres z definicji Proxy będzie dodany do informacji o autoryzacji niezbędnej do wykorzystania Proxy</param>
 		/// <returns>True : Użytkownik podał dane do autoryzacji; False : Użytkownik nie wyraził chęci uzyskania autoryzacji</returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool ApplyForProxyAuthorization(Uri o)
+		private bool ApplyForProxyAuthorization(Uri destination)
 		{
 			bool retval;
 
@@ -458,7 +458,7 @@ namespace ConfigurableProxy
 
 			// The default proxy is not null-checked here, so callers reach this only after
 			// ProxyIsUsed returned true.
-			Uri authentication = proxy.GetProxy(o);
+			Uri authentication = proxy.GetProxy(destination);
 
 			OknoLogowanie oknoLogowania = new OknoLogowanie(authentication);
 

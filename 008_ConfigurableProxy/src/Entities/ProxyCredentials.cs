@@ -47,11 +47,11 @@ namespace ConfigurableProxy.Entities
 
         #endregion
 
-        private void OnCredentialsCollectionChanged(object o, NotifyCollectionChangedEventArgs x)
+        private void OnCredentialsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (x.NewItems != null)
+            if (e.NewItems != null)
             {
-                foreach (ProxyCredential c in x.NewItems)
+                foreach (ProxyCredential c in e.NewItems)
                 {
                     // Detaching first keeps an item that is raised as added twice from getting a
                     // second handler and sending each change twice.
@@ -59,9 +59,9 @@ namespace ConfigurableProxy.Entities
                     c.PropertyChanged += OnCredentialPropertyChanged;
                 }
             }
-            if (x.OldItems != null)
+            if (e.OldItems != null)
             {
-                foreach (ProxyCredential c in x.OldItems)
+                foreach (ProxyCredential c in e.OldItems)
                 {
                     c.PropertyChanged -= OnCredentialPropertyChanged;
                 }
@@ -69,11 +69,11 @@ namespace ConfigurableProxy.Entities
             RaisePropertyChanged(this, "Credentials");
         }
 
-        private void OnCredentialPropertyChanged(object p, PropertyChangedEventArgs y)
+        private void OnCredentialPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Passes the entry itself as sender, so listeners see which entry changed, not this
             // list.
-            RaisePropertyChanged(p, y.PropertyName);
+            RaisePropertyChanged(sender, e.PropertyName);
         }
 
         public void Add(Uri resource, string userName, string password)

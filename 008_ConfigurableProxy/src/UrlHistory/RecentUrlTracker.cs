@@ -96,9 +96,9 @@ namespace UrlHistory
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ClearList(object h)
+        internal static void ClearList(object list)
         {
-            ((List<VisitRecord>)h).Clear();
+            ((List<VisitRecord>)list).Clear();
         }
     }
 }

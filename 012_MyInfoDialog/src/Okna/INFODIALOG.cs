@@ -173,7 +173,7 @@ namespace MyInfoDialog.Okna
         /// </summary>
         /// <param name="o"></param>
         /// <param name="t"></param>
-        private void szczegolyLabel_Click(object o, EventArgs t)
+        private void szczegolyLabel_Click(object sender, EventArgs e)
         {
             PrzelaczSzczegoly();
         }
@@ -183,7 +183,7 @@ namespace MyInfoDialog.Okna
         /// </summary>
         /// <param name="o"></param>
         /// <param name="t"></param>
-        private void takButton_Click(object o, EventArgs t)
+        private void takButton_Click(object sender, EventArgs e)
         {
             // Info and error dialogs also return Yes from this button, not OK, so callers must
             // test for DialogResult.Yes whatever the dialog kind.
@@ -196,7 +196,7 @@ namespace MyInfoDialog.Okna
         /// </summary>
         /// <param name="o"></param>
         /// <param name="t"></param>
-        private void nieButton_Click(object o, EventArgs t)
+        private void nieButton_Click(object sender, EventArgs e)
         {
             // Setting DialogResult and then calling Close ends a modal ShowDialog call and returns
             // this value to the caller.
@@ -209,7 +209,7 @@ namespace MyInfoDialog.Okna
         /// </summary>
         /// <param name="o"></param>
         /// <param name="t"></param>
-        private void anulujButton_Click(object o, EventArgs t)
+        private void anulujButton_Click(object sender, EventArgs e)
         {
             // Cancel is only reachable when opcjaAnuluj was true, because the button is otherwise
             // hidden.
@@ -217,7 +217,7 @@ namespace MyInfoDialog.Okna
             this.Close();
         }
 
-        private void InfoDialog_Load(object o, EventArgs t)
+        private void InfoDialog_Load(object sender, EventArgs e)
         {
         }
 

@@ -131,9 +131,9 @@ namespace AsystentKalendarz.Entities
                 Expression.Lambda<Func<EventsListInfo, DayInfo>>(Expression.Property(parameterExpression, typeof(EventsListInfo).GetMethod("get_NearestDayInfo")), parameterExpression)));
         }
 
-        private void OnPropertyChanged(string s)
+        private void OnPropertyChanged(string propertyName)
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(s));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }
