@@ -319,14 +319,14 @@ namespace TalviRix
 
         /// <summary>
         /// ActualWidth is the rendered width and stays 0 until the element has been laid out.
-        /// GetWidth2 returns the requested Width instead, which may be NaN when unset.
+        /// GetWidth returns the requested Width instead, which may be NaN when unset.
         /// </summary>
         internal static double GetActualWidth(object element)
         {
             return ((FrameworkElement)element).ActualWidth;
         }
 
-        internal static void SetWidth2(object element, double width)
+        internal static void SetWidth(object element, double width)
         {
             ((FrameworkElement)element).Width = width;
         }
@@ -371,7 +371,7 @@ namespace TalviRix
         /// <summary>
         /// This returns the requested Width, which is NaN when no width has been set.
         /// </summary>
-        internal static double GetWidth2(object element)
+        internal static double GetWidth(object element)
         {
             return ((FrameworkElement)element).Width;
         }

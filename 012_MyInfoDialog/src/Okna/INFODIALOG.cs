@@ -171,8 +171,8 @@ namespace MyInfoDialog.Okna
         /// <summary>
         /// Przełącz widoczność szczegółów po kliknięciu
         /// </summary>
-        /// <param name="o"></param>
-        /// <param name="t"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         private void szczegolyLabel_Click(object sender, EventArgs e)
         {
             PrzelaczSzczegoly();
@@ -181,8 +181,8 @@ namespace MyInfoDialog.Okna
         /// <summary>
         /// Przycisk wybrania TAK
         /// </summary>
-        /// <param name="o"></param>
-        /// <param name="t"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         private void takButton_Click(object sender, EventArgs e)
         {
             // Info and error dialogs also return Yes from this button, not OK, so callers must
@@ -194,8 +194,8 @@ namespace MyInfoDialog.Okna
         /// <summary>
         /// Przycisk wybrania NIE
         /// </summary>
-        /// <param name="o"></param>
-        /// <param name="t"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         private void nieButton_Click(object sender, EventArgs e)
         {
             // Setting DialogResult and then calling Close ends a modal ShowDialog call and returns
@@ -207,8 +207,8 @@ namespace MyInfoDialog.Okna
         /// <summary>
         /// Wyjście z okna informatora
         /// </summary>
-        /// <param name="o"></param>
-        /// <param name="t"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         private void anulujButton_Click(object sender, EventArgs e)
         {
             // Cancel is only reachable when opcjaAnuluj was true, because the button is otherwise
