@@ -178,11 +178,9 @@ namespace TalviRix
             InitializeComponent();
             // Any protocol value the runtime rejects throws from the setter; the empty catch then
             // leaves the previous protocol setting in place and start-up goes on.
-            SecurityProtocolType SecurityProtocolType1 = 0;
             try
             {
-                SecurityProtocolType1 = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                ServicePointManager.SecurityProtocol = SecurityProtocolType1;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             }
             catch { }
             // A change in display settings runs OnWindowLoaded again, so the window layout is
