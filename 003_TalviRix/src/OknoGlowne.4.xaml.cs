@@ -264,7 +264,7 @@ namespace TalviRix
         {
             TrayIcon = new System.Windows.Forms.NotifyIcon();
 
-            TrayIcon.Icon = new System.Drawing.Icon(TalviRix.Properties.Resources.AppIcon, (int)TalviRix.Properties.Resources.AppIcon.Size.Width, (int)TalviRix.Properties.Resources.AppIcon.Size.Height);
+            TrayIcon.Icon = new System.Drawing.Icon(TalviRix.Properties.Resources.AppIcon, TalviRix.Properties.Resources.AppIcon.Size.Width, TalviRix.Properties.Resources.AppIcon.Size.Height);
 
             TrayIcon.Visible = true;
 

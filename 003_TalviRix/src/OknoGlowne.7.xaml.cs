@@ -128,13 +128,13 @@ namespace TalviRix
                 }
                 // The news pop-up uses the firm feed for ASInsFirma and the budget feed for every
                 // other subject kind.
-                var response = ((AsystentKonfiguracjaProgramu.Entities.KonfiguracjaOgolna)configuration.KonfiguracjaOgolna).ApplicationSubjectKind == ApplicationSubjectKind.COMPANY
+                var response = configuration.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.COMPANY
                     ? NewsFirm
                     : NewsBudget;
                 // The alert control is built before the ZawszePokazujKomunikatAktualnosci check,
                 // so it is created even when that check returns and nothing is shown.
                 var newsControlBudget = new NewsAlert(response.Content, this);
-                if (!((AsystentKonfiguracjaProgramu.Entities.KonfiguracjaOgolna)configuration.KonfiguracjaOgolna).ZawszePokazujKomunikatAktualnosci)
+                if (!configuration.KonfiguracjaOgolna.ZawszePokazujKomunikatAktualnosci)
                 {
                     return;
                 }

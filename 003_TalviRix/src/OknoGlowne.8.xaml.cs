@@ -32,7 +32,7 @@ namespace TalviRix
 
             // poprzednio kliknięta ikona - jeżeli nie była kliknięta cała lista jest pusta
             if (GetRecentItems().Any()
-                && GetRecentItems()[GetRecentItems().Count - 1].GetControl() == (object)kontrolka
+                && GetRecentItems()[GetRecentItems().Count - 1].GetControl() == kontrolka
                 && IsClosing)
             {
                 ApplyDefaultBackgrounds();
@@ -90,9 +90,9 @@ namespace TalviRix
                 string nazwaStylu = item.GetLabel();
 
                 // zmieniam styl ikony menu
-                ((FrameworkElement)item.GetControl()).Style = this.FindResource(nazwaStylu) as Style;
+                item.GetControl().Style = this.FindResource(nazwaStylu) as Style;
                 // grubość ikony na ekranie
-                ((Border)((FrameworkElement)item.GetControl()).Parent).BorderThickness = new Thickness(0);
+                ((Border)item.GetControl().Parent).BorderThickness = new Thickness(0);
                 // tło
                 item.GetControl().Background = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1266));
             }
@@ -123,7 +123,7 @@ namespace TalviRix
 
                     // The day signals and news icons have extra round icons whose look is reset
                     // along with the menu button.
-                    if (((FrameworkElement)obj.GetControl()).Name == "btnSygnalyDnia")
+                    if (obj.GetControl().Name == "btnSygnalyDnia")
                     {
                         SygnalyDniaIcon.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1100));
                         // ClearValue drops the local foreground assigned just above, so the
@@ -294,7 +294,7 @@ namespace TalviRix
                 return;
             }
 
-            SygnalyDniaIcon.Foreground = (Brush)(SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1100));
+            SygnalyDniaIcon.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1100));
 
             // ikona na klikniecie musi zostać zawsze ustawiona
             SygnalyDniaIcon.ClearValue(Control.ForegroundProperty);
@@ -323,7 +323,7 @@ namespace TalviRix
             // color and returns early.
             if (oknoZawartosc.Modul == ModulyAplikacji.AKTUALNOSCI && IsClosing)
             {
-                AktualnosciIcon.Foreground = (Brush)(SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1118));
+                AktualnosciIcon.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom(GetResourceText(1118));
                 return;
             }
 

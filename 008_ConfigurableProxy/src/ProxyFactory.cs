@@ -50,7 +50,7 @@ namespace ConfigurableProxy
                 case ConfigType.SYSTEM:
                     // A new system proxy object is fetched on every call, so it reflects the
                     // current operating system settings.
-                    return (IWebProxy) WebRequest.GetSystemWebProxy();
+                    return WebRequest.GetSystemWebProxy();
                 // All three configurable kinds share one constructor call; the ConfigurableProxy
                 // entity reads the config itself to tell them apart.
                 case ConfigType.AUTO_DISCOVER:

@@ -16,7 +16,7 @@ namespace AppUpdate
 {
     internal abstract class UpdateManager
     {
-        private static string _adres = ((AdresLogowanie)Adresy.AdresXmlAktualizacja).adres;
+        private static string _adres = Adresy.AdresXmlAktualizacja.adres;
         private static string _trybPlik = Resources2.ResourceStrings.u62qixKY9I(1640);
         private static string _plik = Resources2.ResourceStrings.u62qixKY9I(1608);
         private static string _plikTymczasowy = Resources2.ResourceStrings.u62qixKY9I(32766);

@@ -63,7 +63,7 @@ namespace TalviRix.Klasy
         public Response<ArticlesAfterHours> GetArticles(Int32 categoryId)
         {
             // The category id is appended to the base address as one path segment.
-            String URL = String.Concat((Object)Adresy.LinkArticleApi.adres, "/", (Object)categoryId);
+            String URL = String.Concat(Adresy.LinkArticleApi.adres, "/", categoryId);
             var response = this.GetData<ArticlesAfterHours>(URL);
             if (response.Status)
             {

@@ -223,7 +223,7 @@ namespace TalviRix.Klasy
             if (oknoGlowne.GetRecentItems().Any())
             {
                 // The cast throws if the recent item's control is not a Control.
-                var targetControl = (Control)oknoGlowne.GetRecentItems()[oknoGlowne.GetRecentItems().Count - 1].GetControl();
+                var targetControl = oknoGlowne.GetRecentItems()[oknoGlowne.GetRecentItems().Count - 1].GetControl();
                 offset = TargetControl(targetControl, oknoGlowne);
                 // A control left of the main window's origin is treated as starting at its left
                 // edge.

@@ -13,11 +13,11 @@ namespace TalviRix.Klasy
             // null, falls back to the podcast address.
             if(media == "api")
             {
-                tmp = ((AdresLogowanie)Adresy.LinkVideoHelperApi).adres;
+                tmp = Adresy.LinkVideoHelperApi.adres;
             }
             else
             {
-                tmp = ((AdresLogowanie)Adresy.LinkLastPodcast).adres;
+                tmp = Adresy.LinkLastPodcast.adres;
             }
         }
 

@@ -52,7 +52,7 @@ namespace TalviRix.Klasy
         {
             RSS_Typy_Przepisow tp;
 
-            tp = RSS_Typy_Przepisow.PobierzTypPrzepisuZBazy(((Artykul)articleInternet.Dane).TypPrzepisuId);
+            tp = RSS_Typy_Przepisow.PobierzTypPrzepisuZBazy(articleInternet.Dane.TypPrzepisuId);
 
             if (tp == null)  // jeżeli nie istnieje w bazie to pobierz i zapisz w bazie
             {
@@ -64,14 +64,14 @@ namespace TalviRix.Klasy
 
                     try
                     {
-                        typPrzepisyRSS = service.pobierzTypPrzepisuRSS(((Artykul)articleInternet.Dane).TypPrzepisuId);
+                        typPrzepisyRSS = service.pobierzTypPrzepisuRSS(articleInternet.Dane.TypPrzepisuId);
 
                         tp = new RSS_Typy_Przepisow();
 
-                        tp.RTP_Id = ((TypPrzepisu)typPrzepisyRSS.Dane).Id;
+                        tp.RTP_Id = typPrzepisyRSS.Dane.Id;
                         tp.RTP_Nazwa = typPrzepisyRSS.Dane.Nazwa;
-                        tp.RTP_Nazwa_LPoj = ((TypPrzepisu)typPrzepisyRSS.Dane).NazwaLPoj;
-                        tp.RTP_DataModyfikacji = ((Artykul)articleInternet.Dane).DataModyfikacji;
+                        tp.RTP_Nazwa_LPoj = typPrzepisyRSS.Dane.NazwaLPoj;
+                        tp.RTP_DataModyfikacji = articleInternet.Dane.DataModyfikacji;
 
                         session.SaveOrUpdate(tp);
 
@@ -113,11 +113,11 @@ namespace TalviRix.Klasy
 
                         channel = new RSS_Kanaly();
 
-                        channel.RK_Id = ((Kanal)kanalRSS.Dane).Id;
+                        channel.RK_Id = kanalRSS.Dane.Id;
                         channel.RK_Nazwa = kanalRSS.Dane.Nazwa;
-                        channel.RK_IloscZnakowZajawka = ((Kanal)kanalRSS.Dane).IloscZnakowZajawka;
-                        channel.RK_Url = ((Kanal)kanalRSS.Dane).Url;
-                        channel.RK_DataModyfikacji = ((Kanal)kanalRSS.Dane).DataModyfikacji;
+                        channel.RK_IloscZnakowZajawka = kanalRSS.Dane.IloscZnakowZajawka;
+                        channel.RK_Url = kanalRSS.Dane.Url;
+                        channel.RK_DataModyfikacji = kanalRSS.Dane.DataModyfikacji;
 
                         session.SaveOrUpdate(channel);
 
@@ -154,7 +154,7 @@ namespace TalviRix.Klasy
 
                         try
                         {
-                            pozycja = RSS_Pozycje.PobierzPozycjeZBazy(((Artykul)articleFromInternet.Dane).Id);
+                            pozycja = RSS_Pozycje.PobierzPozycjeZBazy(articleFromInternet.Dane.Id);
 
                             if (pozycja == null)
                             {
@@ -167,32 +167,32 @@ namespace TalviRix.Klasy
 
                                 try
                                 {
-                                    pozycja.RP_Pozycja = ((Artykul)articleFromInternet.Dane).Pozycja;
+                                    pozycja.RP_Pozycja = articleFromInternet.Dane.Pozycja;
 
                                     pozycja.RP_Id = articleFromInternet.Dane.Id;  // id artykułu pobrane z bazy danych (tej, na stronie)
 
-                                    pozycja.RP_Autor = ((string)((Artykul)articleFromInternet.Dane).Autor).Trim();
-                                    pozycja.RP_DataModyfikacji = ((Artykul)articleFromInternet.Dane).DataModyfikacji;
+                                    pozycja.RP_Autor = articleFromInternet.Dane.Autor.Trim();
+                                    pozycja.RP_DataModyfikacji = articleFromInternet.Dane.DataModyfikacji;
                                     pozycja.RP_DataDodania = articleFromInternet.Dane.DataDodania;
-                                    pozycja.RP_DataPublikacji = ((Artykul)articleFromInternet.Dane).DataPublikacji;
-                                    pozycja.RP_Glowny = Convert.ToBoolean(((Artykul)articleFromInternet.Dane).Glowny);
+                                    pozycja.RP_DataPublikacji = articleFromInternet.Dane.DataPublikacji;
+                                    pozycja.RP_Glowny = Convert.ToBoolean(articleFromInternet.Dane.Glowny);
                                     pozycja.RP_GlownyData = articleFromInternet.Dane.GlownyData;
-                                    pozycja.RP_Guid = ((String)((Artykul)articleFromInternet.Dane).Guid).Trim();
+                                    pozycja.RP_Guid = articleFromInternet.Dane.Guid.Trim();
 
-                                    pozycja.RP_Nowy = Convert.ToBoolean(((Artykul)articleFromInternet.Dane).Nowy);
+                                    pozycja.RP_Nowy = Convert.ToBoolean(articleFromInternet.Dane.Nowy);
 
-                                    pozycja.RP_Obrazek = ((string)((Artykul)articleFromInternet.Dane).Obrazek).Trim();
+                                    pozycja.RP_Obrazek = articleFromInternet.Dane.Obrazek.Trim();
 
-                                    pozycja.RP_ObrazekBase64 = ((String)((Artykul)articleFromInternet.Dane).ObrazekBase64).Trim();
+                                    pozycja.RP_ObrazekBase64 = articleFromInternet.Dane.ObrazekBase64.Trim();
 
 
-                                    pozycja.RP_Opis = ((String)articleFromInternet.Dane.Opis).Trim();
-                                    pozycja.RP_Tresc = ((string)articleFromInternet.Dane.Tresc).Trim();
-                                    pozycja.RP_Tytul = ((string)articleFromInternet.Dane.Tytul).Trim();
+                                    pozycja.RP_Opis = articleFromInternet.Dane.Opis.Trim();
+                                    pozycja.RP_Tresc = articleFromInternet.Dane.Tresc.Trim();
+                                    pozycja.RP_Tytul = articleFromInternet.Dane.Tytul.Trim();
                                     pozycja.RP_Widoczny = articleFromInternet.Dane.Widoczny;
                                     pozycja.RP_WyswietlanyDo = articleFromInternet.Dane.WyswietlDo;
                                     pozycja.RP_WyswietlanyOd = articleFromInternet.Dane.WyswietlOd;
-                                    pozycja.RP_Link = ((string)((Artykul)articleFromInternet.Dane).Link).Trim();
+                                    pozycja.RP_Link = articleFromInternet.Dane.Link.Trim();
                                     pozycja.RP_DataDodaniaDoKsiazki = DateTime.Now;
 
                                     tp.RSS_Pozycje.Add(pozycja);

@@ -180,7 +180,7 @@ namespace TalviRix.Kontrolki
                     }
                 }
 
-                ModulyZPlikami = (Moduly)global::Klasy.XmlSerializacja.Serializacja(PlikZPlikamiModulow);
+                ModulyZPlikami = global::Klasy.XmlSerializacja.Serializacja(PlikZPlikamiModulow);
 
                 if (!ModulyZPlikami.ListaModulow.Exists(new Predicate<Modul>(p => p.Id == modulyAplikacji)))
                 {
@@ -201,7 +201,7 @@ namespace TalviRix.Kontrolki
                         // one download of the update files and a second lookup; if that also
                         // fails, the outer catch shows the error and the method returns false.
                         AppUpdate.UpdateManager.DownloadUpdateFile();
-                        ModulyZPlikami = (Moduly)global::Klasy.XmlSerializacja.Serializacja(PlikZPlikamiModulow);
+                        ModulyZPlikami = global::Klasy.XmlSerializacja.Serializacja(PlikZPlikamiModulow);
                         KatalogAutomatycznejAktualizacji = ModulyZPlikami.ListaModulow.Find(p => p.Id == modulyAplikacji).Opcje.Find(o => o.Nazwa == GetOptionName()).Data;
                     }
                 }
@@ -210,7 +210,7 @@ namespace TalviRix.Kontrolki
                     KatalogAutomatycznejAktualizacji = ModulyZPlikami.ListaModulow.Find(p => p.Id == modulyAplikacji).Data;
                 }
 
-                ModulyDlaWebPage = (Moduly)global::Klasy.XmlSerializacja.Serializacja(PlikZUstawieniami);
+                ModulyDlaWebPage = global::Klasy.XmlSerializacja.Serializacja(PlikZUstawieniami);
 
                 if (modulyAplikacji.Equals(9))
                 {
@@ -221,7 +221,7 @@ namespace TalviRix.Kontrolki
                     catch
                     {
                         AppUpdate.UpdateManager.DownloadUpdateFile();
-                        ModulyDlaWebPage = (Moduly)global::Klasy.XmlSerializacja.Serializacja(PlikZUstawieniami);
+                        ModulyDlaWebPage = global::Klasy.XmlSerializacja.Serializacja(PlikZUstawieniami);
                         KatalogWideoporad = ModulyDlaWebPage.ListaModulow.Find(p => p.Id == modulyAplikacji).Opcje.Find(o => o.Nazwa == GetOptionName()).Data;
                     }
                 }
@@ -238,7 +238,7 @@ namespace TalviRix.Kontrolki
                 if (!DlugoscListyModulow.Equals(ModulyDlaWebPage.ListaModulow.Count))
                 {
                     AppUpdate.UpdateManager.DownloadUpdateFile();
-                    ModulyDlaWebPage = (Moduly)global::Klasy.XmlSerializacja.Serializacja(PlikZUstawieniami);
+                    ModulyDlaWebPage = global::Klasy.XmlSerializacja.Serializacja(PlikZUstawieniami);
                     return false;
                 }
 

@@ -222,7 +222,7 @@ namespace TalviRix.Kontrolki
           tagId = (int)item;
         else
           tagId = CulinaryArticles.Content.TopicOfDay.Id;
-        string adres = (string)TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki(TalviRix.Klasy.Adresy.LinkCookbookApi.adres);
+        string adres = TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki(TalviRix.Klasy.Adresy.LinkCookbookApi.adres);
         // The whole cookbook is fetched again so that a recipe is added only when its id is not
         // already there.
         MyCookbook = new TalviRix.Klasy.MyCookbook().GetCookbook(adres, 0, "TYTUL");
@@ -258,7 +258,7 @@ namespace TalviRix.Kontrolki
     /// </summary>
     private void PobierzMojePrzepisy()
     {
-      string pageSize = (string)TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki(TalviRix.Klasy.Adresy.LinkCookbookApi.adres);
+      string pageSize = TalviRix.Logowanie.Logowanie.UstawAdresSpersonalizowanyZakladki(TalviRix.Klasy.Adresy.LinkCookbookApi.adres);
       int sort = LoggedComboBoxShow.SelectedIndex;
       string show;
       if (sort < 0)

@@ -70,7 +70,7 @@ namespace TalviRix.Kontrolki
                 _window.OpenWindow();
             }
 
-            _window.OpenModuleFromButton((Button)_window.btnAktualnosci, ModulyAplikacji.AKTUALNOSCI);
+            _window.OpenModuleFromButton(_window.btnAktualnosci, ModulyAplikacji.AKTUALNOSCI);
         }
 
 

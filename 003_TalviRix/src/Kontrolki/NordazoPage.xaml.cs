@@ -33,7 +33,7 @@ namespace TalviRix.Kontrolki
         /// </summary>
         private void iKonta_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            (OknoZawartosc as OknoZawartosc).OknoGlowne.OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresNordazo.adres);
         }
         private void iInfo_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -51,7 +51,7 @@ namespace TalviRix.Kontrolki
         /// </summary>
         private void RejetracjaOnPoznajProdukty(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            (OknoZawartosc as OknoZawartosc).OknoGlowne.OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresPoznajProdukty.adres);
         }
         /// <summary>

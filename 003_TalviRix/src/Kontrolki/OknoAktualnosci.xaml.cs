@@ -83,7 +83,7 @@ namespace TalviRix.Kontrolki
 
 			// Tab index 0 is the Firma tab and 1 is Budżet, so any subject kind other than Firm
 			// selects Budżet. Reordering the TabItems in the XAML would break this mapping.
-			this.Zakladki.SelectedIndex = (ConfigurationManager.Instance as ConfigurationManager).Configuration.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.COMPANY ? 0 : 1;
+			this.Zakladki.SelectedIndex = ConfigurationManager.Instance.Configuration.KonfiguracjaOgolna.ApplicationSubjectKind == ApplicationSubjectKind.COMPANY ? 0 : 1;
 
 			this.DataContext = this;
 

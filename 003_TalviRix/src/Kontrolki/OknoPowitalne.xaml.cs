@@ -382,7 +382,7 @@ namespace TalviRix.Kontrolki
         private void userControl_OknoGlowne_Unloaded (object sender, RoutedEventArgs e)
         {
             if (this._configSupplier != null) {
-                this._configSupplier.Unsubscribe (this as IConfigurationObserver);
+                this._configSupplier.Unsubscribe (this);
             }
         }
 

@@ -65,7 +65,7 @@ namespace TalviRix.Kontrolki
         {
             // Elapsed fires on a thread-pool thread, and the browsers belong to the UI thread, so
             // the work is marshalled through the Dispatcher.
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 // The handlers are assigned before the addresses so they are in place when the
                 // pages start loading.
@@ -76,7 +76,7 @@ namespace TalviRix.Kontrolki
 
                 Browser.Address = Klasy.Adresy.AdresReklamaSygnalyDnia;
                 BrowserSecond.Address = Klasy.Adresy.AdresReklamaPrenumerata;
-            }));
+            });
         }
     }
 }

@@ -255,7 +255,7 @@ namespace TalviRix.Kontrolki
             // is truncated when stored, e.g. 312.7 becomes 312.
             int rowPos = (int)GridGlowne.RowDefinitions[1].Height.Value;
 
-            ((KonfiguracjaSygnalyDnia) ConfigurationManager.Instance.Configuration.KonfiguracjaSygnalyDnia).
+            ConfigurationManager.Instance.Configuration.KonfiguracjaSygnalyDnia.
                 PozycjaGridSplitter = rowPos;
         }
 

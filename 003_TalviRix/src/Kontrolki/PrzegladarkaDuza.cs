@@ -353,7 +353,7 @@ namespace TalviRix.Kontrolki
             // the script.
             if (modul != ModulyAplikacji.REKLAMA_HORIZONTAL && modul != ModulyAplikacji.REKLAMA_VERTICAL
                 && modul != ModulyAplikacji.REKLAMA_HORIZONTAL_SRODEK && modul != ModulyAplikacji.REKLAMA_VERTICAL_SRODEK
-                && ((OknoGlowne)oknoZawartosc.OknoGlowne).KonfiguracjaProgramu.KonfiguracjaOgolna.DostosujDoInterfejsuWindows)
+                && oknoZawartosc.OknoGlowne.KonfiguracjaProgramu.KonfiguracjaOgolna.DostosujDoInterfejsuWindows)
             {
                 ((IHTMLWindow2)((DispHTMLDocument)_mshtmlDoc).parentWindow).execScript("function zwrocTekst() { return this.event.clientX*" + skalaMonitora[0].ToString().Replace(",", ".") + ";}", "JavaScript");
 
@@ -561,9 +561,9 @@ namespace TalviRix.Kontrolki
                                 // whether the page opens with a login, and the pinned content
                                 // window is then closed. Without a content window, the value set
                                 // through SetRequiresLogin is used.
-                                Logowanie.Logowanie.OtworzStrone(href, ((OknoGlowne)oknoZawartosc.OknoGlowne).GetIsInitialized());
+                                Logowanie.Logowanie.OtworzStrone(href, oknoZawartosc.OknoGlowne.GetIsInitialized());
 
-                                ((OknoGlowne)oknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+                                oknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
                             }
                             else
                             {

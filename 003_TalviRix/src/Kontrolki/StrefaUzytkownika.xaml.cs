@@ -337,7 +337,7 @@ namespace TalviRix.Kontrolki
 		/// <param name="e">Dane zdarzenia.</param>
 		private void btnLogowanieForum_Click(object sender, RoutedEventArgs e)
 		{
-			ForumLoguj((txtLoginForum.Text as String).Trim(), (txtHasloForum.Password as String).Trim(),
+			ForumLoguj(txtLoginForum.Text.Trim(), txtHasloForum.Password.Trim(),
 					RememberMeForum.IsChecked.GetValueOrDefault());
 		}
 
@@ -520,7 +520,7 @@ namespace TalviRix.Kontrolki
 		private void linkLogin_MouseDown(object sender, MouseButtonEventArgs e)
 		{
 			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
-			Logowanie.Logowanie.OtworzStrone(((AdresLogowanie)Adresy.AdresLogowanieNordazoPl).adres, OknoZawartosc.OknoGlowne.GetIsInitialized());
+			Logowanie.Logowanie.OtworzStrone(Adresy.AdresLogowanieNordazoPl.adres, OknoZawartosc.OknoGlowne.GetIsInitialized());
 		}
 
 		/// <summary>
@@ -531,7 +531,7 @@ namespace TalviRix.Kontrolki
 		private void linkZapomnialemHaslo_MouseUp(object sender, MouseButtonEventArgs e)
 		{
 			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
-			Logowanie.Logowanie.OtworzStroneBezLogowania(((AdresLogowanie)Adresy.AdresKontoPrzypomnijHaslo).adres);
+			Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresKontoPrzypomnijHaslo.adres);
 		}
 
 		/// <summary>
@@ -553,7 +553,7 @@ namespace TalviRix.Kontrolki
 		private void linkNieMamKonta_MouseUp(object sender, MouseButtonEventArgs e)
 		{
 			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
-			Logowanie.Logowanie.OtworzStroneBezLogowania(((AdresLogowanie)Adresy.AdresKontoRejestracja).adres);
+			Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresKontoRejestracja.adres);
 		}
 
 		/// <summary>
@@ -768,7 +768,7 @@ namespace TalviRix.Kontrolki
 		private void linkNordazo_MouseUp(object sender, MouseButtonEventArgs e)
 		{
 			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
-			Logowanie.Logowanie.OtworzStroneBezLogowania(((AdresLogowanie)Adresy.AdresKontoPomoc).adres);
+			Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresKontoPomoc.adres);
 		}
 
 		/// <summary>
@@ -796,7 +796,7 @@ namespace TalviRix.Kontrolki
 		{
 			if (e.Key != Key.Return)
 				return;
-			this.ForumLoguj(((string)txtLoginForum.Text).Trim(), (txtHasloForum.Password as String).Trim(),
+			this.ForumLoguj(txtLoginForum.Text.Trim(), txtHasloForum.Password.Trim(),
 					this.RememberMeForum.IsChecked.GetValueOrDefault());
 			e.Handled = true;
 		}
@@ -809,7 +809,7 @@ namespace TalviRix.Kontrolki
 		private void linkWiecejForum_MouseUp(object sender, MouseButtonEventArgs e)
 		{
 			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
-			Logowanie.Logowanie.OtworzStrone(((AdresLogowanie)Adresy.AdresKontoFormularzKontaktowy).adres, OknoZawartosc.OknoGlowne.GetIsInitialized());
+			Logowanie.Logowanie.OtworzStrone(Adresy.AdresKontoFormularzKontaktowy.adres, OknoZawartosc.OknoGlowne.GetIsInitialized());
 		}
 
 		/// <summary>

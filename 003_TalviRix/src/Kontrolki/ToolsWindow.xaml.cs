@@ -109,7 +109,7 @@ namespace TalviRix.Kontrolki
         /// </summary>
         private void PrzepisyNordazo_MouseUp(object sender, MouseButtonEventArgs e) 
 		{
-			((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+			OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
 			Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresPrzepsiyPrawne.adres);
 		}
         /// <summary>
@@ -129,25 +129,25 @@ namespace TalviRix.Kontrolki
 
         private void Kalkulatory_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            ((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresKalkulatory.adres);
         }
 
         private void Druki_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            ((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresDruki.adres);
         }
 
         private void Wskazniki_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            ((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresWskazniki.adres);
         }
 
         private void PytaniaCzytelnikow_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            ((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresPytaniaCzytelnikow.adres);
         }
 
@@ -165,7 +165,7 @@ namespace TalviRix.Kontrolki
 
         private void Terminy_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            ((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresTerminy.adres);
         }
 
@@ -196,7 +196,7 @@ namespace TalviRix.Kontrolki
 
         private void PrzewodnikKadrowego_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            ((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresPrzewodnikKadrowego.adres);
         }
 
@@ -231,7 +231,7 @@ namespace TalviRix.Kontrolki
 
         private void IndeksBudzet_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            ((OknoGlowne)OknoZawartosc.OknoGlowne).OknoZawartoscZamknijPineska();
+            OknoZawartosc.OknoGlowne.OknoZawartoscZamknijPineska();
             Logowanie.Logowanie.OtworzStroneBezLogowania(Adresy.AdresIndeksBudzet.adres);
         }
         #endregion

@@ -169,7 +169,7 @@ namespace TalviRix.Kontrolki
             #region Inicjalizacja menadżera konfiguracji programu
 
             _conf = ConfigurationManager.Instance;
-            this.Configuration = (Konfiguracja)_conf.Configuration;
+            this.Configuration = _conf.Configuration;
 
             #endregion
 
@@ -503,7 +503,7 @@ namespace TalviRix.Kontrolki
             if (textBox == null)
                 return;
 
-            expression = BindingOperations.GetBindingExpression(textBox as DependencyObject, TextBox.TextProperty);
+            expression = BindingOperations.GetBindingExpression(textBox, TextBox.TextProperty);
 
             //Dodanie powiązań z kontrolki
             AddNewBindingExpression(expression);

@@ -31,7 +31,7 @@ namespace TalviRix.Narzedziowe
 
                 // The proxy path runs only when a proxy configuration exists and is not set to
                 // work without a proxy.
-                if ((object) cfg != null && GetConfigType(cfg) != ConfigType.NO_PROXY)
+                if (cfg != null && GetConfigType(cfg) != ConfigType.NO_PROXY)
                 {
                     // Authentication for this address is set up before the proxy check so the
                     // check can use it.
@@ -108,7 +108,7 @@ namespace TalviRix.Narzedziowe
             // a previous setting is replaced.
             InitializeProxy(ProxyHelper.Instance, config);
 
-            if ((object) config == null)
+            if (config == null)
                 return;
             if (config.ConfigType == ConfigType.NO_PROXY)
                 return;

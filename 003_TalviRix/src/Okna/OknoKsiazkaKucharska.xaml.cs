@@ -166,7 +166,7 @@ namespace TalviRix.Okna
             }
 
             // Compares references, so selecting the same instance again does not reload the list.
-            if ((object)rodzajAktualnegoTypuPrzepisow != (object)(AsystentBazaDanych.Entities.PoGodzinach.RSS_Typy_Przepisow)this.ComboBoxTypy.SelectedItem)
+            if (rodzajAktualnegoTypuPrzepisow != (AsystentBazaDanych.Entities.PoGodzinach.RSS_Typy_Przepisow)this.ComboBoxTypy.SelectedItem)
             {
                 if (this.ComboBoxTypy.SelectedItem != null)
                 {

@@ -292,7 +292,7 @@ namespace TalviRix.Okna
                         // tab is kept.
                         OstatnioOtwarteZakladki y = OknoGlowne.RecentTabs.Find(c => c.modul == Modul);
                         if (y != null)
-                            lStrefaUzytkownika.SetSelectedTabName((string)y.zakladka);
+                            lStrefaUzytkownika.SetSelectedTabName(y.zakladka);
                         lStrefaUzytkownika.SetHeight(500);
                         lStrefaUzytkownika.OknoZawartosc = this;
                         dockPanelZawartosc.Children.Add(lStrefaUzytkownika);
@@ -327,7 +327,7 @@ namespace TalviRix.Okna
 
                         OstatnioOtwarteZakladki y = OknoGlowne.RecentTabs.Find(c => c.modul == Modul);
                         if (y != null)
-                            lPoGodzinach.SetSelectedTabName((string)y.zakladka);
+                            lPoGodzinach.SetSelectedTabName(y.zakladka);
 
                         lPoGodzinach.OknoZawartosc = this;
                         if (wymuszenieRelodu)
@@ -373,7 +373,7 @@ namespace TalviRix.Okna
 
                             y = OknoGlowne.RecentTabs.Find(c => c.modul == Modul);
                             if (y != null)
-                                lZakladkaForum.SetCurrentTab((string)y.zakladka);
+                                lZakladkaForum.SetCurrentTab(y.zakladka);
 
                             if (wymuszenieRelodu)
                             {
@@ -481,9 +481,9 @@ namespace TalviRix.Okna
             // the timer is not already running, so it is never started twice.
             if (AppUpdate.UpdateManager.CheckAndUpdate())
             {
-                if (!((DispatcherTimer)OknoGlowne.TimerOdswiezenieOknaGlownego).IsEnabled)
+                if (!OknoGlowne.TimerOdswiezenieOknaGlownego.IsEnabled)
                 {
-                    ((DispatcherTimer)OknoGlowne.TimerOdswiezenieOknaGlownego).Start();
+                    OknoGlowne.TimerOdswiezenieOknaGlownego.Start();
                 }
             }
             AppUpdate.UpdateManager.DeleteOldFiles();
@@ -587,7 +587,7 @@ namespace TalviRix.Okna
             // holding several controls, nothing is saved or cleared.
             if (dockPanelZawartosc.Children.Count == 1)
             {
-                userControl = (UIElement)dockPanelZawartosc.Children[0];
+                userControl = dockPanelZawartosc.Children[0];
                 if (userControl != null)
                 {
                     zakladkaUstawienia = userControl as ZakladkaUstawienia;

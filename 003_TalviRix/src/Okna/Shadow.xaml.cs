@@ -11,8 +11,8 @@ namespace TalviRix.Okna
 		{
 			// Height excludes the taskbar, while width spans the full primary screen; any size set
 			// in XAML overrides these values.
-			this.Height = (double)System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
-			Width = (double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+			this.Height = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+			Width = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
 			Left = 0.0;
 			Top = 0.0;
 			InitializeComponent();

@@ -76,7 +76,7 @@ namespace AsystentKalendarz {
             // possibly in the previous December.
             int daysOffset = 4 - (int)day.DayOfWeek;
             System.DateTime firstWeekDay;
-            int firstWeek = System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(firstWeekDay = day.AddDays((double)daysOffset), System.Globalization.CalendarWeekRule.FirstFourDayWeek, System.DayOfWeek.Monday);
+            int firstWeek = System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(firstWeekDay = day.AddDays(daysOffset), System.Globalization.CalendarWeekRule.FirstFourDayWeek, System.DayOfWeek.Monday);
             // If that Thursday is in week 1, counting starts from it. Year 2009, week 1: Thu Jan 1
             // minus three days is Mon 2008-12-29.
             if (firstWeek <= 1)
@@ -84,7 +84,7 @@ namespace AsystentKalendarz {
                 weekOfYear -= 1;
             }
             System.DateTime firstDateOfYear;
-            return (firstDateOfYear = firstWeekDay.AddDays(weekOfYear * 7)).AddDays((double)(-3));
+            return (firstDateOfYear = firstWeekDay.AddDays(weekOfYear * 7)).AddDays(-3);
         }
     }
 }

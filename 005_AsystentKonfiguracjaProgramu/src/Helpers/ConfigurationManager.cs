@@ -80,13 +80,13 @@ namespace AsystentKonfiguracjaProgramu.Helpers {
 			this.observers = new List<IConfigurationObserver>();
 			// A missing folder, missing file or unreadable XML all yield a default object, so
 			// start-up never fails on the file.
-			this.Configuration = this.ReadConfiguration((string)Ustawienia.SciezkaKonfiguracja);
+			this.Configuration = this.ReadConfiguration(Ustawienia.SciezkaKonfiguracja);
 			// The list is still empty at this point, so nothing is notified yet.
 			this.NotifyObservers();
         }
 
 		public StatusOperacji.Status SaveConfiguration() {
-			return this.WriteConfiguration(this.Configuration, (string)Ustawienia.SciezkaKonfiguracja);
+			return this.WriteConfiguration(this.Configuration, Ustawienia.SciezkaKonfiguracja);
 		}
 				
 		private Konfiguracja ReadConfiguration(string path) {
@@ -117,7 +117,7 @@ namespace AsystentKonfiguracjaProgramu.Helpers {
 			StatusOperacji.Status status = new StatusOperacji.Status(true);
             // Serializing into a temporary file first means a failure part way never leaves a
             // half-written file at the real path.
-            string file = Path.Combine((string)Ustawienia.SciezkaTymczasowa, Guid.NewGuid().ToString() + (String.Empty));
+            string file = Path.Combine(Ustawienia.SciezkaTymczasowa, Guid.NewGuid().ToString() + (String.Empty));
             try {
 				if (false == Directory.Exists(Path.GetDirectoryName(path))) {
 					Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -132,7 +132,7 @@ namespace AsystentKonfiguracjaProgramu.Helpers {
 				}
 				TextWriter textWriter = new StreamWriter(file);
 				try {
-					new XmlSerializer(typeof(Konfiguracja)).Serialize(textWriter, (object)konfiguracja);
+					new XmlSerializer(typeof(Konfiguracja)).Serialize(textWriter, konfiguracja);
 					textWriter.Close();
 					File.Copy(file, path, true);
 				}

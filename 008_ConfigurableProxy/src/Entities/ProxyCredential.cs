@@ -125,7 +125,7 @@ namespace ConfigurableProxy.Entities
 				{
 					// If Protect throws, the stored blob becomes null and the password reads back
 					// as empty.
-					bytEncryptedPwd = (byte[])ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser);
+					bytEncryptedPwd = ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser);
 				}
 				catch (Sys.Exception)
 				{

@@ -17,7 +17,7 @@ namespace MyInfoDialog.Okna
             try
             {
                 var strona = ((string)MyInfoDialog.Properties.Resources.body.Replace("@@marker@@", naglowek));
-                strona = ((string)strona.Replace("@@onclick@@", szczegoly));
+                strona = strona.Replace("@@onclick@@", szczegoly);
                 ido_Ikona.Text = ("0 ") + Ustawienia.NazwaProgramu;
                 ido_Strona.DocumentText = strona;
                 ido_PrzyciskOk.Text = tekstOk;

@@ -36,7 +36,7 @@ namespace AsystentKalendarz.Helpers
             mListDayInfoBufor = new List<DayInfo>();
             mListWeekInfoBufor = new List<WeekInfo>();
             mListMonthInfoBufor = new List<MonthInfo>();
-            mEventsSupplier = (IEventsSupplier)EventsSupplier.Instance;
+            mEventsSupplier = EventsSupplier.Instance;
         }
 
         #endregion

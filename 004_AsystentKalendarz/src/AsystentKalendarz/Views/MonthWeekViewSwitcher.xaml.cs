@@ -45,9 +45,9 @@ namespace AsystentKalendarz.Views
 
                 // The month is looked up from the same DateTime.Now reading as the week, so both
                 // views show the same moment even around midnight.
-                monthView.MonthInfo = (MonthInfo)ScheduleFactory.Instance.GetMonthInfo(date.Year, date.Month);
+                monthView.MonthInfo = ScheduleFactory.Instance.GetMonthInfo(date.Year, date.Month);
 
-                WeekInfo weekInfo = (WeekInfo)ScheduleFactory.Instance.GetWeekInfo(date);
+                WeekInfo weekInfo = ScheduleFactory.Instance.GetWeekInfo(date);
 
                 if (weekInfo != null) {
                     if (weekInfo.DaysInfo != null)

@@ -227,7 +227,7 @@ namespace AsystentKalendarz.Windows
                 // the controls. Each edited field's expression is stored here and pushed to the
                 // Event only in btn_Ok_Click. The hour and minute pickers have no SelectedItem
                 // binding, so this returns null for them and nothing is stored.
-                BindingExpression bindingExpression = (BindingExpression)BindingOperations.GetBindingExpression(convertedObject, ComboBox.SelectedItemProperty);
+                BindingExpression bindingExpression = BindingOperations.GetBindingExpression(convertedObject, ComboBox.SelectedItemProperty);
                 if (bindingExpression != null)
                 {
                     if (_listOfBindingExpressions == null)
@@ -269,7 +269,7 @@ namespace AsystentKalendarz.Windows
         {
             if (sender is ComboBox convertedObject)
             {
-                BindingExpression bindingExpression = (BindingExpression)BindingOperations.GetBindingExpression(convertedObject, ComboBox.SelectedItemProperty);
+                BindingExpression bindingExpression = BindingOperations.GetBindingExpression(convertedObject, ComboBox.SelectedItemProperty);
                 if (bindingExpression != null)
                 {
                     if (_listOfBindingExpressions == null)
@@ -308,7 +308,7 @@ namespace AsystentKalendarz.Windows
         {
             if (sender is ComboBox convertedObject)
             {
-                BindingExpression bindingExpression = (BindingExpression)BindingOperations.GetBindingExpression(convertedObject, ComboBox.SelectedItemProperty);
+                BindingExpression bindingExpression = BindingOperations.GetBindingExpression(convertedObject, ComboBox.SelectedItemProperty);
                 if (bindingExpression != null)
                 {
                     if (_listOfBindingExpressions == null)
@@ -335,7 +335,7 @@ namespace AsystentKalendarz.Windows
         {
             if (sender is DateTimePicker convertedObject)
             {
-                BindingExpression bindingExpression = (BindingExpression)BindingOperations.GetBindingExpression(convertedObject, DateTimePicker.ValueProperty);
+                BindingExpression bindingExpression = BindingOperations.GetBindingExpression(convertedObject, DateTimePicker.ValueProperty);
                 if (bindingExpression != null)
                 {
                     if (_listOfBindingExpressions == null)
@@ -372,7 +372,7 @@ namespace AsystentKalendarz.Windows
         {
             if (sender is TextBox convertedObject)
             {
-                BindingExpression bindingExpression = (BindingExpression)BindingOperations.GetBindingExpression(convertedObject, TextBox.TextProperty);
+                BindingExpression bindingExpression = BindingOperations.GetBindingExpression(convertedObject, TextBox.TextProperty);
                 if (bindingExpression != null)
                 {
                     if (_listOfBindingExpressions == null)
