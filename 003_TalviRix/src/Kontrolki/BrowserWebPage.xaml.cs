@@ -187,9 +187,10 @@ namespace TalviRix.Kontrolki
                     return false;
                 }
 
-                // Module 9 keeps its version data per option, so the lookup goes through the
-                // option named by GetOptionName instead of the module's own Data.
-                if (modulyAplikacji.Equals(9))
+                // The after-hours module (PO_GODZINACH) keeps its version data per option, so the
+                // lookup goes through the option named by GetOptionName instead of the module's own
+                // Data.
+                if (modulyAplikacji.Equals((int)ModulyAplikacji.PO_GODZINACH))
                 {
                     try
                     {
@@ -212,7 +213,7 @@ namespace TalviRix.Kontrolki
 
                 ModulyDlaWebPage = global::Klasy.XmlSerializacja.Serializacja(PlikZUstawieniami);
 
-                if (modulyAplikacji.Equals(9))
+                if (modulyAplikacji.Equals((int)ModulyAplikacji.PO_GODZINACH))
                 {
                     try
                     {
@@ -364,7 +365,7 @@ namespace TalviRix.Kontrolki
                 // After a successful download the current module data is written into the settings
                 // list, so the next check sees the copy as up to date. Any lookup or write error
                 // is ignored and only makes the page download again next time.
-                if (ModulId.Equals(9))
+                if (ModulId.Equals((int)ModulyAplikacji.PO_GODZINACH))
                 {
                     ModulyDlaWebPage.ListaModulow.Find(p => p.Id == ModulId).Opcje.Find(o => o.Nazwa == GetOptionName()).Data = KatalogAutomatycznejAktualizacji;
                 }
