@@ -1,5 +1,5 @@
 // Zastępnik (stubs/): interfejsy przeglądarki Chromium (CefSharp), które implementują obsługi
-// okien i menu programu. Tylko składowe, których używa 003_TalviRix; silnika nie ma.
+// okien i menu programu. Tylko składowe, których używa TalviRix; silnika nie ma.
 namespace CefSharp
 {
     /// <summary>

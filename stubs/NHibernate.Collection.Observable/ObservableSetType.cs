@@ -1,5 +1,5 @@
 // Zastępnik (stubs/): zbiór obserwowalny dla NHibernate (typ kolekcji użytkownika), wołany przez
-// mapowania 002_AsystentBazaDanych. Kod własny, napisany na podstawie wywołań.
+// mapowania AsystentBazaDanych. Kod własny, napisany na podstawie wywołań.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;

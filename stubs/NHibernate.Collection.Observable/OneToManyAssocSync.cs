@@ -1,5 +1,5 @@
 // Zastępnik (stubs/): synchronizacja obu stron powiązania jeden-do-wielu, wołana przez encje
-// 002_AsystentBazaDanych. Kod własny, napisany na podstawie wywołań.
+// AsystentBazaDanych. Kod własny, napisany na podstawie wywołań.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using NHibernate;

@@ -1,4 +1,4 @@
-// Zastępnik (stubs/): konfiguracja biblioteki NHibernate.Validator wołana przez 002_AsystentBazaDanych.
+// Zastępnik (stubs/): konfiguracja biblioteki NHibernate.Validator wołana przez AsystentBazaDanych.
 using System;
 using System.Collections.Generic;
 using System.Linq;

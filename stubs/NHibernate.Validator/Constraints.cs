@@ -1,4 +1,4 @@
-// Zastępnik (stubs/): ograniczenia biblioteki NHibernate.Validator wołane przez 002_AsystentBazaDanych.
+// Zastępnik (stubs/): ograniczenia biblioteki NHibernate.Validator wołane przez AsystentBazaDanych.
 using System;
 using System.Globalization;
 using NHibernate.Validator.Engine;

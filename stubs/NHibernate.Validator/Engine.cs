@@ -1,5 +1,5 @@
 // Zastępnik (stubs/): mała działająca zamiana biblioteki NHibernate.Validator.
-// Tylko składowe, które woła 002_AsystentBazaDanych; kod własny, napisany na podstawie wywołań.
+// Tylko składowe, które woła AsystentBazaDanych; kod własny, napisany na podstawie wywołań.
 using System;
 using System.Collections.Generic;
 using System.Linq;

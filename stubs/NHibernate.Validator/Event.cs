@@ -1,4 +1,4 @@
-// Zastępnik (stubs/): integracja biblioteki NHibernate.Validator z NHibernate, wołana przez 002_AsystentBazaDanych.
+// Zastępnik (stubs/): integracja biblioteki NHibernate.Validator z NHibernate, wołana przez AsystentBazaDanych.
 using System.Threading;
 using System.Threading.Tasks;
 using NHibernate.Event;

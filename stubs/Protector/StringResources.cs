@@ -1,4 +1,4 @@
-// Zastępnik: ukryta tablica napisów protektora (StringResources) z 003_TalviRix (Klasy/PoGodzinach:
+// Zastępnik: ukryta tablica napisów protektora (StringResources) z TalviRix (Klasy/PoGodzinach:
 // komunikaty zapisu przepisu do książki kucharskiej). Niczego nie odszyfrowuje: zwraca numer
 // napisu jako tekst, np. MS9pFBM8PW(26440) daje "26440".
 using System.Globalization;

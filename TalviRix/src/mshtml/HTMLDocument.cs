@@ -1,5 +1,5 @@
 // Deklaracje COM dokumentu MSHTML (przeglądarka IE w WebBrowser), których używają
-// Kontrolki/PrzegladarkaDuza i Okna/OknoZnaczenieImion. Kopie z 010_TalreTra/src/mshtml są
+// Kontrolki/PrzegladarkaDuza i Okna/OknoZnaczenieImion. Kopie z TalreTra/src/mshtml są
 // typami osadzonymi ([TypeIdentifier]), których inne zestawy nie widzą, więc program ma własne.
 // Tylko składowe wołane przez program; interfejsy dispatch, więc składowe bez DispId są
 // wywoływane po nazwie (IDispatch::GetIDsOfNames).
