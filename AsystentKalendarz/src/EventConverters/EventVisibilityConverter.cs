@@ -22,6 +22,11 @@ namespace EventConverters
             Style DzisiajWydarzenieStyle = values[3] as Style;
             Style InnyMiesiacStyle = values[4] as Style;
             ObservableCollection<Event> Wydarzenia = values[5] as ObservableCollection<Event>;
+            // If the date or month binding is unset, the default style is used.
+            if (!(values[6] is DateTime) || !(values[7] is int))
+            {
+                return style;
+            }
             DateTime DataTemp = (DateTime)values[6];
             bool dzisiaj = DateTime.Compare(DataTemp.Date, DateTime.Now.Date) == 0;
 
