@@ -233,7 +233,10 @@ namespace TalviRix.Klasy
                 if (Imieniny == null)
                     Imieniny = new ObservableCollection<Imieniny>();
                 // The existing collection is refilled in place, so its CollectionChanged handler
-                // stays attached and each added item gets its PropertyChanged handler.
+                // stays attached and each added item gets its PropertyChanged handler. Clear carries
+                // no old items, so the handlers of the removed ones are detached here.
+                foreach (Imieniny item in Imieniny)
+                    item.PropertyChanged -= ImieninyElementPropertyChanged;
                 Imieniny.Clear();
                 imieninies.ToList().ForEach(d => Imieniny.Add(d));
                 return;
