@@ -305,14 +305,22 @@ namespace TalviRix.Kontrolki
                 if (!Imieniny.SaImieniny (data.Month, data.Day, false, session)) {
                     if (TalviRix.Narzedziowe.InternetConnection.SprawdzPolaczenie (this.XMLFilePath)) {
                         TalviRix.NordazoAsystentSerwisReference.Imiona[] imionaSerwis;
-                        using (TalviRix.NordazoAsystentSerwisReference.NordazoAsystentPortTypeClient serwisClient = 
-                            new TalviRix.NordazoAsystentSerwisReference.NordazoAsystentPortTypeClient ()) {
-                                imionaSerwis = serwisClient.PobierzImieniny (data);
+                        try {
+                            using (TalviRix.NordazoAsystentSerwisReference.NordazoAsystentPortTypeClient serwisClient = 
+                                new TalviRix.NordazoAsystentSerwisReference.NordazoAsystentPortTypeClient ()) {
+                                    imionaSerwis = serwisClient.PobierzImieniny (data);
 
-                                if (imionaSerwis != null) {
-                                    ZapiszImieniny (imionaSerwis, data);
+                                    if (imionaSerwis != null) {
+                                        ZapiszImieniny (imionaSerwis, data);
+                                    }
                                 }
-                            }
+                        }
+                        // A timeout or communication error leaves the day without service names, as in
+                        // SetSentencja.
+                        catch (TimeoutException) {
+                        }
+                        catch (CommunicationException) {
+                        }
                     }
                 }
             }
