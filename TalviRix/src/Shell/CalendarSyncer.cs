@@ -69,15 +69,9 @@ namespace Shell {
                                         session.Delete(eventRemove);
                                     }
                                 }
-                            }
-                            catch {
-                                tra.Dispose();
-                                throw;
-                            }
 
-                            // Reached only when the service reported success, so a failed call
-                            // never wipes the existing entries.
-                            try {
+                                // Reached only when the service reported success, so a failed call
+                                // never wipes the existing entries.
                                 if (result.Terminy != null && result.Terminy.Any()) {
                                     var terminy = result.Terminy;
 
