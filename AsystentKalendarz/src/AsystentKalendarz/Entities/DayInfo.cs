@@ -66,7 +66,7 @@ namespace AsystentKalendarz.Entities
                 this.Events.Clear();
                 //dane w nowej kolekcji..
                 if (eventsForDay != null)
-                    eventsForDay.ToList()
+                    eventsForDay
                         .ForEach(e =>
                             {
                                 // Each Add raises CollectionChanged, which attaches the property
