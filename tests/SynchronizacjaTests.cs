@@ -43,6 +43,16 @@ namespace TalviRix.Tests
                 Assert.Equal("Narodowe Święto Niepodległości", swieto.Nazwa);
                 Assert.Equal(1, swieto.IdTypSwieta);
             }
+
+            // Pusta lista świąt z serwisu nie zastępuje zapisanych.
+            using (Serwer serwer = ZastepnikUslug.StartUslugProgramu())
+            {
+                ((XElement)typeof(NordazoAsystent).GetField("tresci", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(serwer.NordazoAsystent)).Elements("swieto").Remove();
+                InstanceHolder.GetInstance().SynchronizeHolidays();
+            }
+
+            using (ISession sesja = NHibernateSessionManager.Instance.GetSession())
+                Assert.Equal(9, Swieto.GetAll(sesja).Count());
         }
 
         [Fact]

@@ -79,6 +79,10 @@ namespace HolidayAssistant
                         // leaves the stored holidays untouched.
                         swieta = serwis.PobierzSwietaWszystkie();
 
+                        // A null or empty list is no replacement, so the stored holidays stay.
+                        if (swieta == null || !swieta.Any())
+                            return;
+
                         // Deletion and insertion run in one transaction: if saving fails, the
                         // delete is rolled back with it.
                         using (ITransaction transaction = session.BeginTransaction())
@@ -91,8 +95,6 @@ namespace HolidayAssistant
                                     session.Delete(swieto);
                             }
 
-                            // A null or empty result from the service saves nothing here, so
-                            // after a delete the table is left with no holidays.
                             if (swieta != null)
                             {
                                 if (swieta.Any())
