@@ -39,6 +39,10 @@ namespace TalviRix.Tests
                 ProxyHelper.Instance.InitializeProxy(konfiguracja);
 
                 Assert.Equal("proxy " + strona.Adres + "a", Pobierz(strona.Adres + "a"));
+                // Zmiana portu w adresie proxy nie zostawia w pamięci dawnego proxy.
+                konfiguracja.HTTPAddress.Port = strona.Port;
+                Assert.Equal(strona.Port, WebRequest.DefaultWebProxy.GetProxy(new Uri(strona.Adres + "a")).Port);
+                konfiguracja.HTTPAddress.Port = proxy.Port;
 
                 konfiguracja.ExcludePatterns = "inny.example, 127.0.0.1:" + strona.Port;
                 ProxyHelper.Instance.InitializeProxy(konfiguracja);

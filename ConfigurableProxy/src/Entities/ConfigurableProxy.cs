@@ -54,6 +54,9 @@ namespace ConfigurableProxy.Entities
             // config object.
             Config.PropertyChanged -= OnConfigPropertyChanged;
             Config.PropertyChanged += OnConfigPropertyChanged;
+            // Edits inside an address raise only on the address itself, so both are watched too.
+            Config.HTTPAddress.PropertyChanged += OnConfigPropertyChanged;
+            Config.SSLAddress.PropertyChanged += OnConfigPropertyChanged;
         }
         private void OnConfigPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
