@@ -165,6 +165,11 @@ namespace TalviRix.Aktualizacja
             try
             {
                 Uri uri = new Uri(aktualizacjaInfo.SciezkaExe);
+                // The installer is run afterwards, so it is taken only over HTTPS.
+                if (uri.Scheme != Uri.UriSchemeHttps)
+                {
+                    throw new WebException(uri.Scheme);
+                }
                 string fileName = System.IO.Path.GetFileNameWithoutExtension(uri.LocalPath);
                 string extension = System.IO.Path.GetExtension(uri.LocalPath);
                 WebResponse response = WebRequest.Create(uri).GetResponse();
