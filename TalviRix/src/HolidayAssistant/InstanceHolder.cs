@@ -95,24 +95,18 @@ namespace HolidayAssistant
                                     session.Delete(swieto);
                             }
 
-                            if (swieta != null)
+                            foreach (TalviRix.NordazoAsystentSerwisReference.Swieta swieto in swieta)
                             {
-                                if (swieta.Any())
-                                {
-                                    foreach (TalviRix.NordazoAsystentSerwisReference.Swieta swieto in swieta)
-                                    {
-                                        // Only these five fields are copied; the stored entity
-                                        // gets no identifier or other values from the service
-                                        // record.
-                                        var sww = new AsystentBazaDanych.Entities.Swieta.Swieto();
-                                        sww.Dzien = swieto.Dzien;
-                                        sww.Miesiac = swieto.Miesiac;
-                                        sww.Rok = swieto.Rok;
-                                        sww.Nazwa = swieto.Nazwa;
-                                        sww.IdTypSwieta = swieto.IdTypSwieta;
-                                        session.Save(sww);
-                                    }
-                                }
+                                // Only these five fields are copied; the stored entity
+                                // gets no identifier or other values from the service
+                                // record.
+                                var sww = new AsystentBazaDanych.Entities.Swieta.Swieto();
+                                sww.Dzien = swieto.Dzien;
+                                sww.Miesiac = swieto.Miesiac;
+                                sww.Rok = swieto.Rok;
+                                sww.Nazwa = swieto.Nazwa;
+                                sww.IdTypSwieta = swieto.IdTypSwieta;
+                                session.Save(sww);
                             }
 
                             transaction.Commit();
